@@ -1,7 +1,6 @@
 using System;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Core.BOM.HelpDesk;
-using BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Business.HelpDesk;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
-using BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Framework.ErrorHandling;
