@@ -1,0 +1,269 @@
+// Stand-in for the product's data access session (BrariVan.Core.DataAccess): a unit of work over the in-memory store.
+using System;
+using System.Collections.Generic;
+using BrariVan.Core.Credential;
+
+namespace BrariVan.Core.DataAccess
+{
+    /// <summary>
+    /// An open transaction of a session. Writes made through the session while it is open are undone by
+    /// <see cref="DBSession.RollbackTransaction"/> and kept by <see cref="DBSession.CommitTransaction"/>.
+    /// </summary>
+    public class DBTransaction
+    {
+        private readonly List<Action> _undo = new List<Action>();
+
+        internal DBTransaction(DBSession session)
+        {
+            Session = session;
+        }
+
+        public DBSession Session { get; private set; }
+
+        internal void RecordUndo(Action undo)
+        {
+            _undo.Add(undo);
+        }
+
+        internal void Undo()
+        {
+            for (int i = _undo.Count - 1; i >= 0; i--)
+            {
+                _undo[i]();
+            }
+            _undo.Clear();
+        }
+    }
+
+    /// <summary>
+    /// A unit of work of one signed-in user. <see cref="OpenNew"/> opens it, <see cref="Connect"/> hands it out
+    /// for a using block (disposing disconnects, it does not close), <see cref="Close"/> ends it and rolls back
+    /// a transaction still open.
+    /// </summary>
+    public class DBSession : IDisposable
+    {
+        private readonly List<object> _attached = new List<object>();
+        private int _connections;
+        private DBTransaction _transaction;
+        private int _autoLogActivity;
+
+        private DBSession(Credentials credentials)
+        {
+            Credentials = credentials;
+            IsOpen = true;
+        }
+
+        /// <summary>Opens a new session for the signed-in user.</summary>
+        public static DBSession OpenNew(Credentials credentials)
+        {
+            return new DBSession(credentials);
+        }
+
+        /// <summary>Who the session works for.</summary>
+        public Credentials Credentials { get; private set; }
+
+        /// <summary>The store that the session reads and writes.</summary>
+        public DataStore Store
+        {
+            get
+            {
+                return DataStore.Current;
+            }
+        }
+
+        public bool IsOpen { get; private set; }
+
+        public bool IsConnected
+        {
+            get
+            {
+                return _connections > 0;
+            }
+        }
+
+        /// <summary>The open transaction, or null.</summary>
+        public DBTransaction CurrentTransaction
+        {
+            get
+            {
+                return _transaction;
+            }
+        }
+
+        /// <summary>The auto log activity set by <see cref="BeginAutoLogActivity"/> (0 when none).</summary>
+        public int AutoLogActivity
+        {
+            get
+            {
+                return _autoLogActivity;
+            }
+        }
+
+        /// <summary>Connects the session (for a using block) and returns it.</summary>
+        public DBSession Connect()
+        {
+            EnsureOpen();
+            _connections++;
+            return this;
+        }
+
+        /// <summary>Ends the using block of <see cref="Connect"/>: disconnects, the session stays open.</summary>
+        public void Dispose()
+        {
+            if (_connections > 0)
+            {
+                _connections--;
+            }
+        }
+
+        /// <summary>Closes the session. A transaction still open is rolled back.</summary>
+        public void Close()
+        {
+            if (!IsOpen)
+            {
+                return;
+            }
+            if (_transaction != null)
+            {
+                RollbackTransaction();
+            }
+            _attached.Clear();
+            _connections = 0;
+            IsOpen = false;
+        }
+
+        public void BeginTransaction()
+        {
+            EnsureOpen();
+            if (_transaction != null)
+            {
+                throw new InvalidOperationException("A transaction is already open on this session.");
+            }
+            _transaction = new DBTransaction(this);
+        }
+
+        public void CommitTransaction()
+        {
+            if (_transaction == null)
+            {
+                throw new InvalidOperationException("No transaction is open on this session.");
+            }
+            SaveChanges();
+            _transaction = null;
+        }
+
+        public void RollbackTransaction()
+        {
+            if (_transaction == null)
+            {
+                throw new InvalidOperationException("No transaction is open on this session.");
+            }
+            DBTransaction transaction = _transaction;
+            _transaction = null;
+            transaction.Undo();
+        }
+
+        /// <summary>Writes the records that the session tracks (see <see cref="Attach"/>) back to the store.</summary>
+        public void SaveChanges()
+        {
+            EnsureOpen();
+            foreach (object record in _attached.ToArray())
+            {
+                int id = DataStore.IdOf(record);
+                string kind = DataStore.KindOf(record.GetType());
+                if (id > 0 && Store.Contains(kind, id))
+                {
+                    Put(kind, id, record);
+                }
+            }
+        }
+
+        /// <summary>Lets the session track the record again.</summary>
+        public void Attach(object record)
+        {
+            if (record != null && !_attached.Contains(record))
+            {
+                _attached.Add(record);
+            }
+        }
+
+        /// <summary>Stops the session tracking the record, so that it can be used after the session closes.</summary>
+        public void Detach(object record)
+        {
+            _attached.Remove(record);
+        }
+
+        public bool IsAttached(object record)
+        {
+            return _attached.Contains(record);
+        }
+
+        /// <summary>Marks the changes that follow as made by an automatic activity (for the work order history).</summary>
+        public void BeginAutoLogActivity(int activity)
+        {
+            _autoLogActivity = activity;
+        }
+
+        public void EndAutoLogActivity()
+        {
+            _autoLogActivity = 0;
+        }
+
+        // ---- writes that the open transaction can undo ----
+
+        /// <summary>Stores a record; a rollback of the open transaction puts back what was there.</summary>
+        public void Put(string kind, int id, object record)
+        {
+            EnsureOpen();
+            DataStore store = Store;
+            object previous = store.Put(kind, id, record);
+            if (_transaction != null)
+            {
+                if (previous == null)
+                {
+                    _transaction.RecordUndo(() => store.Delete(kind, id));
+                }
+                else
+                {
+                    _transaction.RecordUndo(() => store.Put(kind, id, previous));
+                }
+            }
+            Attach(record);
+        }
+
+        public void Put<T>(int id, T record)
+        {
+            Put(DataStore.KindOf(typeof(T)), id, record);
+        }
+
+        /// <summary>Removes a record; a rollback of the open transaction puts it back.</summary>
+        public object Remove(string kind, int id)
+        {
+            EnsureOpen();
+            DataStore store = Store;
+            object previous = store.Delete(kind, id);
+            if (previous != null)
+            {
+                _attached.Remove(previous);
+                if (_transaction != null)
+                {
+                    _transaction.RecordUndo(() => store.Put(kind, id, previous));
+                }
+            }
+            return previous;
+        }
+
+        public object Remove<T>(int id)
+        {
+            return Remove(DataStore.KindOf(typeof(T)), id);
+        }
+
+        private void EnsureOpen()
+        {
+            if (!IsOpen)
+            {
+                throw new InvalidOperationException("The session is closed.");
+            }
+        }
+    }
+}
