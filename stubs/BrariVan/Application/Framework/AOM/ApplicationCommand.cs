@@ -1,0 +1,397 @@
+// Stand-in for the client's command model (BrariVan.Application.Framework.AOM): a command checks the user's
+// authorization and its enabling prerequisite, runs ExecuteCore, and turns an exception into an error dialog
+// with its ErrorCode.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+using BrariVan.Core.Security;
+using BrariVan.Framework.ErrorHandling;
+
+namespace BrariVan.Application.Framework.AOM
+{
+    /// <summary>
+    /// Names the command that a class implements.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+    public sealed class CommandHandlerAttribute : Attribute
+    {
+        public CommandHandlerAttribute(string commandName)
+        {
+            CommandName = commandName;
+        }
+
+        public string CommandName { get; private set; }
+    }
+
+    /// <summary>
+    /// The arguments of one execution of a command; a handler may cancel it.
+    /// </summary>
+    public class CommandExecutionEventArgs : CancelEventArgs
+    {
+        public CommandExecutionEventArgs(string commandName)
+        {
+            CommandName = commandName;
+        }
+
+        public string CommandName { get; private set; }
+    }
+
+    /// <summary>
+    /// Error codes of the command model.
+    /// </summary>
+    public sealed class CommandErrorCode : ErrorCode
+    {
+        [DefaultErrorMessage("Invalid property value: {0}")]
+        public static readonly CommandErrorCode InvalidPropertyValue = new CommandErrorCode("AOM.Command.001");
+
+        [DefaultErrorMessage("You are not authorized to run this command: {0}")]
+        public static readonly CommandErrorCode NotAuthorized = new CommandErrorCode("AOM.Command.002");
+
+        [DefaultErrorMessage("The command {0} failed.")]
+        public static readonly CommandErrorCode ExecutionFailed = new CommandErrorCode("AOM.Command.003");
+
+        private CommandErrorCode(string code)
+            : base(code)
+        {
+        }
+    }
+
+    /// <summary>
+    /// An error raised by client code, carrying an error code.
+    /// </summary>
+    [Serializable]
+    public class ApplicationErrorException : BaseException
+    {
+        public ApplicationErrorException()
+        {
+        }
+
+        public ApplicationErrorException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
+        {
+        }
+
+        public ApplicationErrorException(Exception wrappedException, ErrorCode code, params object[] parameters)
+            : base(wrappedException, code, parameters)
+        {
+        }
+
+        public ApplicationErrorException(Exception wrappedException)
+            : base(wrappedException)
+        {
+        }
+
+        protected ApplicationErrorException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Base of every command that a module offers.
+    /// </summary>
+    public abstract class ApplicationCommand : ICloneable
+    {
+        private bool _enabled = true;
+
+        /// <summary>
+        /// Holds the result of the last execution; subclasses expose it typed.
+        /// </summary>
+        protected object _result;
+
+        protected ApplicationCommand(ApplicationModule module)
+        {
+            Module = module;
+        }
+
+        public ApplicationModule Module { get; private set; }
+
+        /// <summary>
+        /// The command's name: its CommandHandler attribute, else its type name.
+        /// </summary>
+        public string Name
+        {
+            get
+            {
+                var attribute = (CommandHandlerAttribute)Attribute.GetCustomAttribute(GetType(), typeof(CommandHandlerAttribute));
+                return attribute != null ? attribute.CommandName : GetType().Name;
+            }
+        }
+
+        /// <summary>
+        /// The window the command runs for (an explorer or an editor).
+        /// </summary>
+        public IWindow ApplicationWindow { get; set; }
+
+        /// <summary>
+        /// What the command works on, set by its caller.
+        /// </summary>
+        public object Data { get; set; }
+
+        public IList ArgumentList { get; set; }
+
+        public object Result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+
+        /// <summary>
+        /// Whether the command can run: its own flag and its enabling prerequisite.
+        /// </summary>
+        public bool Enabled
+        {
+            get { return _enabled && IsEnablingPrerequisiteMet; }
+            set
+            {
+                if (_enabled != value)
+                {
+                    _enabled = value;
+                    OnEnabledChanged();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Raised when Enabled may have changed; bound menu and tool strip items follow it.
+        /// </summary>
+        public event EventHandler EnabledChanged;
+
+        /// <summary>
+        /// Raised after the command ran without error.
+        /// </summary>
+        public event EventHandler<CommandExecutionEventArgs> Executed;
+
+        /// <summary>
+        /// The last error that Execute reported, or null.
+        /// </summary>
+        public Exception LastError { get; private set; }
+
+        protected abstract ErrorCode ErrorCode { get; }
+
+        protected virtual bool IsEnablingPrerequisiteMet
+        {
+            get { return true; }
+        }
+
+        /// <summary>
+        /// Asks bound items to read Enabled again.
+        /// </summary>
+        public void RefreshEnabledState()
+        {
+            OnEnabledChanged();
+        }
+
+        protected virtual void OnEnabledChanged()
+        {
+            EventHandler handler = EnabledChanged;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+
+        public void Execute()
+        {
+            Execute(null, null);
+        }
+
+        public void Execute(object sender)
+        {
+            Execute(sender, null);
+        }
+
+        /// <summary>
+        /// Authorizes, checks the enabling prerequisite, runs PreExecuteAction and ExecuteCore; an error
+        /// is shown with the command's ErrorCode.
+        /// </summary>
+        public void Execute(object sender, CommandExecutionEventArgs args)
+        {
+            if (args == null)
+            {
+                args = new CommandExecutionEventArgs(Name);
+            }
+            LastError = null;
+            try
+            {
+                AuthorizeCommand();
+                if (!IsEnablingPrerequisiteMet)
+                {
+                    args.Cancel = true;
+                    return;
+                }
+                PreExecuteAction(sender, args);
+                if (args.Cancel)
+                {
+                    return;
+                }
+                ExecuteCore(sender, args);
+            }
+            catch (Exception ex)
+            {
+                LastError = ex;
+                args.Cancel = true;
+                TDE.ShowErrorDialog(ex, ErrorCode ?? CommandErrorCode.ExecutionFailed, Name);
+                return;
+            }
+            EventHandler<CommandExecutionEventArgs> executed = Executed;
+            if (executed != null && !args.Cancel)
+            {
+                executed(this, args);
+            }
+        }
+
+        /// <summary>
+        /// Throws an AuthorizationException when the user may not run the command.
+        /// </summary>
+        protected virtual void AuthorizeCommand()
+        {
+        }
+
+        protected virtual void PreExecuteAction(object sender, CommandExecutionEventArgs args)
+        {
+        }
+
+        protected abstract void ExecuteCore(object sender, CommandExecutionEventArgs args);
+
+        /// <summary>
+        /// Whether the signed-in user may run the command; does not throw.
+        /// </summary>
+        public bool IsAuthorized
+        {
+            get
+            {
+                try
+                {
+                    AuthorizeCommand();
+                    return true;
+                }
+                catch (AuthorizationException)
+                {
+                    return false;
+                }
+            }
+        }
+
+        protected void ValidateExecutionAuthorization(SecurableOperation operation)
+        {
+            if (!TDE.Security.IsAuthorizedForExecution(operation))
+            {
+                throw new AuthorizationException(operation);
+            }
+        }
+
+        protected void ValidateAdministratorAuthorization()
+        {
+            if (!TDE.Security.IsAdministrator())
+            {
+                throw new AuthorizationException(SecurityErrorCode.AdministratorRequired);
+            }
+        }
+
+        protected void ValidateAdministratorAuthorizationOrOperation(SecurableOperation operation)
+        {
+            if (!TDE.Security.IsAdministrator() && !TDE.Security.IsAuthorizedForExecution(operation))
+            {
+                throw new AuthorizationException(operation);
+            }
+        }
+
+        public abstract object Clone();
+
+        /// <summary>
+        /// Copies what a caller set on this command onto a clone.
+        /// </summary>
+        protected void CloneProperties(ApplicationCommand clone)
+        {
+            clone.ApplicationWindow = ApplicationWindow;
+            clone.Data = Data;
+            clone.ArgumentList = ArgumentList;
+            clone._enabled = _enabled;
+        }
+    }
+
+    /// <summary>
+    /// The commands of a module, found by name (the CommandHandler name or the type name).
+    /// </summary>
+    public class CommandCollection : Collection<ApplicationCommand>
+    {
+        public ApplicationCommand this[string name]
+        {
+            get
+            {
+                foreach (ApplicationCommand command in this)
+                {
+                    if (command.Name == name || command.GetType().Name == name)
+                    {
+                        return command;
+                    }
+                }
+                return null;
+            }
+        }
+
+        public bool Contains(string name)
+        {
+            return this[name] != null;
+        }
+    }
+
+    /// <summary>
+    /// A command that creates a new entity; it leaves the new entity and its summary ("info") object.
+    /// </summary>
+    public abstract class CreateEntityCommand : ApplicationCommand
+    {
+        protected CreateEntityCommand(ApplicationModule module)
+            : base(module)
+        {
+        }
+
+        /// <summary>
+        /// A name typed by the user for the new entity (for example in a combo box).
+        /// </summary>
+        public string EntityName { get; set; }
+
+        public object NewEntity { get; set; }
+
+        public object NewEntityInfo { get; set; }
+
+        /// <summary>
+        /// Reads the summary object of the entity with the given id in a new session.
+        /// </summary>
+        protected object RefreshInfoObject(int id)
+        {
+            BrariVan.Core.DataAccess.DBSession session = BrariVan.Core.DataAccess.DBSession.OpenNew(TDE.Credentials);
+            try
+            {
+                using (session = session.Connect())
+                {
+                    return GetInfoObject(session, id);
+                }
+            }
+            finally
+            {
+                session.Close();
+            }
+        }
+
+        protected virtual object GetInfoObject(BrariVan.Core.DataAccess.DBSession dbSession, int id)
+        {
+            return null;
+        }
+    }
+
+    /// <summary>
+    /// A command that searches; Data is the search text and Result the found rows.
+    /// </summary>
+    public abstract class SearchCommand : ApplicationCommand
+    {
+        protected SearchCommand(ApplicationModule module)
+            : base(module)
+        {
+        }
+    }
+}

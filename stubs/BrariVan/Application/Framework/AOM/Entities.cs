@@ -1,0 +1,127 @@
+// Stand-in for the client's editable entities (BrariVan.Application.Framework.AOM): an entity opens its
+// detail window (editor), and change events say what happened to an edited object.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace BrariVan.Application.Framework.AOM
+{
+    /// <summary>
+    /// What happened, or is about to happen, to an edited object. Several names are used for the same kind
+    /// of change by different windows.
+    /// </summary>
+    public enum EditableObjectChangeType
+    {
+        Normal,
+        New,
+        NewItem,
+        Add,
+        Adding,
+        Create,
+        CreateExistingObject,
+        Insert,
+        Open,
+        Edit,
+        Edited,
+        Modify,
+        Modifying,
+        Update,
+        Updated,
+        Persist,
+        Saved,
+        Delete,
+        Deleted,
+        Status,
+        StateBroadcast,
+        HoursOfOperation
+    }
+
+    /// <summary>
+    /// Arguments of an event about an edited object.
+    /// </summary>
+    public class EditableObjectChangeEventArgs : EventArgs
+    {
+        public EditableObjectChangeEventArgs(object editableObject, EditableObjectChangeType editableObjectChangeType)
+        {
+            EditableObject = editableObject;
+            EditableObjectChangeType = editableObjectChangeType;
+        }
+
+        public object EditableObject { get; private set; }
+
+        public EditableObjectChangeType EditableObjectChangeType { get; private set; }
+    }
+
+    /// <summary>
+    /// Arguments of a change of the selected objects (by id) in a browse view.
+    /// </summary>
+    public class EditableObjectSelectionChangeEventArgs : EventArgs
+    {
+        private readonly List<int> _selectedObjectIds = new List<int>();
+
+        public List<int> SelectedObjectIds
+        {
+            get { return _selectedObjectIds; }
+        }
+
+        public void Add(int id)
+        {
+            _selectedObjectIds.Add(id);
+        }
+    }
+
+    /// <summary>
+    /// An object being edited; Activate opens its editor (or brings the open one to front).
+    /// </summary>
+    public abstract class ApplicationEntity
+    {
+        protected ApplicationEntity(object bomObject, EditableObjectChangeType changeType)
+        {
+            BomObject = bomObject;
+            ChangeType = changeType;
+        }
+
+        public object BomObject { get; protected set; }
+
+        public EditableObjectChangeType ChangeType { get; protected set; }
+
+        /// <summary>
+        /// The editor that Activate opened, or null.
+        /// </summary>
+        public IEditor Editor { get; private set; }
+
+        protected abstract IEditor CreateEditorCore();
+
+        /// <summary>
+        /// Opens the entity's editor; when an editor with the same identifier is already open, that one is
+        /// brought to front instead.
+        /// </summary>
+        public void Activate()
+        {
+            IEditor editor = CreateEditorCore();
+            if (editor == null)
+            {
+                return;
+            }
+            IEditor opened = TDE.FindOpenedEditor(editor.Identifier);
+            if (opened != null && !ReferenceEquals(opened, editor))
+            {
+                var duplicate = editor as IDisposable;
+                if (duplicate != null)
+                {
+                    duplicate.Dispose();
+                }
+                editor = opened;
+            }
+            Editor = editor;
+            TDE.RegisterEditor(editor);
+            var form = editor as Form;
+            if (form != null && !form.Visible && !form.IsDisposed)
+            {
+                form.FormClosed += (sender, e) => TDE.UnregisterEditor((IEditor)sender);
+                form.Show();
+            }
+            editor.Activate();
+        }
+    }
+}
