@@ -1,30 +1,20 @@
-// Stand-in for the client's sign-in credentials (BrariVan.Core.Credential): who is signed in, handed to
+// Stand-in for the signed-in user's credentials (BrariVan.Core.Credential): who is signed in, handed to
 // every service factory and database session.
-using System;
-
 namespace BrariVan.Core.Credential
 {
-    /// <summary>
-    /// The credentials of the signed-in technician.
-    /// </summary>
-    [Serializable]
-    public sealed class UserCredentials
+    public class Credentials
     {
-        public UserCredentials(string principalName, string token)
-        {
-            PrincipalName = principalName;
-            Token = token;
-        }
-
         /// <summary>
         /// The login ("DOMAIN\user") of the signed-in technician.
         /// </summary>
-        public string PrincipalName { get; private set; }
+        public string PrincipalName { get; set; }
+
+        public string FullName { get; set; }
 
         /// <summary>
         /// An opaque token that identifies this sign-in.
         /// </summary>
-        public string Token { get; private set; }
+        public string Token { get; set; }
 
         public override string ToString()
         {

@@ -8,9 +8,9 @@ namespace BrariVan.Core.DataAccess
 {
     public class DBSession : IDisposable
     {
-        public UserCredentials Credentials { get; private set; }
+        public Credentials Credentials { get; private set; }
 
-        public static DBSession OpenNew(UserCredentials credentials)
+        public static DBSession OpenNew(Credentials credentials)
         {
             return new DBSession { Credentials = credentials };
         }

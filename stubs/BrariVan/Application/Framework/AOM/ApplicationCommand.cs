@@ -23,7 +23,15 @@ namespace BrariVan.Application.Framework.AOM
             CommandName = commandName;
         }
 
+        public CommandHandlerAttribute(string commandName, string description)
+        {
+            CommandName = commandName;
+            Description = description;
+        }
+
         public string CommandName { get; private set; }
+
+        public string Description { get; private set; }
     }
 
     /// <summary>

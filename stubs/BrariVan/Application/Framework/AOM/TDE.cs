@@ -38,7 +38,7 @@ namespace BrariVan.Application.Framework.AOM
         /// </summary>
         public static bool IsClientRunningOnServerHost { get; set; }
 
-        public static UserCredentials Credentials
+        public static Credentials Credentials
         {
             get { return _session.Credentials; }
         }
@@ -375,19 +375,28 @@ namespace BrariVan.Application.Framework.AOM
     /// </summary>
     public sealed class ClientUser
     {
+        /// <summary>
+        /// The login of the technician that a fresh client signs in.
+        /// </summary>
+        public const string DefaultLoginName = "HELPDESK\\administrator";
+
         private readonly HashSet<string> _rights;
 
-        /// <param name="loginName">"DOMAIN\user".</param>
+        /// <param name="loginName">"DOMAIN\\user".</param>
+        /// <param name="fullName">The user's display name.</param>
         /// <param name="isAdministrator">An administrator holds every right.</param>
         /// <param name="rights">Keys ("Domain.Name") or names of the securable operations the user may perform.</param>
-        public ClientUser(string loginName, bool isAdministrator, params string[] rights)
+        public ClientUser(string loginName, string fullName, bool isAdministrator, params string[] rights)
         {
             LoginName = loginName;
+            FullName = fullName;
             IsAdministrator = isAdministrator;
             _rights = new HashSet<string>(rights ?? new string[0], StringComparer.OrdinalIgnoreCase);
         }
 
         public string LoginName { get; private set; }
+
+        public string FullName { get; private set; }
 
         public bool IsAdministrator { get; private set; }
 
@@ -401,11 +410,11 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         /// <summary>
-        /// The technician that a fresh client signs in: an administrator.
+        /// The technician that a fresh client signs in: an administrator holding every right.
         /// </summary>
         public static ClientUser CreateDefaultAdministrator()
         {
-            return new ClientUser(Environment.UserDomainName + "\\" + Environment.UserName, true);
+            return new ClientUser(DefaultLoginName, "Administrator", true);
         }
     }
 
@@ -419,7 +428,7 @@ namespace BrariVan.Application.Framework.AOM
             ClientLoginName = user.LoginName;
             PrincipalName = user.LoginName;
             ClientIdentifier = Environment.MachineName;
-            Credentials = new UserCredentials(user.LoginName, Guid.NewGuid().ToString("N"));
+            Credentials = new Credentials { PrincipalName = user.LoginName, FullName = user.FullName, Token = Guid.NewGuid().ToString("N") };
         }
 
         public string ClientLoginName { get; private set; }
@@ -428,7 +437,7 @@ namespace BrariVan.Application.Framework.AOM
 
         public string ClientIdentifier { get; private set; }
 
-        public UserCredentials Credentials { get; private set; }
+        public Credentials Credentials { get; private set; }
     }
 
     /// <summary>
