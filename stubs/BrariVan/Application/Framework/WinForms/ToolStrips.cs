@@ -1,0 +1,257 @@
+// Stand-in for the client's tool strips, menus and their items (BrariVan.Application.Framework.WinForms).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace BrariVan.Application.Framework.WinForms
+{
+    public class BrariVanToolStrip : ToolStrip, ISupportInitialize, IMetadataHost
+    {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        /// <summary>Whether the strip holds the global (not module specific) commands.</summary>
+        [DefaultValue(false)]
+        public bool IsGlobal { get; set; }
+
+        public string SettingsKey { get; set; }
+
+        [DefaultValue(-1)]
+        public int ToolStripMetadataId { get; set; }
+
+        public List<MetadataLeaf> MetadataIds
+        {
+            get { return _metadataIds; }
+        }
+
+        public void ConsolidateMetadataIds()
+        {
+            MetadataUtility.Consolidate(_metadataIds);
+        }
+
+        /// <summary>Restores which items the user has hidden, stored under <see cref="SettingsKey"/>.</summary>
+        public void LoadComponentSettings()
+        {
+            string stored = ToolStripSettings.Get(SettingsKey);
+            if (stored == null)
+            {
+                return;
+            }
+            HashSet<string> hidden = new HashSet<string>(stored.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries));
+            foreach (ToolStripItem item in Items)
+            {
+                if (!string.IsNullOrEmpty(item.Name))
+                {
+                    item.Available = !hidden.Contains(item.Name);
+                }
+            }
+        }
+
+        /// <summary>Stores which items are hidden under <see cref="SettingsKey"/>.</summary>
+        public void SaveComponentSettings()
+        {
+            List<string> hidden = new List<string>();
+            foreach (ToolStripItem item in Items)
+            {
+                if (!string.IsNullOrEmpty(item.Name) && !item.Available)
+                {
+                    hidden.Add(item.Name);
+                }
+            }
+            ToolStripSettings.Set(SettingsKey, string.Join(";", hidden.ToArray()));
+        }
+
+        void ISupportInitialize.BeginInit()
+        {
+        }
+
+        void ISupportInitialize.EndInit()
+        {
+        }
+    }
+
+    /// <summary>The per user settings of tool strips, kept for the process.</summary>
+    internal static class ToolStripSettings
+    {
+        private static readonly Dictionary<string, string> Values = new Dictionary<string, string>();
+
+        public static string Get(string key)
+        {
+            string value;
+            lock (Values)
+            {
+                return key != null && Values.TryGetValue(key, out value) ? value : null;
+            }
+        }
+
+        public static void Set(string key, string value)
+        {
+            if (key == null)
+            {
+                return;
+            }
+            lock (Values)
+            {
+                Values[key] = value;
+            }
+        }
+    }
+
+    public class BrariVanMenuStrip : MenuStrip, IMetadataHost
+    {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        public List<MetadataLeaf> MetadataIds
+        {
+            get { return _metadataIds; }
+        }
+
+        public void ConsolidateMetadataIds()
+        {
+            MetadataUtility.Consolidate(_metadataIds);
+        }
+    }
+
+    public class BrariVanStatusStrip : StatusStrip, IMetadataHost
+    {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        public List<MetadataLeaf> MetadataIds
+        {
+            get { return _metadataIds; }
+        }
+
+        public void ConsolidateMetadataIds()
+        {
+            MetadataUtility.Consolidate(_metadataIds);
+        }
+    }
+
+    public class BrariVanContextMenuStrip : ContextMenuStrip, IMetadataHost
+    {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        public BrariVanContextMenuStrip()
+        {
+        }
+
+        public BrariVanContextMenuStrip(IContainer container)
+            : base(container)
+        {
+        }
+
+        public List<MetadataLeaf> MetadataIds
+        {
+            get { return _metadataIds; }
+        }
+
+        public void ConsolidateMetadataIds()
+        {
+            MetadataUtility.Consolidate(_metadataIds);
+        }
+    }
+
+    public class BrariVanToolStripMenuItem : ToolStripMenuItem
+    {
+    }
+
+    public class BrariVanToolStripButton : ToolStripButton
+    {
+        /// <summary>The version of the item's layout, compared with stored settings.</summary>
+        public int Version { get; set; }
+    }
+
+    public class BrariVanToolStripStatusLabel : ToolStripStatusLabel
+    {
+    }
+
+    public class BrariVanToolStripDropDownButton : ToolStripDropDownButton
+    {
+        public int Version { get; set; }
+    }
+
+    public class BrariVanToolStripSplitButton : ToolStripSplitButton
+    {
+        private bool _saveSettings = true;
+
+        public BrariVanToolStripSplitButton()
+        {
+            DropDownItemClicked += OnDropDownItemClickedRemember;
+        }
+
+        /// <summary>Whether the last chosen item becomes the default item and is remembered.</summary>
+        [DefaultValue(true)]
+        public bool SaveSettings
+        {
+            get { return _saveSettings; }
+            set { _saveSettings = value; }
+        }
+
+        public string SettingsKey { get; set; }
+
+        private void OnDropDownItemClickedRemember(object sender, ToolStripItemClickedEventArgs e)
+        {
+            if (_saveSettings && e.ClickedItem != null)
+            {
+                DefaultItem = e.ClickedItem;
+                ToolStripSettings.Set(SettingsKey, e.ClickedItem.Name);
+            }
+        }
+    }
+
+    /// <summary>A panel that hosts one tool strip of an explorer or window.</summary>
+    public class BrariVanToolStripPanel : UserControl, IMetadataHost
+    {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        /// <summary>The tool strip that this panel shows.</summary>
+        public virtual BrariVanToolStrip ToolStrip
+        {
+            get { return null; }
+        }
+
+        public List<MetadataLeaf> MetadataIds
+        {
+            get { return _metadataIds; }
+        }
+
+        /// <summary>Whether <see cref="ApplyMetadata"/> has run.</summary>
+        protected bool IsMetadataApplied { get; set; }
+
+        public void ConsolidateMetadataIds()
+        {
+            MetadataUtility.Consolidate(_metadataIds);
+        }
+
+        /// <summary>Whether the current user may customize the strip.</summary>
+        protected virtual bool CanCustomize()
+        {
+            return true;
+        }
+
+        /// <summary>Applies the labels of the panel's metadata.</summary>
+        protected virtual void ApplyMetadata()
+        {
+            IsMetadataApplied = true;
+        }
+
+        /// <summary>Releases what the panel holds of its strip (the items' handlers).</summary>
+        protected void CleanupPanelResources()
+        {
+            BrariVanToolStrip strip = ToolStrip;
+            if (strip != null)
+            {
+                strip.SaveComponentSettings();
+            }
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            if (!IsMetadataApplied)
+            {
+                ApplyMetadata();
+            }
+        }
+    }
+}
