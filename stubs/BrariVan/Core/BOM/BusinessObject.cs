@@ -1,0 +1,153 @@
+// Stand-in for the product's business objects (BrariVan.Core.BOM): the common base of stored records,
+// a property bag that raises PropertyChanged, supports IEditableObject and copies itself.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace BrariVan.Core.BOM
+{
+    public abstract class BusinessObject : INotifyPropertyChanged, IEditableObject
+    {
+        private Dictionary<string, object> _values = new Dictionary<string, object>();
+        private Dictionary<string, object> _editSnapshot;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>Store id; 0 until the store gives the record one.</summary>
+        public int Id
+        {
+            get { return Get<int>(); }
+            set { Set(value); }
+        }
+
+        /// <summary>Two objects are the same record when they are of one type and carry the same stored id.</summary>
+        public override bool Equals(object obj)
+        {
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            BusinessObject other = obj as BusinessObject;
+            return other != null && other.GetType() == GetType() && Id != 0 && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return GetType().GetHashCode();
+        }
+
+        protected T Get<T>([CallerMemberName] string name = null)
+        {
+            object value;
+            if (_values.TryGetValue(name, out value) && value is T)
+            {
+                return (T)value;
+            }
+            return default(T);
+        }
+
+        /// <summary>Returns the stored value, creating it on first use (collections start empty, not null).</summary>
+        protected T GetOrCreate<T>(Func<T> create, [CallerMemberName] string name = null)
+        {
+            object value;
+            if (!_values.TryGetValue(name, out value) || !(value is T))
+            {
+                value = create();
+                _values[name] = value;
+            }
+            return (T)value;
+        }
+
+        protected void Set<T>(T value, [CallerMemberName] string name = null)
+        {
+            object old;
+            if (_values.TryGetValue(name, out old) && Equals(old, value))
+            {
+                return;
+            }
+            _values[name] = value;
+            OnPropertyChanged(name);
+        }
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        /// <summary>A shallow copy with its own property bag and no listeners.</summary>
+        protected BusinessObject CopyObject()
+        {
+            BusinessObject copy = (BusinessObject)MemberwiseClone();
+            copy._values = new Dictionary<string, object>(_values);
+            copy._editSnapshot = null;
+            copy.PropertyChanged = null;
+            return copy;
+        }
+
+        /// <summary>Copies every value of this object onto another object of the same kind.</summary>
+        protected void CopyValuesTo(BusinessObject target, params string[] except)
+        {
+            foreach (KeyValuePair<string, object> pair in _values)
+            {
+                if (Array.IndexOf(except, pair.Key) < 0)
+                {
+                    target._values[pair.Key] = pair.Value;
+                    target.OnPropertyChanged(pair.Key);
+                }
+            }
+        }
+
+        void IEditableObject.BeginEdit()
+        {
+            if (_editSnapshot == null)
+            {
+                _editSnapshot = new Dictionary<string, object>(_values);
+            }
+        }
+
+        void IEditableObject.CancelEdit()
+        {
+            if (_editSnapshot != null)
+            {
+                _values = _editSnapshot;
+                _editSnapshot = null;
+                OnPropertyChanged(string.Empty);
+            }
+        }
+
+        void IEditableObject.EndEdit()
+        {
+            _editSnapshot = null;
+        }
+    }
+
+    /// <summary>A stored record that the store can lock for one user at a time.</summary>
+    public abstract class LockableBusinessObject : BusinessObject
+    {
+        /// <summary>Name of whoever holds the record's lock (set by the store), or null.</summary>
+        public string LockedBy
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        /// <summary>True when the record was loaded with a lock for the current user (set by the store).</summary>
+        public bool WasLocked
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        /// <summary>True when the current user already held the lock before this load (set by the store).</summary>
+        public bool WasAlreadyLockedBySelf
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+    }
+}
