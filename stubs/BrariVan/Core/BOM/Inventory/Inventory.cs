@@ -1,12 +1,22 @@
-// Stand-in for the product's business objects (BrariVan.Core.BOM.Inventory).
-
+// Stand-in for the product's business objects (BrariVan.Core.BOM.Inventory): assets.
 namespace BrariVan.Core.BOM.Inventory
 {
-    public class Asset
+    public class Asset : LockableBusinessObject
     {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
     }
 
-    public class AssetInfo
+    /// <summary>Summary of a stored asset.</summary>
+    public class AssetInfo : BusinessObject, IBOMInfoObject
     {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
     }
 }

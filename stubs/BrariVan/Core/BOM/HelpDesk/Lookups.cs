@@ -1,0 +1,430 @@
+// Stand-in for the product's business objects (BrariVan.Core.BOM.HelpDesk): statuses, types, service level
+// agreements, knowledge base topics and solutions, e-mail monitor addresses and work order schedules, with
+// their summaries (...Info) and collections.
+using System;
+using System.Globalization;
+using BrariVan.Core.BOM.Common;
+
+namespace BrariVan.Core.BOM.HelpDesk
+{
+    /// <summary>A work order status; a status under one of the two system statuses (open, closed) takes its system status from it.</summary>
+    public class WorkOrderStatus : LockableBusinessObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string LocalizedName
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public bool CanBeChosen
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public bool CanBeParent
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public int DisplayOrder
+        {
+            get { return Get<int>(); }
+            set { Set(value); }
+        }
+
+        public bool IsSystemOwned
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderStatus Parent
+        {
+            get { return Get<WorkOrderStatus>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderStatusCollection Statuses
+        {
+            get { return GetOrCreate(() => new WorkOrderStatusCollection()); }
+        }
+
+        /// <summary>The parent's system status; a system status (no parent) keeps its own.</summary>
+        public WorkOrderSystemStatus SystemStatus
+        {
+            get { return Parent != null ? Parent.SystemStatus : Get<WorkOrderSystemStatus>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class WorkOrderStatusCollection : BusinessObjectCollection<WorkOrderStatus>
+    {
+    }
+
+    /// <summary>Summary of a stored work order status.</summary>
+    public class WorkOrderStatusInfo : BusinessObject, IBOMInfoObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderSystemStatus SystemStatus
+        {
+            get { return Get<WorkOrderSystemStatus>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class WorkOrderStatusInfoCollection : BusinessObjectCollection<WorkOrderStatusInfo>
+    {
+    }
+
+    /// <summary>A work order type; its refinements are its sub-types (and theirs the categories).</summary>
+    public class WorkOrderType : LockableBusinessObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderType Parent
+        {
+            get { return Get<WorkOrderType>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderTypeCollection Refinements
+        {
+            get { return GetOrCreate(() => new WorkOrderTypeCollection()); }
+        }
+    }
+
+    public class WorkOrderTypeCollection : BusinessObjectCollection<WorkOrderType>
+    {
+    }
+
+    /// <summary>Summary of a stored work order type.</summary>
+    public class WorkOrderTypeInfo : BusinessObject, IBOMInfoObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public int? ParentId
+        {
+            get { return Get<int?>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class WorkOrderTypeInfoCollection : BusinessObjectCollection<WorkOrderTypeInfo>
+    {
+    }
+
+    /// <summary>A service level agreement and the lifecycle policies that it groups.</summary>
+    public class ServiceLevelAgreement : LockableBusinessObject
+    {
+        public string IdentifierName
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string Summary
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderLifecyclePolicyCollection WorkOrderLifecyclePolicies
+        {
+            get { return GetOrCreate(() => new WorkOrderLifecyclePolicyCollection()); }
+        }
+
+        public BaseAttachmentCollection Attachments
+        {
+            get { return GetOrCreate(() => new BaseAttachmentCollection()); }
+        }
+    }
+
+    /// <summary>Summary of a stored service level agreement.</summary>
+    public class ServiceLevelAgreementInfo : BusinessObject, IBOMInfoObject
+    {
+        public string Identifier
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class ServiceLevelAgreementInfoCollection : BusinessObjectCollection<ServiceLevelAgreementInfo>
+    {
+    }
+
+    /// <summary>A topic of the knowledge base; KnowledgeBaseTypes are its sub-topics.</summary>
+    public class KnowledgeBaseType : LockableBusinessObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public KnowledgeBaseType Parent
+        {
+            get { return Get<KnowledgeBaseType>(); }
+            set { Set(value); }
+        }
+
+        public KnowledgeBaseTypeCollection KnowledgeBaseTypes
+        {
+            get { return GetOrCreate(() => new KnowledgeBaseTypeCollection()); }
+        }
+
+        public int NestingLevel
+        {
+            get { return Get<int>(); }
+            set { Set(value); }
+        }
+
+        public long LastUpdated
+        {
+            get { return Get<long>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class KnowledgeBaseTypeCollection : BusinessObjectCollection<KnowledgeBaseType>
+    {
+    }
+
+    public enum SolutionStateType
+    {
+        Public,
+        Private
+    }
+
+    /// <summary>A solution of the knowledge base, filed under a topic.</summary>
+    public class Solution : LockableBusinessObject
+    {
+        public string Summary
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string Description
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public bool IsPrivate
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public KnowledgeBaseType KnowledgeBaseType
+        {
+            get { return Get<KnowledgeBaseType>(); }
+            set { Set(value); }
+        }
+
+        public DateTime? LastUpdatedDate
+        {
+            get { return Get<DateTime?>(); }
+            set { Set(value); }
+        }
+
+        public BaseAttachmentCollection Attachments
+        {
+            get { return GetOrCreate(() => new BaseAttachmentCollection()); }
+        }
+    }
+
+    /// <summary>Summary of a stored solution.</summary>
+    public class SolutionInfo : BusinessObject, IBOMInfoObject
+    {
+        public string Summary
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public bool IsPrivate
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public KnowledgeBaseType KnowledgeBaseType
+        {
+            get { return Get<KnowledgeBaseType>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class SolutionInfoCollection : BusinessObjectCollection<SolutionInfo>
+    {
+    }
+
+    /// <summary>A mailbox address that the e-mail monitor reads requests from.</summary>
+    public class EmailMonitorAddress : LockableBusinessObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+    }
+
+    /// <summary>Summary of a stored e-mail monitor address.</summary>
+    public class EmailMonitorAddressInfo : BusinessObject, IBOMInfoObject
+    {
+        public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class EmailMonitorAddressInfoCollection : BusinessObjectCollection<EmailMonitorAddressInfo>
+    {
+    }
+
+    public enum WorkOrderScheduleFrequencyType
+    {
+        Hourly,
+        Daily,
+        Weekly,
+        Monthly
+    }
+
+    [Flags]
+    public enum WorkOrderScheduleWeekDays
+    {
+        None = 0,
+        Sunday = 1,
+        Monday = 2,
+        Tuesday = 4,
+        Wednesday = 8,
+        Thursday = 16,
+        Friday = 32,
+        Saturday = 64
+    }
+
+    /// <summary>A schedule that creates work orders from a template; times of day are kept as text ("HH:mm").</summary>
+    public class WorkOrderSchedule : LockableBusinessObject
+    {
+        public bool IsEnabled
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public int? WorkOrderTemplateId
+        {
+            get { return Get<int?>(); }
+            set { Set(value); }
+        }
+
+        public int? TechnicianId
+        {
+            get { return Get<int?>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderScheduleFrequencyType FrequencyType
+        {
+            get { return Get<WorkOrderScheduleFrequencyType>(); }
+            set { Set(value); }
+        }
+
+        public int? Interval
+        {
+            get { return Get<int?>(); }
+            set { Set(value); }
+        }
+
+        public WorkOrderScheduleWeekDays WeekDays
+        {
+            get { return Get<WorkOrderScheduleWeekDays>(); }
+            set { Set(value); }
+        }
+
+        public DateTime? StartDate
+        {
+            get { return Get<DateTime?>(); }
+            set { Set(value); }
+        }
+
+        public string StartTime
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string EndTime
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public bool? ObeyOperatingHours
+        {
+            get { return Get<bool?>(); }
+            set { Set(value); }
+        }
+
+        public bool ExecuteOnWorkOrderCompletion
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        /// <summary>The date of one value with the time of day that a time text gives (midnight if none).</summary>
+        public static DateTime MergeDateAndTime(DateTime date, string time)
+        {
+            TimeSpan timeOfDay;
+            DateTime parsed;
+            if (string.IsNullOrEmpty(time))
+            {
+                timeOfDay = TimeSpan.Zero;
+            }
+            else if (TimeSpan.TryParse(time, CultureInfo.InvariantCulture, out timeOfDay))
+            {
+            }
+            else if (DateTime.TryParse(time, CultureInfo.CurrentCulture, DateTimeStyles.None, out parsed))
+            {
+                timeOfDay = parsed.TimeOfDay;
+            }
+            else
+            {
+                timeOfDay = TimeSpan.Zero;
+            }
+            return date.Date.Add(timeOfDay);
+        }
+    }
+
+    public class WorkOrderAttachment : BaseAttachment
+    {
+    }
+
+    public class SolutionAttachment : BaseAttachment
+    {
+    }
+}
