@@ -48,6 +48,9 @@ namespace BrariVan.Application.Framework.WinForms
             ParentDBSession = parentDBSession;
         }
 
+        /// <summary>Raised when any BrariVanForm is activated (the sender is the form).</summary>
+        public static event EventHandler FormActivated;
+
         /// <summary>Raised when Save finds the form invalid.</summary>
         public event EventHandler ValidationFailed;
 
@@ -427,6 +430,16 @@ namespace BrariVan.Application.Framework.WinForms
                 OnInitialized();
             }
             base.OnLoad(e);
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            EventHandler handler = FormActivated;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
