@@ -1,0 +1,464 @@
+// Stand-in for the client's labeled editors over the control suite's editors
+// (BrariVan.Application.Framework.WinForms): lookups whose selected item is a record of their data
+// source, date, time, spin and combo editors; the editor's value is the control's value.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Core.Security;
+using DevExpress.XtraEditors;
+
+namespace BrariVan.Application.Framework.WinForms
+{
+    /// <summary>
+    /// A lookup whose entries are records: it can open the selected record (edit command) and add a
+    /// new one on the fly (create command), as the user's rights allow.
+    /// </summary>
+    public class BrariVanLookUpEdit : LookUpEdit
+    {
+        public event EventHandler BeforeAddOnTheFly;
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CreateEntityCommand CreateEntityCommand { get; set; }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public OpenLookupTableEntityCommand EditEntityCommand { get; set; }
+
+        [DefaultValue("")]
+        public string DisplayMember
+        {
+            get { return Properties.DisplayMember; }
+            set { Properties.DisplayMember = value; }
+        }
+
+        /// <summary>The record of the selected entry (the data source's row).</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedItem
+        {
+            get { return GetSelectedDataRow(); }
+            set { EditValue = value == null ? null : Properties.GetRowValue(value); }
+        }
+
+        /// <summary>Runs the create command with the typed text and selects what it created.</summary>
+        internal void AddOnTheFly()
+        {
+            EventHandler handler = BeforeAddOnTheFly;
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+            object created = EntityCommandRunner.RunCreate(CreateEntityCommand, this, Text);
+            if (created != null)
+            {
+                EntityCommandRunner.PutInList(Properties.DataSource, null, created);
+                Properties.DataSource = Properties.DataSource;
+                SelectedItem = created;
+            }
+        }
+
+        /// <summary>Opens the selected record with the edit command.</summary>
+        internal void OpenSelected()
+        {
+            object selected = SelectedItem;
+            object modified = EntityCommandRunner.RunOpen(EditEntityCommand, this, selected);
+            if (modified != null)
+            {
+                EntityCommandRunner.PutInList(Properties.DataSource, selected, modified);
+                Properties.DataSource = Properties.DataSource;
+                SelectedItem = modified;
+            }
+        }
+    }
+
+    /// <summary>A caption above a lookup of records.</summary>
+    public class BrariVanLabeledLookUpEdit : BrariVanLabeledControl
+    {
+        private readonly BrariVanLookUpEdit _lookUpEdit;
+        private readonly Button _addOnTheFlyButton;
+        private readonly PictureBox _pictureBox;
+        private bool _isAddOnTheFlyButtonEnabled = true;
+        private bool _updateCollection = true;
+
+        public BrariVanLabeledLookUpEdit()
+        {
+            _lookUpEdit = new BrariVanLookUpEdit { Name = "lookUpEdit" };
+            _addOnTheFlyButton = new BrariVanButton { Name = "addOnTheFlyButton", Text = "+", Size = new Size(24, 21), Visible = false, CausesValidation = false };
+            _pictureBox = new PictureBox { Name = "pictureBox", Size = new Size(16, 16), Visible = false, SizeMode = PictureBoxSizeMode.CenterImage };
+            _lookUpEdit.EditValueChanged += OnLookUpEditValueChanged;
+            _lookUpEdit.DoubleClick += delegate { if (IsHyperLink) OpenSelected(); };
+            _addOnTheFlyButton.Click += delegate { AddOnTheFly(); };
+            _pictureBox.Click += OnPictureBoxClick;
+            Controls.Add(_addOnTheFlyButton);
+            Controls.Add(_pictureBox);
+            SetControl(_lookUpEdit);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>Raised when <see cref="SelectedItem"/> changes (for data binding).</summary>
+        public event EventHandler SelectedItemChanged;
+
+        /// <summary>Raised when the user clicks the image beside the lookup.</summary>
+        public event EventHandler ImageClicked;
+
+        public event EventHandler BeforeAddOnTheFly
+        {
+            add { _lookUpEdit.BeforeAddOnTheFly += value; }
+            remove { _lookUpEdit.BeforeAddOnTheFly -= value; }
+        }
+
+        [Browsable(false)]
+        public BrariVanLookUpEdit LookUpEdit
+        {
+            get { return _lookUpEdit; }
+        }
+
+        /// <summary>The image beside the lookup (for example the selected status's).</summary>
+        [Browsable(false)]
+        public PictureBox PictureBox
+        {
+            get { return _pictureBox; }
+        }
+
+        [AttributeProvider(typeof(IListSource))]
+        [DefaultValue(null)]
+        public object DataSource
+        {
+            get { return _lookUpEdit.Properties.DataSource; }
+            set { _lookUpEdit.Properties.DataSource = value; }
+        }
+
+        [DefaultValue("")]
+        public string DisplayMember
+        {
+            get { return _lookUpEdit.Properties.DisplayMember; }
+            set { _lookUpEdit.Properties.DisplayMember = value; }
+        }
+
+        [DefaultValue("")]
+        public string ValueMember
+        {
+            get { return _lookUpEdit.Properties.ValueMember; }
+            set { _lookUpEdit.Properties.ValueMember = value; }
+        }
+
+        /// <summary>The value of the selected entry (its value member).</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object EditValue
+        {
+            get { return _lookUpEdit.EditValue; }
+            set { _lookUpEdit.EditValue = value; }
+        }
+
+        /// <summary>The record of the selected entry.</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedItem
+        {
+            get { return _lookUpEdit.SelectedItem; }
+            set { _lookUpEdit.SelectedItem = value; }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object SelectedValue
+        {
+            get { return _lookUpEdit.EditValue; }
+            set { _lookUpEdit.EditValue = value; }
+        }
+
+        /// <summary>Whether a record added on the fly is put in the data source.</summary>
+        [DefaultValue(true)]
+        public bool UpdateCollection
+        {
+            get { return _updateCollection; }
+            set { _updateCollection = value; }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public SecurableOperation AddOnTheFlySecurableOperation
+        {
+            get { return _lookUpEdit.AddOnTheFlySecurableOperation; }
+            set
+            {
+                _lookUpEdit.AddOnTheFlySecurableOperation = value;
+                UpdateAddOnTheFlyButton();
+            }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public CreateEntityCommand CreateEntityCommand
+        {
+            get { return _lookUpEdit.CreateEntityCommand; }
+            set
+            {
+                _lookUpEdit.CreateEntityCommand = value;
+                UpdateAddOnTheFlyButton();
+            }
+        }
+
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public OpenLookupTableEntityCommand EditEntityCommand
+        {
+            get { return _lookUpEdit.EditEntityCommand; }
+            set { _lookUpEdit.EditEntityCommand = value; }
+        }
+
+        [DefaultValue(true)]
+        public bool IsAddOnTheFlyButtonEnabled
+        {
+            get { return _isAddOnTheFlyButtonEnabled; }
+            set
+            {
+                _isAddOnTheFlyButtonEnabled = value;
+                UpdateAddOnTheFlyButton();
+            }
+        }
+
+        /// <summary>Selects nothing.</summary>
+        public void Clear()
+        {
+            _lookUpEdit.EditValue = null;
+        }
+
+        protected override int ExtraEditorWidth()
+        {
+            int width = _addOnTheFlyButton != null && _addOnTheFlyButton.Visible ? _addOnTheFlyButton.Width + 3 : 0;
+            width += _pictureBox != null && _pictureBox.Visible ? _pictureBox.Width + 3 : 0;
+            return width;
+        }
+
+        protected override void LayoutControls()
+        {
+            base.LayoutControls();
+            if (_lookUpEdit == null || _addOnTheFlyButton == null || _pictureBox == null)
+            {
+                return;
+            }
+            int left = _lookUpEdit.Right + 3;
+            if (_addOnTheFlyButton.Visible)
+            {
+                _addOnTheFlyButton.Location = new Point(left, _lookUpEdit.Top);
+                left = _addOnTheFlyButton.Right + 3;
+            }
+            _pictureBox.Location = new Point(left, _lookUpEdit.Top + 2);
+        }
+
+        protected override void ApplyReadOnly(bool readOnly)
+        {
+            base.ApplyReadOnly(readOnly);
+            UpdateAddOnTheFlyButton();
+        }
+
+        private void AddOnTheFly()
+        {
+            if (_updateCollection)
+            {
+                _lookUpEdit.AddOnTheFly();
+            }
+            else
+            {
+                object created = EntityCommandRunner.RunCreate(_lookUpEdit.CreateEntityCommand, this, _lookUpEdit.Text);
+                if (created != null)
+                {
+                    _lookUpEdit.SelectedItem = created;
+                }
+            }
+        }
+
+        private void OpenSelected()
+        {
+            _lookUpEdit.OpenSelected();
+        }
+
+        private void UpdateAddOnTheFlyButton()
+        {
+            if (_addOnTheFlyButton == null)
+            {
+                return;
+            }
+            _addOnTheFlyButton.Visible = _isAddOnTheFlyButtonEnabled && _lookUpEdit.CreateEntityCommand != null && !ReadOnly
+                && EntityCommandRunner.IsAuthorized(_lookUpEdit.AddOnTheFlySecurableOperation);
+            LayoutControls();
+        }
+
+        private void OnLookUpEditValueChanged(object sender, EventArgs e)
+        {
+            _pictureBox.Visible = _pictureBox.Image != null;
+            EventHandler handler = EditValueChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+            EventHandler itemHandler = SelectedItemChanged;
+            if (itemHandler != null)
+            {
+                itemHandler(this, e);
+            }
+            OnValueChanged(e);
+        }
+
+        private void OnPictureBoxClick(object sender, EventArgs e)
+        {
+            EventHandler handler = ImageClicked;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+    }
+
+    /// <summary>A caption above a date editor.</summary>
+    public class BrariVanLabeledDateTimePicker : BrariVanLabeledControl
+    {
+        private readonly DateEdit _dateEdit;
+
+        public BrariVanLabeledDateTimePicker()
+        {
+            _dateEdit = new DateEdit { Name = "dateEdit" };
+            _dateEdit.EditValueChanged += OnDateEditValueChanged;
+            SetControl(_dateEdit);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        [Browsable(false)]
+        public DateEdit DateEdit
+        {
+            get { return _dateEdit; }
+        }
+
+        /// <summary>The date (DateTime.MinValue when none).</summary>
+        public DateTime DateTime
+        {
+            get { return _dateEdit.DateTime; }
+            set { _dateEdit.DateTime = value; }
+        }
+
+        /// <summary>The date, or null when none.</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object EditValue
+        {
+            get { return _dateEdit.EditValue; }
+            set { _dateEdit.EditValue = value; }
+        }
+
+        public string DisplayFormatString { get; set; }
+
+        public string EditFormatString { get; set; }
+
+        public string EditMask
+        {
+            get { return _dateEdit.Properties.Mask.EditMask; }
+            set { _dateEdit.Properties.Mask.EditMask = value; }
+        }
+
+        private void OnDateEditValueChanged(object sender, EventArgs e)
+        {
+            EventHandler handler = EditValueChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+            OnValueChanged(e);
+        }
+    }
+
+    /// <summary>A caption above a time editor.</summary>
+    public class BrariVanLabeledTimePicker : BrariVanLabeledControl
+    {
+        private readonly TimeEdit _timeEdit;
+
+        public BrariVanLabeledTimePicker()
+        {
+            _timeEdit = new TimeEdit { Name = "timeEdit" };
+            _timeEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
+            SetControl(_timeEdit);
+        }
+
+        [Browsable(false)]
+        public TimeEdit TimeEdit
+        {
+            get { return _timeEdit; }
+        }
+
+        public DateTime Time
+        {
+            get { return _timeEdit.Time; }
+            set { _timeEdit.Time = value; }
+        }
+    }
+
+    /// <summary>A caption above a spin editor of whole numbers.</summary>
+    public class BrariVanLabeledSpinEdit : BrariVanLabeledControl
+    {
+        private readonly NumericUpDown _spinEdit;
+
+        public BrariVanLabeledSpinEdit()
+        {
+            _spinEdit = new NumericUpDown { Name = "spinEdit" };
+            _spinEdit.ValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
+            SetControl(_spinEdit);
+        }
+
+        public decimal Increment
+        {
+            get { return _spinEdit.Increment; }
+            set { _spinEdit.Increment = value; }
+        }
+
+        public decimal MaxValue
+        {
+            get { return _spinEdit.Maximum; }
+            set { _spinEdit.Maximum = value; }
+        }
+
+        public decimal MinValue
+        {
+            get { return _spinEdit.Minimum; }
+            set { _spinEdit.Minimum = value; }
+        }
+
+        [Bindable(true)]
+        public decimal Value
+        {
+            get { return _spinEdit.Value; }
+            set { _spinEdit.Value = Math.Min(Math.Max(value, _spinEdit.Minimum), _spinEdit.Maximum); }
+        }
+    }
+
+    /// <summary>A caption above a combo editor of fixed items.</summary>
+    public class BrariVanLabeledComboBoxEdit : BrariVanLabeledControl
+    {
+        private readonly ComboBoxEdit _comboBoxEdit;
+
+        public BrariVanLabeledComboBoxEdit()
+        {
+            _comboBoxEdit = new ComboBoxEdit { Name = "comboBoxEdit" };
+            _comboBoxEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
+            SetControl(_comboBoxEdit);
+        }
+
+        [Browsable(false)]
+        public ComboBoxEdit ComboBoxEdit
+        {
+            get { return _comboBoxEdit; }
+        }
+    }
+}
