@@ -1,0 +1,1363 @@
+// Stand-in for the product's help desk service (BrariVan.Business.HelpDesk): work orders, templates, statuses,
+// types, note categories, policies, solutions and topics kept in the in-memory store.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.ChangeManagement;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Notification;
+using BrariVan.Core.BOM.Rules;
+using BrariVan.Core.Credential;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Search;
+
+namespace BrariVan.Business.HelpDesk
+{
+    /// <summary>Why a work order cannot be opened (see <see cref="HelpDesk.VerifyOpenWorkOrderAction"/>).</summary>
+    public enum OpenWorkOrderFailureReason
+    {
+        None,
+        NotFound,
+        InsufficientRights
+    }
+
+    /// <summary>Record kinds of the help desk in the store.</summary>
+    internal static class HelpDeskKinds
+    {
+        public const string WorkOrder = "WorkOrder";
+        public const string WorkOrderStatus = "WorkOrderStatus";
+        public const string WorkOrderType = "WorkOrderType";
+        public const string WorkOrderNoteCategory = "WorkOrderNoteCategory";
+        public const string WorkOrderSchedule = "WorkOrderSchedule";
+        public const string ServiceLevelAgreement = "ServiceLevelAgreement";
+        public const string LifecyclePolicy = "WorkOrderLifecyclePolicy";
+        public const string SkillRoutingPolicy = "SkillRoutingPolicy";
+        public const string EmailRequestPolicy = "EmailRequestPolicy";
+        public const string EmailMonitorAddress = "EmailMonitorAddress";
+        public const string Solution = "Solution";
+        public const string KnowledgeBaseType = "KnowledgeBaseType";
+        public const string AutoLogEntry = "AutoLogEntry";
+        public const string NotificationTemplate = "NotificationTemplate";
+        public const string TechnicianRate = "TechnicianRate";
+    }
+
+    /// <summary>
+    /// The help desk service that <see cref="HelpDeskFactory.GetInstance"/> hands out. Every instance works on the
+    /// same store.
+    /// </summary>
+    public class HelpDesk : IDisposable
+    {
+        private static readonly HelpDeskConfigurationManager _configurationManager = new HelpDeskConfigurationManager();
+
+        internal HelpDesk(Credentials credentials)
+        {
+            Credentials = credentials;
+        }
+
+        public Credentials Credentials { get; private set; }
+
+        /// <summary>The help desk's settings (notes, email monitor, rules, ...).</summary>
+        public static HelpDeskConfigurationManager ConfigurationManager
+        {
+            get
+            {
+                return _configurationManager;
+            }
+        }
+
+        public void Dispose()
+        {
+        }
+
+        // ---- work orders ----
+
+        public WorkOrder BuildWorkOrder(WorkOrder workOrder, TechnicianInfo technician)
+        {
+            if (workOrder == null)
+            {
+                workOrder = Records.Create<WorkOrder>();
+            }
+            if (Records.GetValue(workOrder, "Status") == null)
+            {
+                Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(null));
+            }
+            if (technician != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            {
+                Technician assigned = DataStore.Current.Get(Administration.AdministrationKinds.Technician, technician.Id) as Technician;
+                Records.SetValue(workOrder, "AssignedTechnician", assigned);
+            }
+            if (Records.GetValue(workOrder, "OpenedDate") is DateTime && (DateTime)Records.GetValue(workOrder, "OpenedDate") == default(DateTime))
+            {
+                Records.SetValue(workOrder, "OpenedDate", DateTime.Now);
+            }
+            return workOrder;
+        }
+
+        public Assignment BuildAssignment(Incident incident)
+        {
+            Assignment assignment = Records.Create<Assignment>();
+            if (incident != null)
+            {
+                Records.SetValue(assignment, "ParentIncidentId", incident.Id);
+                Records.SetValue(assignment, "Requestor", Records.GetValue(incident, "Requestor"));
+                Records.SetValue(assignment, "Type", Records.GetValue(incident, "Type"));
+            }
+            Records.SetValue(assignment, "Status", GetOpenWorkOrderStatus(null));
+            return assignment;
+        }
+
+        public WorkOrder GetWorkOrder(DBSession dbSession, int workOrderId, bool lockWorkOrder)
+        {
+            WorkOrder workOrder = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId);
+            LockIfAsked(dbSession, workOrder, lockWorkOrder);
+            return workOrder;
+        }
+
+        public Incident GetIncident(DBSession dbSession, int workOrderId, bool lockWorkOrder)
+        {
+            Incident incident = Records.Get<Incident>(dbSession, HelpDeskKinds.WorkOrder, workOrderId);
+            LockIfAsked(dbSession, incident, lockWorkOrder);
+            return incident;
+        }
+
+        public Assignment GetAssignment(DBSession dbSession, int workOrderId, bool lockWorkOrder)
+        {
+            Assignment assignment = Records.Get<Assignment>(dbSession, HelpDeskKinds.WorkOrder, workOrderId);
+            LockIfAsked(dbSession, assignment, lockWorkOrder);
+            return assignment;
+        }
+
+        public AssignmentInfo GetAssignmentInfo(DBSession dbSession, int workOrderId)
+        {
+            return Records.Info<AssignmentInfo>(Records.Get<Assignment>(dbSession, HelpDeskKinds.WorkOrder, workOrderId));
+        }
+
+        public WorkOrderInfo GetWorkOrderInfo(DBSession dbSession, int workOrderId)
+        {
+            return WorkOrderInfoOf(dbSession, Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId));
+        }
+
+        public WorkOrderInfoCollection GetWorkOrderInfos(DBSession dbSession, IdCollection workOrderIds)
+        {
+            List<WorkOrderInfo> infos = new List<WorkOrderInfo>();
+            foreach (int id in workOrderIds)
+            {
+                WorkOrderInfo info = GetWorkOrderInfo(dbSession, id);
+                if (info != null)
+                {
+                    infos.Add(info);
+                }
+            }
+            return Records.Collect<WorkOrderInfoCollection>(infos);
+        }
+
+        public void PersistWorkOrder(DBSession dbSession, WorkOrder workOrder)
+        {
+            PersistWorkOrder(dbSession, workOrder, null);
+        }
+
+        public void PersistWorkOrder(DBSession dbSession, WorkOrder workOrder, ChangeManagementPolicy changeManagementPolicy)
+        {
+            bool isNew = workOrder.Id <= 0;
+            if (Records.GetValue(workOrder, "Status") == null)
+            {
+                Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
+            }
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            if (isNew)
+            {
+                Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            }
+            if (changeManagementPolicy != null)
+            {
+                ChangeManagement.ChangeManagement.RaiseRequestForChange(dbSession, workOrder, changeManagementPolicy);
+            }
+        }
+
+        public void PersistPendingAssignments(DBSession dbSession, Incident incident)
+        {
+            object pending = Records.GetValue(incident, "PendingAssignments");
+            System.Collections.IEnumerable assignments = pending as System.Collections.IEnumerable;
+            if (assignments == null)
+            {
+                return;
+            }
+            foreach (object item in assignments.Cast<object>().ToList())
+            {
+                Assignment assignment = item as Assignment;
+                if (assignment != null)
+                {
+                    Records.SetValue(assignment, "ParentIncidentId", incident.Id);
+                    PersistWorkOrder(dbSession, assignment);
+                }
+            }
+            System.Collections.IList list = pending as System.Collections.IList;
+            if (list != null)
+            {
+                list.Clear();
+            }
+        }
+
+        public void StoreAttachmentsFromTemplate(Incident incident, object pendingAssignments)
+        {
+            // The templates' attachments are the work orders' own objects in this store: nothing to copy.
+        }
+
+        public void RefreshWorkOrderNotes(DBSession dbSession, WorkOrder workOrder)
+        {
+            WorkOrder stored = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrder.Id);
+            if (stored != null && !ReferenceEquals(stored, workOrder))
+            {
+                Records.SetValue(workOrder, "Notes", Records.GetValue(stored, "Notes"));
+            }
+        }
+
+        public void LockWorkOrder(DBSession dbSession, WorkOrder workOrder)
+        {
+            Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+        }
+
+        public void UnlockWorkOrder(DBSession dbSession, WorkOrder workOrder)
+        {
+            Records.Unlock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+        }
+
+        public bool VerifyOpenWorkOrderAction(DBSession dbSession, int workOrderId, out OpenWorkOrderFailureReason openFailureReason)
+        {
+            if (Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId) == null)
+            {
+                openFailureReason = OpenWorkOrderFailureReason.NotFound;
+                return false;
+            }
+            openFailureReason = OpenWorkOrderFailureReason.None;
+            return true;
+        }
+
+        public WorkOrderPermission GetWorkOrderPermission(DBSession dbSession, int workOrderId)
+        {
+            WorkOrderPermission permission = Records.Create<WorkOrderPermission>();
+            Records.SetValue(permission, "WorkOrderId", workOrderId);
+            Records.SetValue(permission, "Id", workOrderId);
+            bool exists = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId) != null;
+            foreach (string name in new[] { "CanView", "CanModify", "CanDelete", "CanAdd", "View", "Modify", "Delete" })
+            {
+                Records.SetValue(permission, name, exists);
+            }
+            return permission;
+        }
+
+        public WorkOrderPermissionCollection GetWorkOrderPermissions(DBSession dbSession, IdCollection workOrderIds)
+        {
+            List<WorkOrderPermission> permissions = new List<WorkOrderPermission>();
+            foreach (int id in workOrderIds)
+            {
+                permissions.Add(GetWorkOrderPermission(dbSession, id));
+            }
+            return Records.Collect<WorkOrderPermissionCollection>(permissions);
+        }
+
+        public IdCollection GetParentIncidents(DBSession dbSession, IdCollection workOrderIds)
+        {
+            IdCollection parents = Records.Create<IdCollection>();
+            foreach (int id in workOrderIds)
+            {
+                if (FindAssignmentsOf(dbSession, id).Count > 0 && !parents.Contains(id))
+                {
+                    parents.Add(id);
+                }
+            }
+            return parents;
+        }
+
+        /// <summary>Deletes the work orders (and an incident's assignments); those locked by someone else are left and listed.</summary>
+        public void DeleteWorkOrdersInBatch(DBSession dbSession, IdCollection workOrderIds, bool ignoreLocks, out IdCollection failedLocks)
+        {
+            failedLocks = Records.Create<IdCollection>();
+            string holder = Records.Holder(dbSession);
+            foreach (int id in workOrderIds)
+            {
+                string lockHolder = Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, id);
+                if (!ignoreLocks && lockHolder != null && !string.Equals(lockHolder, holder, StringComparison.OrdinalIgnoreCase))
+                {
+                    failedLocks.Add(id);
+                    continue;
+                }
+                foreach (Assignment assignment in FindAssignmentsOf(dbSession, id))
+                {
+                    Records.Delete(dbSession, HelpDeskKinds.WorkOrder, assignment.Id);
+                }
+                Records.Delete(dbSession, HelpDeskKinds.WorkOrder, id);
+            }
+        }
+
+        public bool TryCopyWorkOrder(DBSession dbSession, WorkOrder source, int numberOfCopies, bool copyAssignments, bool copyAttachments, ChangeManagementPoliciesByWorkOrder matchingPolicies, out IdCollection copiedWorkOrderIds, out CopyWorkOrderResult copyWorkOrderResult)
+        {
+            copiedWorkOrderIds = Records.Create<IdCollection>();
+            copyWorkOrderResult = new CopyWorkOrderResult();
+            string holder = Records.Holder(dbSession);
+            string sourceHolder = Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, source.Id);
+            if (sourceHolder != null && !string.Equals(sourceHolder, holder, StringComparison.OrdinalIgnoreCase))
+            {
+                Records.SetValue(source, "LockedBy", sourceHolder);
+                copyWorkOrderResult.CopyWorkOrderResultType = CopyWorkOrderResultType.SourceWorkOrderLocked;
+                copyWorkOrderResult.UnlockableSourceWorkOrder = source;
+                return false;
+            }
+            Assignment sourceAssignment = source as Assignment;
+            if (sourceAssignment != null)
+            {
+                Incident parent = Records.Get<Incident>(dbSession, HelpDeskKinds.WorkOrder, sourceAssignment.ParentIncidentId);
+                string parentHolder = parent == null ? null : Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, parent.Id);
+                if (parentHolder != null && !string.Equals(parentHolder, holder, StringComparison.OrdinalIgnoreCase))
+                {
+                    Records.SetValue(parent, "LockedBy", parentHolder);
+                    copyWorkOrderResult.CopyWorkOrderResultType = CopyWorkOrderResultType.ParentIncidentLocked;
+                    copyWorkOrderResult.UnlockableParentIncident = parent;
+                    return false;
+                }
+            }
+            for (int i = 0; i < numberOfCopies; i++)
+            {
+                WorkOrder copy = CopyOf(source);
+                Records.SetValue(copy, "Status", GetOpenWorkOrderStatus(dbSession));
+                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, copy);
+                copiedWorkOrderIds.Add(copy.Id);
+                if (copyAssignments)
+                {
+                    foreach (Assignment assignment in FindAssignmentsOf(dbSession, source.Id))
+                    {
+                        Assignment assignmentCopy = (Assignment)CopyOf(assignment);
+                        Records.SetValue(assignmentCopy, "ParentIncidentId", copy.Id);
+                        Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignmentCopy);
+                    }
+                }
+            }
+            copyWorkOrderResult.CopyWorkOrderResultType = CopyWorkOrderResultType.Successful;
+            return true;
+        }
+
+        // ---- assignments and incidents ----
+
+        public AssignmentCollection FindAllAssignments(DBSession dbSession, int incidentId)
+        {
+            return Records.Collect<AssignmentCollection>(FindAssignmentsOf(dbSession, incidentId));
+        }
+
+        public AssignmentInfoCollection FindAllAssignmentInfos(DBSession dbSession, int incidentId)
+        {
+            return Records.InfoCollection<AssignmentInfoCollection, AssignmentInfo>(FindAssignmentsOf(dbSession, incidentId));
+        }
+
+        public int GetAssignmentsCount(DBSession dbSession, int incidentId)
+        {
+            return FindAssignmentsOf(dbSession, incidentId).Count;
+        }
+
+        public int GetOpenAssignmentsCount(DBSession dbSession, int incidentId)
+        {
+            return FindAssignmentsOf(dbSession, incidentId).Count(a => !IsClosed(a));
+        }
+
+        public int GetAssignmentTemplateCount(DBSession dbSession, int templateId)
+        {
+            return GetAssignmentsCount(dbSession, templateId);
+        }
+
+        public int GetOpenAssignmentTemplateCount(DBSession dbSession, int templateId)
+        {
+            return GetOpenAssignmentsCount(dbSession, templateId);
+        }
+
+        public bool IsLastOpenAssignment(DBSession dbSession, Assignment assignment)
+        {
+            List<Assignment> open = FindAssignmentsOf(dbSession, assignment.ParentIncidentId).Where(a => !IsClosed(a)).ToList();
+            return open.Count == 1 && open[0].Id == assignment.Id;
+        }
+
+        /// <summary>Turns an incident into an assignment of another incident: the same record, now a child.</summary>
+        public Assignment ConvertIncidentToAssignment(DBSession dbSession, Incident incident, Incident parentIncident)
+        {
+            Assignment assignment = Records.Create<Assignment>();
+            Records.CopyProperties(incident, assignment);
+            Records.SetValue(assignment, "ParentIncidentId", parentIncident.Id);
+            foreach (Assignment child in FindAssignmentsOf(dbSession, incident.Id))
+            {
+                Records.SetValue(child, "ParentIncidentId", parentIncident.Id);
+                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, child);
+            }
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignment);
+            return assignment;
+        }
+
+        /// <summary>Turns an assignment into an incident of its own (the same record, without a parent).</summary>
+        public Incident CreateIncidentFromAssignment(DBSession dbSession, Assignment assignment)
+        {
+            Incident incident = Records.Create<Incident>();
+            Records.CopyProperties(assignment, incident);
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, incident);
+            return incident;
+        }
+
+        public IdCollection GetWorkOrderIdsOfTemplate(DBSession dbSession, int templateId)
+        {
+            IdCollection ids = Records.Create<IdCollection>();
+            foreach (Assignment assignment in FindAssignmentsOf(dbSession, templateId))
+            {
+                ids.Add(assignment.Id);
+            }
+            return ids;
+        }
+
+        // ---- status changes ----
+
+        public WorkOrderStatus GetOpenWorkOrderStatus(DBSession dbSession)
+        {
+            return Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus).FirstOrDefault(s => !StatusIsClosed(s));
+        }
+
+        public WorkOrderStatus GetClosedWorkOrderStatus(DBSession dbSession)
+        {
+            return Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus).FirstOrDefault(StatusIsClosed);
+        }
+
+        public void ChangeWorkOrderStatus(DBSession dbSession, WorkOrder workOrder, Technician technician, WorkOrderStatus newWorkOrderStatus, WorkOrderNote workOrderNote, DateTime dateCompleted)
+        {
+            SetStatus(workOrder, newWorkOrderStatus, dateCompleted);
+            AddNote(workOrder, workOrderNote);
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+        }
+
+        public void CloseIncident(DBSession dbSession, Incident incident, WorkOrderStatus newWorkOrderStatus, DateTime dateCompleted, Technician technician, WorkOrderNote workOrderNote)
+        {
+            foreach (Assignment assignment in FindAssignmentsOf(dbSession, incident.Id).Where(a => !IsClosed(a)))
+            {
+                SetStatus(assignment, newWorkOrderStatus, dateCompleted);
+                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignment);
+            }
+            ChangeWorkOrderStatus(dbSession, incident, technician, newWorkOrderStatus, workOrderNote, dateCompleted);
+        }
+
+        public void CloseAssignment(DBSession dbSession, Assignment assignment, WorkOrderStatus newWorkOrderStatus, DateTime dateCompleted, Technician technician, WorkOrderNote workOrderNote, bool closeParentWorkOrder)
+        {
+            ChangeWorkOrderStatus(dbSession, assignment, technician, newWorkOrderStatus, workOrderNote, dateCompleted);
+            if (closeParentWorkOrder)
+            {
+                Incident parent = Records.Get<Incident>(dbSession, HelpDeskKinds.WorkOrder, assignment.ParentIncidentId);
+                if (parent != null)
+                {
+                    ChangeWorkOrderStatus(dbSession, parent, technician, newWorkOrderStatus, null, dateCompleted);
+                }
+            }
+        }
+
+        // ---- templates ----
+
+        public IncidentTemplate GetIncidentTemplate(DBSession dbSession, int templateId)
+        {
+            return Records.Get<IncidentTemplate>(dbSession, HelpDeskKinds.WorkOrder, templateId);
+        }
+
+        public IncidentTemplateInfo GetIncidentTemplateInfo(DBSession dbSession, int templateId)
+        {
+            return Records.Info<IncidentTemplateInfo>(GetIncidentTemplate(dbSession, templateId));
+        }
+
+        public IncidentTemplate ConvertTemplate(DBSession dbSession, IncidentTemplateInfo info)
+        {
+            return info == null ? null : GetIncidentTemplate(dbSession, info.Id);
+        }
+
+        /// <summary>Applies a template to an incident: the template's values fill the incident; its assignments become pending assignments.</summary>
+        public void ApplyIncidentTemplate(DBSession dbSession, Incident incident, IncidentTemplate template, TechnicianInfo technician, bool overwrite)
+        {
+            if (template == null)
+            {
+                return;
+            }
+            int id = incident.Id;
+            foreach (string name in new[] { "Type", "Priority", "Task", "Description", "Subject", "AssignedTechnician", "Category", "SubType", "Location", "Department" })
+            {
+                object value = Records.GetValue(template, name);
+                if (value != null && (overwrite || Records.GetValue(incident, name) == null))
+                {
+                    Records.SetValue(incident, name, value);
+                }
+            }
+            DataStore.SetIdOf(incident, id);
+            object pending = Records.GetValue(incident, "PendingAssignments");
+            if (pending != null)
+            {
+                List<Assignment> built = new List<Assignment>();
+                foreach (WorkOrder child in Records.All<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder).Where(w => Records.GetInt(w, "ParentIncidentId") == template.Id))
+                {
+                    Assignment assignment = BuildAssignment(incident);
+                    Records.CopyProperties(child, assignment);
+                    DataStore.SetIdOf(assignment, 0);
+                    Records.SetValue(assignment, "ParentIncidentId", incident.Id);
+                    built.Add(assignment);
+                }
+                Records.AddAll(pending, built);
+            }
+        }
+
+        // ---- work order details that follow a change of field ----
+
+        public void HandleAssignedTechnicianChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleCategoryChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleSubTypeChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleTypeChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandlePriorityChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleLocationChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleWorkOrderAssetChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+        }
+
+        public void HandleWorkOrderRequestorChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandlePolicyMatchingCriteriaChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+            ApplyPolicies(dbSession, workOrder);
+        }
+
+        public void HandleExpectedCompletionDateChanged(DBSession dbSession, WorkOrder workOrder)
+        {
+        }
+
+        public void HandleWorkOrderDepartmentChanged(DBSession dbSession, WorkOrder workOrder, DepartmentInfo departmentInfo, DepartmentInfoCollection departments, DepartmentNumberInfoCollection departmentNumbers)
+        {
+            Records.SetValue(workOrder, "DepartmentId", departmentInfo == null ? (object)null : departmentInfo.Id);
+        }
+
+        public void HandleWorkOrderDepartmentNumberChanged(DBSession dbSession, WorkOrder workOrder, DepartmentNumberInfo departmentNumberInfo, DepartmentInfoCollection departments, DepartmentNumberInfoCollection departmentNumbers)
+        {
+            Records.SetValue(workOrder, "DepartmentNumberId", departmentNumberInfo == null ? (object)null : departmentNumberInfo.Id);
+        }
+
+        public void ExecuteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrder workOrder)
+        {
+            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
+            if (policy != null)
+            {
+                Records.SetValue(workOrder, "PolicyId", policy.Id);
+            }
+        }
+
+        public void ExecuteSkillRoutingPolicy(DBSession dbSession, WorkOrder workOrder)
+        {
+            SkillRoutingPolicy policy = MatchingPolicy<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy, workOrder);
+            if (policy != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            {
+                Records.SetValue(workOrder, "AssignedTechnician", Records.GetValue(policy, "Technician"));
+            }
+        }
+
+        // ---- billing ----
+
+        public double? GetTechnicianRate(DBSession dbSession, Technician technician)
+        {
+            if (technician == null)
+            {
+                return null;
+            }
+            object rate = Records.GetValue(technician, "Rate") ?? Records.GetValue(technician, "ChargeRate");
+            if (rate is double)
+            {
+                return (double)rate;
+            }
+            if (rate is decimal)
+            {
+                return (double)(decimal)rate;
+            }
+            return rate as double?;
+        }
+
+        /// <summary>Charges the work order's time at its technician's rate.</summary>
+        public void CalculateBilling(DBSession dbSession, WorkOrder workOrder)
+        {
+            double? rate = GetTechnicianRate(dbSession, Records.GetValue(workOrder, "AssignedTechnician") as Technician);
+            object minutes = Records.GetValue(workOrder, "TotalTime") ?? Records.GetValue(workOrder, "TimeSpent");
+            if (rate.HasValue && minutes is int)
+            {
+                Records.SetValue(workOrder, "ChargeRate", rate.Value);
+                Records.SetValue(workOrder, "TotalCharge", rate.Value * (int)minutes / 60.0);
+            }
+        }
+
+        // ---- history, preview, asset ----
+
+        public AutoLogEntryCollection GetAllWorkOrderAutoLogEntries(DBSession dbSession, int workOrderId)
+        {
+            return Records.Collect<AutoLogEntryCollection>(Records.All<object>(dbSession, HelpDeskKinds.AutoLogEntry).Where(e => Records.GetInt(e, "WorkOrderId") == workOrderId));
+        }
+
+        /// <summary>A plain HTML summary of a stored work order.</summary>
+        public string GetWorkOrderPreview(DBSession dbSession, int workOrderId)
+        {
+            WorkOrder workOrder = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId);
+            if (workOrder == null)
+            {
+                return string.Empty;
+            }
+            System.Text.StringBuilder html = new System.Text.StringBuilder("<html><body>");
+            html.Append("<h1>").Append(System.Net.WebUtility.HtmlEncode(workOrder.Id.ToString())).Append("</h1>");
+            foreach (string name in new[] { "Subject", "Task", "Description" })
+            {
+                string value = Records.GetString(workOrder, name);
+                if (!string.IsNullOrEmpty(value))
+                {
+                    html.Append("<p>").Append(System.Net.WebUtility.HtmlEncode(value)).Append("</p>");
+                }
+            }
+            return html.Append("</body></html>").ToString();
+        }
+
+        public WorkOrderAssetInfo GetWorkOrderAssetInfo(DBSession dbSession, int assetId)
+        {
+            object asset = Records.Store(dbSession).Get(Inventory.InventoryKinds.Asset, assetId);
+            return asset == null ? null : Records.Info<WorkOrderAssetInfo>(asset);
+        }
+
+        public WorkOrderSchedule GetWorkOrderSchedule(DBSession dbSession, int scheduleId)
+        {
+            return Records.Get<WorkOrderSchedule>(dbSession, HelpDeskKinds.WorkOrderSchedule, scheduleId);
+        }
+
+        public void PersistWorkOrderSchedule(DBSession dbSession, WorkOrderSchedule schedule)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrderSchedule, schedule);
+        }
+
+        // ---- statuses ----
+
+        public WorkOrderStatusCollection GetAllWorkOrderStatuses(DBSession dbSession)
+        {
+            return Records.Collect<WorkOrderStatusCollection>(Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus));
+        }
+
+        /// <summary>The statuses that others derive from (the system's open and closed statuses).</summary>
+        public WorkOrderStatusCollection GetAllWorkOrderStatusParents(DBSession dbSession)
+        {
+            return Records.Collect<WorkOrderStatusCollection>(Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus)
+                .Where(s => Records.GetValue(s, "Parent") == null));
+        }
+
+        public WorkOrderStatusInfo GetWorkOrderStatusInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<WorkOrderStatusInfo>(Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, id));
+        }
+
+        public void PersistWorkOrderStatus(DBSession dbSession, WorkOrderStatus status)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrderStatus, status);
+        }
+
+        public WorkOrderStatus Convert(DBSession dbSession, WorkOrderStatusInfo info)
+        {
+            return info == null ? null : Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, info.Id);
+        }
+
+        // ---- types ----
+
+        public WorkOrderTypeCollection GetAllTypes(DBSession dbSession)
+        {
+            return Records.Collect<WorkOrderTypeCollection>(Records.All<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType)
+                .Where(t => Records.GetValue(t, "Parent") == null));
+        }
+
+        public WorkOrderTypeInfo GetWorkOrderTypeInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<WorkOrderTypeInfo>(Records.Get<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType, id));
+        }
+
+        public void PersistWorkOrderType(DBSession dbSession, WorkOrderType workOrderType)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrderType, workOrderType);
+        }
+
+        public void DeleteWorkOrderType(DBSession dbSession, WorkOrderType workOrderType)
+        {
+            foreach (WorkOrderType child in Records.All<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType).Where(t => ReferenceEquals(Records.GetValue(t, "Parent"), workOrderType)).ToList())
+            {
+                DeleteWorkOrderType(dbSession, child);
+            }
+            Records.Delete(dbSession, HelpDeskKinds.WorkOrderType, workOrderType.Id);
+        }
+
+        public WorkOrderType Convert(DBSession dbSession, WorkOrderTypeInfo info)
+        {
+            return info == null ? null : Records.Get<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType, info.Id);
+        }
+
+        // ---- note categories ----
+
+        public void PersistWorkOrderNoteCategory(DBSession dbSession, WorkOrderNoteCategory category)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category);
+        }
+
+        public WorkOrderNoteCategoryInfo GetWorkOrderNoteCategoryInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<WorkOrderNoteCategoryInfo>(Records.Get<WorkOrderNoteCategory>(dbSession, HelpDeskKinds.WorkOrderNoteCategory, id));
+        }
+
+        public BindingCollection<WorkOrderNoteCategory> FindWorkOrderNoteCategoriesByName(DBSession dbSession, string name)
+        {
+            return CategoriesNamed<WorkOrderNoteCategory>(dbSession, name);
+        }
+
+        public IssueDescriptionWorkOrderNoteCategory GetIssueDescriptionNoteCategory(DBSession dbSession, int id)
+        {
+            return Records.Get<IssueDescriptionWorkOrderNoteCategory>(dbSession, HelpDeskKinds.WorkOrderNoteCategory, id);
+        }
+
+        public IssueDescriptionWorkOrderNoteCategoryInfo GetIssueDescriptionNoteCategoryInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<IssueDescriptionWorkOrderNoteCategoryInfo>(GetIssueDescriptionNoteCategory(dbSession, id));
+        }
+
+        public BindingCollection<IssueDescriptionWorkOrderNoteCategory> FindIssueDescriptionWorkOrderNoteCategoriesByName(DBSession dbSession, string name)
+        {
+            return CategoriesNamed<IssueDescriptionWorkOrderNoteCategory>(dbSession, name);
+        }
+
+        public void DeleteIssueDescriptionWorkOrderNoteCategory(DBSession dbSession, IssueDescriptionWorkOrderNoteCategory category)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+        }
+
+        public IssueDescriptionWorkOrderNoteCategory Convert(DBSession dbSession, IssueDescriptionWorkOrderNoteCategoryInfo info)
+        {
+            return info == null ? null : GetIssueDescriptionNoteCategory(dbSession, info.Id);
+        }
+
+        public ResolutionWorkOrderNoteCategory GetResolutionNoteCategory(DBSession dbSession, int id)
+        {
+            return Records.Get<ResolutionWorkOrderNoteCategory>(dbSession, HelpDeskKinds.WorkOrderNoteCategory, id);
+        }
+
+        public ResolutionWorkOrderNoteCategoryInfo GetResolutionNoteCategoryInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<ResolutionWorkOrderNoteCategoryInfo>(GetResolutionNoteCategory(dbSession, id));
+        }
+
+        public BindingCollection<ResolutionWorkOrderNoteCategory> FindResolutionWorkOrderNoteCategoriesByName(DBSession dbSession, string name)
+        {
+            return CategoriesNamed<ResolutionWorkOrderNoteCategory>(dbSession, name);
+        }
+
+        public void DeleteResolutionWorkOrderNoteCategory(DBSession dbSession, ResolutionWorkOrderNoteCategory category)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+        }
+
+        public ResolutionWorkOrderNoteCategory Convert(DBSession dbSession, ResolutionWorkOrderNoteCategoryInfo info)
+        {
+            return info == null ? null : GetResolutionNoteCategory(dbSession, info.Id);
+        }
+
+        public TechnicianWorkOrderNoteCategory GetTechnicianNoteCategory(DBSession dbSession, int id)
+        {
+            return Records.Get<TechnicianWorkOrderNoteCategory>(dbSession, HelpDeskKinds.WorkOrderNoteCategory, id);
+        }
+
+        public TechnicianWorkOrderNoteCategoryInfo GetTechnicianNoteCategoryInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<TechnicianWorkOrderNoteCategoryInfo>(GetTechnicianNoteCategory(dbSession, id));
+        }
+
+        public BindingCollection<TechnicianWorkOrderNoteCategory> FindTechnicianWorkOrderNoteCategoriesByName(DBSession dbSession, string name)
+        {
+            return CategoriesNamed<TechnicianWorkOrderNoteCategory>(dbSession, name);
+        }
+
+        public void DeleteTechnicianWorkOrderNoteCategory(DBSession dbSession, TechnicianWorkOrderNoteCategory category)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+        }
+
+        public TechnicianWorkOrderNoteCategory Convert(DBSession dbSession, TechnicianWorkOrderNoteCategoryInfo info)
+        {
+            return info == null ? null : GetTechnicianNoteCategory(dbSession, info.Id);
+        }
+
+        // ---- service level agreements and policies ----
+
+        public ServiceLevelAgreementInfoCollection GetAllServiceLevelAgreementInfos(DBSession dbSession)
+        {
+            return Records.InfoCollection<ServiceLevelAgreementInfoCollection, ServiceLevelAgreementInfo>(Records.All<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement));
+        }
+
+        public ServiceLevelAgreementInfo GetServiceLevelAgreementInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<ServiceLevelAgreementInfo>(Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, id));
+        }
+
+        public void PersistServiceLevelAgreement(DBSession dbSession, ServiceLevelAgreement sla)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.ServiceLevelAgreement, sla);
+        }
+
+        public ServiceLevelAgreement Convert(DBSession dbSession, ServiceLevelAgreementInfo info)
+        {
+            return info == null ? null : Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, info.Id);
+        }
+
+        public WorkOrderLifecyclePolicy GetWorkOrderLifecyclePolicy(DBSession dbSession, int policyId)
+        {
+            return Records.Get<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, policyId);
+        }
+
+        public void PersistWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.LifecyclePolicy, policy);
+        }
+
+        public SkillRoutingPolicy GetSkillRoutingPolicy(DBSession dbSession, int policyId)
+        {
+            return Records.Get<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy, policyId);
+        }
+
+        public void PersistSkillRoutingPolicy(DBSession dbSession, SkillRoutingPolicy policy)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.SkillRoutingPolicy, policy);
+        }
+
+        public EmailRequestPolicy GetEmailRequestPolicy(DBSession dbSession, int policyId)
+        {
+            return Records.Get<EmailRequestPolicy>(dbSession, HelpDeskKinds.EmailRequestPolicy, policyId);
+        }
+
+        public void PersistEmailRequestPolicy(DBSession dbSession, EmailRequestPolicy policy)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.EmailRequestPolicy, policy);
+        }
+
+        public void DeleteEmailRequestPolicy(DBSession dbSession, EmailRequestPolicy policy)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.EmailRequestPolicy, policy.Id);
+        }
+
+        /// <summary>Whether another policy of the same kind has the same name.</summary>
+        public bool IsDuplicatePolicyName(DBSession dbSession, RulesPolicy policy)
+        {
+            return PoliciesLike(dbSession, policy).Any(p => string.Equals(p.Name, policy.Name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Whether another policy of the same kind matches on the same criteria; returns it.</summary>
+        public bool IsDuplicatePolicyCriteria(DBSession dbSession, RulesPolicy policy, out RulesPolicy duplicatePolicy)
+        {
+            string criteria = CriteriaOf(policy);
+            duplicatePolicy = PoliciesLike(dbSession, policy).FirstOrDefault(p => CriteriaOf(p) == criteria);
+            return duplicatePolicy != null;
+        }
+
+        // ---- email monitor ----
+
+        public EmailMonitorAddress GetEmailMonitorAddress(DBSession dbSession, int id)
+        {
+            return Records.Get<EmailMonitorAddress>(dbSession, HelpDeskKinds.EmailMonitorAddress, id);
+        }
+
+        public EmailMonitorAddressInfo GetEmailMonitorAddressInfo(DBSession dbSession, int id)
+        {
+            return Records.Info<EmailMonitorAddressInfo>(GetEmailMonitorAddress(dbSession, id));
+        }
+
+        public void PersistEmailMonitorAddress(DBSession dbSession, EmailMonitorAddress address)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.EmailMonitorAddress, address);
+        }
+
+        public void DeleteEmailMonitorAddress(DBSession dbSession, EmailMonitorAddress address)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.EmailMonitorAddress, address.Id);
+        }
+
+        public EmailMonitorAddress Convert(DBSession dbSession, EmailMonitorAddressInfo info)
+        {
+            return info == null ? null : GetEmailMonitorAddress(dbSession, info.Id);
+        }
+
+        /// <summary>Checks the monitored mailboxes now. The stand-in has no mail server, so nothing arrives.</summary>
+        public void CheckEmailRequestMessages(DBSession dbSession)
+        {
+        }
+
+        /// <summary>The stand-in's mail monitor never runs in the background, so there is nothing to wait for.</summary>
+        public void StopAndWaitForMailMonitorToCompleteIfRunning()
+        {
+        }
+
+        // ---- manual notifications ----
+
+        public Template GetManualNotificationTemplate(DBSession dbSession, RecipientType recipientType)
+        {
+            Template template = Records.All<Template>(dbSession, HelpDeskKinds.NotificationTemplate)
+                .FirstOrDefault(t => Equals(Records.GetValue(t, "RecipientType"), recipientType));
+            if (template == null)
+            {
+                template = Records.Create<Template>();
+                Records.SetValue(template, "RecipientType", recipientType);
+            }
+            return template;
+        }
+
+        public void SendRequestorManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
+        {
+            object requestor = Records.GetValue(workOrder, "Requestor");
+            object user = Records.GetValue(requestor, "User") ?? requestor;
+            SendMail(dbSession, workOrder, Records.GetString(user, "EmailAddress") ?? Records.GetString(user, "Email") ?? Records.GetString(user, "FullName"));
+        }
+
+        public void SendTechnicianManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
+        {
+            object technician = Records.GetValue(workOrder, "AssignedTechnician");
+            SendMail(dbSession, workOrder, Records.GetString(technician, "EmailAddress") ?? Records.GetString(technician, "Email") ?? Records.GetString(technician, "Name"));
+        }
+
+        public void SendTechnicianManualTextMessage(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
+        {
+            object technician = Records.GetValue(workOrder, "AssignedTechnician");
+            WorkOrderNote note = LastNote(workOrder);
+            Records.Store(dbSession).SendText(Records.Holder(dbSession),
+                Records.GetString(technician, "PagerEmail") ?? Records.GetString(technician, "TextMessageAddress") ?? Records.GetString(technician, "Name"),
+                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
+                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+        }
+
+        // ---- solutions and topics ----
+
+        public Solution GetSolution(DBSession dbSession, int solutionId)
+        {
+            return GetSolution(dbSession, solutionId, false);
+        }
+
+        public Solution GetSolution(DBSession dbSession, int solutionId, bool lockSolution)
+        {
+            Solution solution = Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId);
+            if (solution != null)
+            {
+                if (lockSolution)
+                {
+                    Records.Lock(dbSession, HelpDeskKinds.Solution, solution);
+                }
+                else
+                {
+                    Records.ShowLock(dbSession, HelpDeskKinds.Solution, solution);
+                }
+            }
+            return solution;
+        }
+
+        public SolutionInfo GetSolutionInfo(DBSession dbSession, int solutionId)
+        {
+            return Records.Info<SolutionInfo>(Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId));
+        }
+
+        public void PersistSolution(DBSession dbSession, Solution solution)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
+        }
+
+        public void DeleteSolution(DBSession dbSession, Solution solution)
+        {
+            Records.Delete(dbSession, HelpDeskKinds.Solution, solution.Id);
+        }
+
+        public bool LockSolution(DBSession dbSession, Solution solution)
+        {
+            return Records.Lock(dbSession, HelpDeskKinds.Solution, solution);
+        }
+
+        public void UnlockSolution(DBSession dbSession, Solution solution)
+        {
+            Records.Unlock(dbSession, HelpDeskKinds.Solution, solution);
+        }
+
+        public void SetSolutionState(DBSession dbSession, int solutionId, SolutionStateType state)
+        {
+            Solution solution = Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId);
+            if (solution != null)
+            {
+                Records.SetValue(solution, "State", state);
+                Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
+            }
+        }
+
+        /// <summary>Sets the state of every solution under the topic and its subtopics.</summary>
+        public bool SetSolutionStateForTopic(DBSession dbSession, int topicId, SolutionStateType state)
+        {
+            KnowledgeBaseType topic = Records.Get<KnowledgeBaseType>(dbSession, HelpDeskKinds.KnowledgeBaseType, topicId);
+            if (topic == null)
+            {
+                return false;
+            }
+            IdCollection topicIds;
+            IdCollection solutionIds;
+            EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds);
+            foreach (int id in solutionIds)
+            {
+                SetSolutionState(dbSession, id, state);
+            }
+            return true;
+        }
+
+        public KnowledgeBaseType GetKnowledgeBaseType(DBSession dbSession, int topicId, bool lockTopic)
+        {
+            KnowledgeBaseType topic = Records.Get<KnowledgeBaseType>(dbSession, HelpDeskKinds.KnowledgeBaseType, topicId);
+            if (topic != null)
+            {
+                if (lockTopic)
+                {
+                    Records.Lock(dbSession, HelpDeskKinds.KnowledgeBaseType, topic);
+                }
+                else
+                {
+                    Records.ShowLock(dbSession, HelpDeskKinds.KnowledgeBaseType, topic);
+                }
+            }
+            return topic;
+        }
+
+        public void PersistKnowledgeBaseType(DBSession dbSession, KnowledgeBaseType topic)
+        {
+            Records.Persist(dbSession, HelpDeskKinds.KnowledgeBaseType, topic);
+        }
+
+        public bool LockKnowledgeBaseType(DBSession dbSession, KnowledgeBaseType topic)
+        {
+            return Records.Lock(dbSession, HelpDeskKinds.KnowledgeBaseType, topic);
+        }
+
+        public void UnlockKnowledgeBaseType(DBSession dbSession, KnowledgeBaseType topic)
+        {
+            Records.Unlock(dbSession, HelpDeskKinds.KnowledgeBaseType, topic);
+        }
+
+        /// <summary>Lists the topic's subtopics (the topic first) and their solutions; false when one of them is locked by someone else.</summary>
+        public bool EnumerateTopicsChildren(DBSession dbSession, KnowledgeBaseType topic, out IdCollection topicIds, out IdCollection solutionIds)
+        {
+            topicIds = Records.Create<IdCollection>();
+            solutionIds = Records.Create<IdCollection>();
+            string holder = Records.Holder(dbSession);
+            bool free = true;
+            Queue<int> pending = new Queue<int>();
+            pending.Enqueue(topic.Id);
+            while (pending.Count > 0)
+            {
+                int id = pending.Dequeue();
+                if (topicIds.Contains(id))
+                {
+                    continue;
+                }
+                topicIds.Add(id);
+                free &= IsFree(dbSession, HelpDeskKinds.KnowledgeBaseType, id, holder);
+                foreach (KnowledgeBaseType child in Records.All<KnowledgeBaseType>(dbSession, HelpDeskKinds.KnowledgeBaseType).Where(t => ParentIdOf(t) == id))
+                {
+                    pending.Enqueue(child.Id);
+                }
+            }
+            foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
+            {
+                int topicId = Records.GetInt(solution, "TopicId");
+                if (topicId == 0)
+                {
+                    topicId = Records.GetInt(solution, "KnowledgeBaseType");
+                }
+                if (topicIds.Contains(topicId))
+                {
+                    solutionIds.Add(solution.Id);
+                    free &= IsFree(dbSession, HelpDeskKinds.Solution, solution.Id, holder);
+                }
+            }
+            return free;
+        }
+
+        /// <summary>Deletes the topic, its subtopics and their solutions; false (nothing deleted) when one is locked by someone else.</summary>
+        public bool DeleteTopicsInBatch(DBSession dbSession, KnowledgeBaseType topic)
+        {
+            IdCollection topicIds;
+            IdCollection solutionIds;
+            if (!EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds))
+            {
+                return false;
+            }
+            foreach (int id in solutionIds)
+            {
+                Records.Delete(dbSession, HelpDeskKinds.Solution, id);
+            }
+            foreach (int id in topicIds)
+            {
+                Records.Delete(dbSession, HelpDeskKinds.KnowledgeBaseType, id);
+            }
+            return true;
+        }
+
+        public KnowledgeBaseSearchHandler SearchKnowledgeBase(string query, bool includeSolutions)
+        {
+            return new KnowledgeBaseSearchHandler(query, () => SolutionRows(null, query));
+        }
+
+        public DataSet GetKnowledgeBaseSearchResults(KnowledgeBaseSearchHandler handler)
+        {
+            return handler.ResultsAsDataSet();
+        }
+
+        // ---- searches ----
+
+        public SearchHandler SearchHelpDesk(DBSession dbSession, string searchCriteria)
+        {
+            return new SearchHandler(searchCriteria, () => HelpDeskViews.WorkOrderRows(dbSession, w => true, searchCriteria));
+        }
+
+        public DataSet GetHelpDeskSearchResults(DBSession dbSession, SearchHandler handler)
+        {
+            return handler.ResultsAsDataSet();
+        }
+
+        public SearchHandler SearchIncidents(DBSession dbSession, string searchCriteria)
+        {
+            return new SearchHandler(searchCriteria, () => HelpDeskViews.WorkOrderRows(dbSession, w => w is Incident, searchCriteria));
+        }
+
+        public DataSet GetIncidentSearchResults(DBSession dbSession, SearchHandler handler)
+        {
+            return handler.ResultsAsDataSet();
+        }
+
+        public SearchHandler SearchSolutions(DBSession dbSession, string searchCriteria)
+        {
+            return new SearchHandler(searchCriteria, () => SolutionRows(dbSession, searchCriteria));
+        }
+
+        public DataSet GetSolutionSearchResults(DBSession dbSession, SearchHandler handler)
+        {
+            return handler.ResultsAsDataSet();
+        }
+
+        // ---- helpers ----
+
+        internal static List<Assignment> FindAssignmentsOf(DBSession dbSession, int incidentId)
+        {
+            return Records.All<Assignment>(dbSession, HelpDeskKinds.WorkOrder).Where(a => a.ParentIncidentId == incidentId).ToList();
+        }
+
+        internal static bool StatusIsClosed(object status)
+        {
+            object closed = Records.GetValue(status, "IsClosed");
+            if (closed is bool)
+            {
+                return (bool)closed;
+            }
+            return string.Equals(Records.GetString(status, "Name"), "Closed", StringComparison.OrdinalIgnoreCase);
+        }
+
+        internal static bool IsClosed(WorkOrder workOrder)
+        {
+            object status = Records.GetValue(workOrder, "Status");
+            return status != null && StatusIsClosed(status);
+        }
+
+        private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
+        {
+            WorkOrderInfo info = Records.Info<WorkOrderInfo>(workOrder);
+            if (info != null)
+            {
+                Records.SetValue(info, "LockedBy", Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id));
+            }
+            return info;
+        }
+
+        private static void LockIfAsked(DBSession dbSession, WorkOrder workOrder, bool lockWorkOrder)
+        {
+            if (workOrder == null)
+            {
+                return;
+            }
+            if (lockWorkOrder)
+            {
+                Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            }
+            else
+            {
+                Records.ShowLock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            }
+        }
+
+        private static bool IsFree(DBSession dbSession, string kind, int id, string holder)
+        {
+            string current = Records.Store(dbSession).LockHolder(kind, id);
+            return current == null || string.Equals(current, holder, StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static int ParentIdOf(object record)
+        {
+            int parentId = Records.GetInt(record, "ParentId");
+            return parentId != 0 ? parentId : Records.GetInt(record, "Parent");
+        }
+
+        private static void SetStatus(WorkOrder workOrder, WorkOrderStatus status, DateTime dateCompleted)
+        {
+            Records.SetValue(workOrder, "Status", status);
+            if (status != null && StatusIsClosed(status))
+            {
+                Records.SetValue(workOrder, "CompletedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
+                Records.SetValue(workOrder, "ClosedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
+            }
+        }
+
+        private static void AddNote(WorkOrder workOrder, WorkOrderNote note)
+        {
+            if (note == null)
+            {
+                return;
+            }
+            System.Collections.IList notes = Records.GetValue(workOrder, "Notes") as System.Collections.IList;
+            if (notes != null && !notes.Contains(note))
+            {
+                notes.Add(note);
+            }
+        }
+
+        private static WorkOrderNote LastNote(WorkOrder workOrder)
+        {
+            System.Collections.IEnumerable notes = Records.GetValue(workOrder, "Notes") as System.Collections.IEnumerable;
+            return notes == null ? null : notes.OfType<WorkOrderNote>().LastOrDefault();
+        }
+
+        private static void SendMail(DBSession dbSession, WorkOrder workOrder, string recipient)
+        {
+            WorkOrderNote note = LastNote(workOrder);
+            Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient ?? string.Empty,
+                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
+                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+        }
+
+        private static WorkOrder CopyOf(WorkOrder source)
+        {
+            WorkOrder copy = (WorkOrder)Activator.CreateInstance(source.GetType(), true);
+            Records.CopyProperties(source, copy);
+            DataStore.SetIdOf(copy, 0);
+            Records.SetValue(copy, "WasLocked", false);
+            Records.SetValue(copy, "LockedBy", null);
+            return copy;
+        }
+
+        private static void ApplyPolicies(DBSession dbSession, WorkOrder workOrder)
+        {
+            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
+            Records.SetValue(workOrder, "PolicyId", policy == null ? 0 : policy.Id);
+        }
+
+        /// <summary>The first enabled policy whose criteria the work order meets (a criterion left empty matches everything).</summary>
+        private static T MatchingPolicy<T>(DBSession dbSession, string kind, WorkOrder workOrder) where T : class
+        {
+            foreach (T policy in Records.All<T>(dbSession, kind))
+            {
+                object enabled = Records.GetValue(policy, "IsEnabled") ?? Records.GetValue(policy, "Enabled");
+                if (enabled is bool && !(bool)enabled)
+                {
+                    continue;
+                }
+                bool matches = true;
+                foreach (string name in new[] { "Type", "Priority", "Location", "Department" })
+                {
+                    object wanted = Records.GetValue(policy, name);
+                    if (wanted != null && DataStore.IdOf(wanted) != DataStore.IdOf(Records.GetValue(workOrder, name)))
+                    {
+                        matches = false;
+                    }
+                }
+                if (matches)
+                {
+                    return policy;
+                }
+            }
+            return null;
+        }
+
+        private static IEnumerable<RulesPolicy> PoliciesLike(DBSession dbSession, RulesPolicy policy)
+        {
+            string kind = policy is EmailRequestPolicy ? HelpDeskKinds.EmailRequestPolicy
+                : policy is SkillRoutingPolicy ? HelpDeskKinds.SkillRoutingPolicy
+                : HelpDeskKinds.LifecyclePolicy;
+            return Records.All<RulesPolicy>(dbSession, kind).Where(p => p.Id != policy.Id);
+        }
+
+        private static string CriteriaOf(object policy)
+        {
+            System.Text.StringBuilder key = new System.Text.StringBuilder();
+            foreach (string name in new[] { "Type", "Priority", "Location", "Department", "User", "ToAddress", "Subject" })
+            {
+                object value = Records.GetValue(policy, name);
+                key.Append(name).Append('=').Append(value == null ? string.Empty : (DataStore.IdOf(value) != 0 ? DataStore.IdOf(value).ToString() : value.ToString())).Append(';');
+            }
+            return key.ToString();
+        }
+
+        private static BindingCollection<T> CategoriesNamed<T>(DBSession dbSession, string name) where T : class
+        {
+            BindingCollection<T> found = Records.Create<BindingCollection<T>>();
+            Records.AddAll(found, Records.All<T>(dbSession, HelpDeskKinds.WorkOrderNoteCategory)
+                .Where(c => string.Equals(Records.GetString(c, "Name"), name, StringComparison.OrdinalIgnoreCase)));
+            return found;
+        }
+
+        private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
+        {
+            DataTable table = new DataTable("Solutions");
+            table.Columns.Add("ID", typeof(int));
+            table.Columns.Add("TITLE", typeof(string));
+            table.Columns.Add("STATE", typeof(string));
+            foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
+            {
+                string title = Records.GetString(solution, "Title") ?? Records.GetString(solution, "Name") ?? string.Empty;
+                string text = title + " " + (Records.GetString(solution, "Description") ?? string.Empty);
+                if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    table.Rows.Add(solution.Id, title, Records.GetString(solution, "State"));
+                }
+            }
+            return table;
+        }
+    }
+
+    /// <summary>Hands out help desk service instances for a signed-in user.</summary>
+    public static class HelpDeskFactory
+    {
+        public static HelpDesk GetInstance(Credentials credentials)
+        {
+            ServerSeed.Ensure(credentials);
+            return new HelpDesk(credentials);
+        }
+    }
+}
