@@ -1,5 +1,5 @@
 // Stand-in for the product's business objects (BrariVan.Core.BOM): contact details, user-defined fields and
-// the small interfaces that the add-in checks business objects for.
+// the small interfaces that the add-in checks business objects for and the auto log.
 using System;
 using System.Collections.Generic;
 
@@ -86,5 +86,38 @@ namespace BrariVan.Core.BOM
             }
             return fields;
         }
+    }
+
+    /// <summary>One entry of a record's history (auto log): what changed, when, by whom.</summary>
+    public class AutoLogEntry : BusinessObject
+    {
+        /// <summary>The changed item, as "Table.Field" (for example "TaskNote.NoteText").</summary>
+        public string ItemName
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string Value
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public DateTime Date
+        {
+            get { return Get<DateTime>(); }
+            set { Set(value); }
+        }
+
+        public string UserName
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+    }
+
+    public class AutoLogEntryCollection : BusinessObjectCollection<AutoLogEntry>
+    {
     }
 }

@@ -194,7 +194,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 1.</summary>
     public class UserLookup1 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -204,10 +204,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 1.</summary>
     public class UserLookup1Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup1Info other = obj as UserLookup1Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -218,7 +230,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 2.</summary>
     public class UserLookup2 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -228,10 +240,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 2.</summary>
     public class UserLookup2Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup2Info other = obj as UserLookup2Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -242,7 +266,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 3.</summary>
     public class UserLookup3 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -252,10 +276,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 3.</summary>
     public class UserLookup3Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup3Info other = obj as UserLookup3Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -266,7 +302,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 4.</summary>
     public class UserLookup4 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -276,10 +312,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 4.</summary>
     public class UserLookup4Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup4Info other = obj as UserLookup4Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -290,7 +338,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 5.</summary>
     public class UserLookup5 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -300,10 +348,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 5.</summary>
     public class UserLookup5Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup5Info other = obj as UserLookup5Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -314,7 +374,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 6.</summary>
     public class UserLookup6 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -324,10 +384,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 6.</summary>
     public class UserLookup6Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup6Info other = obj as UserLookup6Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -338,7 +410,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 7.</summary>
     public class UserLookup7 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -348,10 +420,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 7.</summary>
     public class UserLookup7Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup7Info other = obj as UserLookup7Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 
@@ -362,7 +446,7 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>A value of the user-defined lookup list 8.</summary>
     public class UserLookup8 : LockableBusinessObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
@@ -372,10 +456,22 @@ namespace BrariVan.Core.BOM.Administration
     /// <summary>Summary of a stored value of lookup list 8.</summary>
     public class UserLookup8Info : BusinessObject, IBOMInfoObject
     {
-        public string Name
+        public string Value
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>Values of a lookup list are the same when their text is.</summary>
+        public override bool Equals(object obj)
+        {
+            UserLookup8Info other = obj as UserLookup8Info;
+            return other != null && string.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Value == null ? 0 : Value.GetHashCode();
         }
     }
 

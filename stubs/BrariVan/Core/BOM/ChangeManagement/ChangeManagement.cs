@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Framework.ErrorHandling;
 
 namespace BrariVan.Core.BOM.ChangeManagement
 {
@@ -327,28 +328,28 @@ namespace BrariVan.Core.BOM.ChangeManagement
     }
 
     /// <summary>Thrown when a request for change or decision is asked to go to a state that its state forbids.</summary>
-    public class InvalidWorkflowStateTransitionException : Exception
+    public class InvalidWorkflowStateTransitionException : BaseException
     {
-        public InvalidWorkflowStateTransitionException(string message)
-            : base(message)
+        public InvalidWorkflowStateTransitionException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
         {
         }
     }
 
     /// <summary>Thrown when a request for change is not (or no longer) in the store.</summary>
-    public class RequestForChangeNotFoundException : Exception
+    public class RequestForChangeNotFoundException : BaseException
     {
-        public RequestForChangeNotFoundException(string message)
-            : base(message)
+        public RequestForChangeNotFoundException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
         {
         }
     }
 
     /// <summary>Thrown when a decision is not (or no longer) in the store.</summary>
-    public class DecisionNotFoundException : Exception
+    public class DecisionNotFoundException : BaseException
     {
-        public DecisionNotFoundException(string message)
-            : base(message)
+        public DecisionNotFoundException(ErrorCode code, params object[] parameters)
+            : base(code, parameters)
         {
         }
     }

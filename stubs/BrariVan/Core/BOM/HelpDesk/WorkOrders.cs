@@ -382,6 +382,11 @@ namespace BrariVan.Core.BOM.HelpDesk
 
     public class AssignmentInfo : WorkOrderInfo
     {
+        public int ParentIncidentId
+        {
+            get { return Get<int>(); }
+            set { Set(value); }
+        }
     }
 
     public class WorkOrderInfoCollection : BusinessObjectCollection<WorkOrderInfo>
