@@ -1,5 +1,5 @@
-// Stand-in for the product's business objects (BrariVan.Core.BOM): the common base of stored records,
-// a property bag that raises PropertyChanged, supports IEditableObject and copies itself.
+// Stand-in for the product's business objects (BrariVan.Core.BOM): the common bases of business objects (a
+// property bag that raises PropertyChanged, supports IEditableObject and copies itself) and of stored records.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,35 +7,13 @@ using System.Runtime.CompilerServices;
 
 namespace BrariVan.Core.BOM
 {
-    public abstract class BusinessObject : INotifyPropertyChanged, IEditableObject
+    /// <summary>A business object or a part of one (contact, line item, ...): values set are read back.</summary>
+    public abstract class BindableObject : INotifyPropertyChanged, IEditableObject
     {
         private Dictionary<string, object> _values = new Dictionary<string, object>();
         private Dictionary<string, object> _editSnapshot;
 
         public event PropertyChangedEventHandler PropertyChanged;
-
-        /// <summary>Store id; 0 until the store gives the record one.</summary>
-        public int Id
-        {
-            get { return Get<int>(); }
-            set { Set(value); }
-        }
-
-        /// <summary>Two objects are the same record when they are of one type and carry the same stored id.</summary>
-        public override bool Equals(object obj)
-        {
-            if (ReferenceEquals(this, obj))
-            {
-                return true;
-            }
-            BusinessObject other = obj as BusinessObject;
-            return other != null && other.GetType() == GetType() && Id != 0 && other.Id == Id;
-        }
-
-        public override int GetHashCode()
-        {
-            return GetType().GetHashCode();
-        }
 
         protected T Get<T>([CallerMemberName] string name = null)
         {
@@ -80,9 +58,9 @@ namespace BrariVan.Core.BOM
         }
 
         /// <summary>A shallow copy with its own property bag and no listeners.</summary>
-        protected BusinessObject CopyObject()
+        protected BindableObject CopyObject()
         {
-            BusinessObject copy = (BusinessObject)MemberwiseClone();
+            BindableObject copy = (BindableObject)MemberwiseClone();
             copy._values = new Dictionary<string, object>(_values);
             copy._editSnapshot = null;
             copy.PropertyChanged = null;
@@ -90,7 +68,7 @@ namespace BrariVan.Core.BOM
         }
 
         /// <summary>Copies every value of this object onto another object of the same kind.</summary>
-        protected void CopyValuesTo(BusinessObject target, params string[] except)
+        protected void CopyValuesTo(BindableObject target, params string[] except)
         {
             foreach (KeyValuePair<string, object> pair in _values)
             {
@@ -123,6 +101,33 @@ namespace BrariVan.Core.BOM
         void IEditableObject.EndEdit()
         {
             _editSnapshot = null;
+        }
+    }
+
+    /// <summary>A stored record (or the summary of one), known by its id.</summary>
+    public abstract class BusinessObject : BindableObject
+    {
+        /// <summary>Store id; 0 until the store gives the record one.</summary>
+        public int Id
+        {
+            get { return Get<int>(); }
+            set { Set(value); }
+        }
+
+        /// <summary>Two objects are the same record when they are of one type and carry the same stored id.</summary>
+        public override bool Equals(object obj)
+        {
+            if (ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+            BusinessObject other = obj as BusinessObject;
+            return other != null && other.GetType() == GetType() && Id != 0 && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return GetType().GetHashCode();
         }
     }
 

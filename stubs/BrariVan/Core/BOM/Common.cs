@@ -18,7 +18,7 @@ namespace BrariVan.Core.BOM
     }
 
     /// <summary>An e-mail address (of a user, technician or requestor).</summary>
-    public class EmailContact : BusinessObject
+    public class EmailContact : BindableObject
     {
         public string Address
         {
@@ -28,7 +28,7 @@ namespace BrariVan.Core.BOM
     }
 
     /// <summary>A phone or fax number.</summary>
-    public class PhoneContact : BusinessObject
+    public class PhoneContact : BindableObject
     {
         public string Number
         {
@@ -49,7 +49,7 @@ namespace BrariVan.Core.BOM
     }
 
     /// <summary>One user-defined field of a record; controls bind to its Value.</summary>
-    public class MappedFieldHelper : BusinessObject
+    public class MappedFieldHelper : BindableObject
     {
         public object Value
         {

@@ -147,7 +147,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
     }
 
     /// <summary>A note that a reviewer left on a decision.</summary>
-    public class DecisionNote : BusinessObject
+    public class DecisionNote : BindableObject
     {
         public string Text
         {
@@ -179,7 +179,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
     }
 
     /// <summary>A reviewer that a change management policy names, in review order.</summary>
-    public class ChangeReviewer : BusinessObject
+    public class ChangeReviewer : BindableObject
     {
         public ChangeReviewer()
         {

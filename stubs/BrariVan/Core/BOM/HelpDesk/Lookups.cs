@@ -122,12 +122,6 @@ namespace BrariVan.Core.BOM.HelpDesk
             get { return Get<string>(); }
             set { Set(value); }
         }
-
-        public int? ParentId
-        {
-            get { return Get<int?>(); }
-            set { Set(value); }
-        }
     }
 
     public class WorkOrderTypeInfoCollection : BusinessObjectCollection<WorkOrderTypeInfo>

@@ -235,7 +235,7 @@ namespace BrariVan.Core.BOM.HelpDesk
     }
 
     /// <summary>The lifecycle events that one kind of recipient is notified of.</summary>
-    public class LifecycleEventNotifications : BusinessObject
+    public class LifecycleEventNotifications : BindableObject
     {
         public bool Created
         {
@@ -281,7 +281,7 @@ namespace BrariVan.Core.BOM.HelpDesk
     }
 
     /// <summary>Who a lifecycle policy notifies of which events: the requestor, the assigned technician, the technician escalated to.</summary>
-    public class WorkOrderLifecycleNotificationsRecipients : BusinessObject
+    public class WorkOrderLifecycleNotificationsRecipients : BindableObject
     {
         public LifecycleEventNotifications RequestorNotifications
         {
@@ -300,7 +300,7 @@ namespace BrariVan.Core.BOM.HelpDesk
     }
 
     /// <summary>One escalation of a lifecycle policy: after an offset, to a technician.</summary>
-    public class WorkOrderLifecycleEscalation : BusinessObject
+    public class WorkOrderLifecycleEscalation : BindableObject
     {
         public TimeSpan Offset
         {

@@ -263,9 +263,10 @@ namespace BrariVan.Core.BOM.HelpDesk
     }
 
     /// <summary>The requestor of a work order: a known user, or only a name.</summary>
-    public class Requestor : BusinessObject
+    public class Requestor : BindableObject
     {
-        public new int? Id
+        /// <summary>The id of the user of the requestor, or null for a requestor known only by name.</summary>
+        public int? Id
         {
             get { return User != null ? (int?)User.Id : null; }
         }
@@ -313,7 +314,7 @@ namespace BrariVan.Core.BOM.HelpDesk
     }
 
     /// <summary>The billing of a work order.</summary>
-    public class Invoice : BusinessObject
+    public class Invoice : BindableObject
     {
         public IList<WorkOrderLineItem> LineItems
         {
@@ -321,7 +322,7 @@ namespace BrariVan.Core.BOM.HelpDesk
         }
     }
 
-    public class WorkOrderLineItem : BusinessObject
+    public class WorkOrderLineItem : BindableObject
     {
         public double Hours
         {
