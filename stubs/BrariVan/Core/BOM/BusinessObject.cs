@@ -37,6 +37,14 @@ namespace BrariVan.Core.BOM
             return (T)value;
         }
 
+        /// <summary>Makes a new collection the child list of this object (see BusinessObjectCollection.SetOwner).</summary>
+        protected static TCollection Children<TCollection, TItem>(TCollection collection, Action<TItem> attach, Action<TItem> detach)
+            where TCollection : BusinessObjectCollection<TItem>
+        {
+            collection.SetOwner(attach, detach);
+            return collection;
+        }
+
         protected void Set<T>(T value, [CallerMemberName] string name = null)
         {
             object old;

@@ -87,7 +87,7 @@ namespace BrariVan.Core.BOM
             RaiseListChangedEvents = false;
             try
             {
-                ClearItems();
+                base.ClearItems();
                 foreach (T item in items)
                 {
                     base.InsertItem(Count, item);
@@ -169,9 +169,15 @@ namespace BrariVan.Core.BOM
         }
     }
 
-    /// <summary>The collection type of business objects and their summaries.</summary>
+    /// <summary>
+    /// The collection type of business objects and their summaries. The child list of a business object
+    /// (a topic's sub-topics, a work order's notes, ...) keeps the children's link to their owner.
+    /// </summary>
     public class BusinessObjectCollection<T> : BindingCollection<T>, IBOMCollection, IClonableCollection
     {
+        private Action<T> _attach;
+        private Action<T> _detach;
+
         public BusinessObjectCollection()
         {
         }
@@ -179,6 +185,62 @@ namespace BrariVan.Core.BOM
         public BusinessObjectCollection(IEnumerable<T> items)
             : base(items)
         {
+        }
+
+        /// <summary>Makes this the child list of an owner: attach links an added item, detach unlinks a removed one.</summary>
+        internal void SetOwner(Action<T> attach, Action<T> detach)
+        {
+            _attach = attach;
+            _detach = detach;
+        }
+
+        protected override void InsertItem(int index, T item)
+        {
+            base.InsertItem(index, item);
+            if (_attach != null && item != null)
+            {
+                _attach(item);
+            }
+        }
+
+        protected override void SetItem(int index, T item)
+        {
+            T old = this[index];
+            base.SetItem(index, item);
+            if (_detach != null && old != null && !ReferenceEquals(old, item) && !Contains(old))
+            {
+                _detach(old);
+            }
+            if (_attach != null && item != null)
+            {
+                _attach(item);
+            }
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            T old = this[index];
+            base.RemoveItem(index);
+            if (_detach != null && old != null)
+            {
+                _detach(old);
+            }
+        }
+
+        protected override void ClearItems()
+        {
+            List<T> old = this.ToList();
+            base.ClearItems();
+            if (_detach != null)
+            {
+                foreach (T item in old)
+                {
+                    if (item != null)
+                    {
+                        _detach(item);
+                    }
+                }
+            }
         }
 
         /// <summary>An empty item (no id, no name), which a lookup shows as "no value".</summary>

@@ -79,7 +79,12 @@ namespace BrariVan.Core.BOM.ChangeManagement
 
         public DecisionCollection Decisions
         {
-            get { return GetOrCreate(() => new DecisionCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new DecisionCollection(),
+                    (Decision decision) => decision.RequestForChange = this,
+                    (Decision decision) => { if (decision.RequestForChange == this) { decision.RequestForChange = null; } }));
+            }
         }
 
         /// <summary>True once a final decision was made.</summary>

@@ -54,7 +54,12 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public WorkOrderStatusCollection Statuses
         {
-            get { return GetOrCreate(() => new WorkOrderStatusCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new WorkOrderStatusCollection(),
+                    (WorkOrderStatus status) => status.Parent = this,
+                    (WorkOrderStatus status) => { if (status.Parent == this) { status.Parent = null; } }));
+            }
         }
 
         /// <summary>The parent's system status; a system status (no parent) keeps its own.</summary>
@@ -106,7 +111,12 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public WorkOrderTypeCollection Refinements
         {
-            get { return GetOrCreate(() => new WorkOrderTypeCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new WorkOrderTypeCollection(),
+                    (WorkOrderType type) => type.Parent = this,
+                    (WorkOrderType type) => { if (type.Parent == this) { type.Parent = null; } }));
+            }
         }
     }
 
@@ -145,7 +155,12 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public WorkOrderLifecyclePolicyCollection WorkOrderLifecyclePolicies
         {
-            get { return GetOrCreate(() => new WorkOrderLifecyclePolicyCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new WorkOrderLifecyclePolicyCollection(),
+                    (WorkOrderLifecyclePolicy policy) => policy.ServiceLevelAgreement = this,
+                    (WorkOrderLifecyclePolicy policy) => { if (policy.ServiceLevelAgreement == this) { policy.ServiceLevelAgreement = null; } }));
+            }
         }
 
         public BaseAttachmentCollection Attachments
@@ -171,6 +186,22 @@ namespace BrariVan.Core.BOM.HelpDesk
     /// <summary>A topic of the knowledge base; KnowledgeBaseTypes are its sub-topics.</summary>
     public class KnowledgeBaseType : LockableBusinessObject
     {
+        /// <summary>A new topic is a top-level topic (nesting level 1) until it is added under a parent.</summary>
+        public KnowledgeBaseType()
+        {
+            NestingLevel = 1;
+        }
+
+        /// <summary>Sets this topic's level and its sub-topics' levels below it.</summary>
+        internal void SetNestingLevel(int level)
+        {
+            NestingLevel = level;
+            foreach (KnowledgeBaseType child in KnowledgeBaseTypes)
+            {
+                child.SetNestingLevel(level + 1);
+            }
+        }
+
         public string Name
         {
             get { return Get<string>(); }
@@ -185,7 +216,12 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public KnowledgeBaseTypeCollection KnowledgeBaseTypes
         {
-            get { return GetOrCreate(() => new KnowledgeBaseTypeCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new KnowledgeBaseTypeCollection(),
+                    (KnowledgeBaseType topic) => { topic.Parent = this; topic.SetNestingLevel(NestingLevel + 1); },
+                    (KnowledgeBaseType topic) => { if (topic.Parent == this) { topic.Parent = null; topic.SetNestingLevel(1); } }));
+            }
         }
 
         public int NestingLevel

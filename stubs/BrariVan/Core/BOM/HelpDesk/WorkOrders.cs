@@ -191,23 +191,37 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public WorkOrderNoteCollection IssueDescriptionAndTechnicianNotes
         {
-            get { return GetOrCreate(() => new WorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new WorkOrderNoteCollection(),
+                    (WorkOrderNote note) => note.Parent = this,
+                    (WorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         public ResolutionWorkOrderNoteCollection ResolutionNotes
         {
-            get { return GetOrCreate(() => new ResolutionWorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new ResolutionWorkOrderNoteCollection(),
+                    (ResolutionWorkOrderNote note) => note.Parent = this,
+                    (ResolutionWorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         public EmailMessageWorkOrderNoteCollection EmailMessageNotes
         {
-            get { return GetOrCreate(() => new EmailMessageWorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new EmailMessageWorkOrderNoteCollection(),
+                    (EmailMessageWorkOrderNote note) => note.Parent = this,
+                    (EmailMessageWorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         /// <summary>Adds a note to the list of its kind and makes this work order its parent.</summary>
         public void AddNote(WorkOrderNote note)
         {
-            note.Parent = this;
             if (note is ResolutionWorkOrderNote)
             {
                 ResolutionNotes.Add((ResolutionWorkOrderNote)note);
