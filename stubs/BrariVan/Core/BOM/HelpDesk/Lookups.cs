@@ -172,10 +172,16 @@ namespace BrariVan.Core.BOM.HelpDesk
     /// <summary>Summary of a stored service level agreement.</summary>
     public class ServiceLevelAgreementInfo : BusinessObject, IBOMInfoObject
     {
-        public string Identifier
+        public string IdentifierName
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        /// <summary>The identifier name, under the name the add-in reads it by.</summary>
+        public string Identifier
+        {
+            get { return IdentifierName; }
         }
     }
 
@@ -315,10 +321,22 @@ namespace BrariVan.Core.BOM.HelpDesk
     /// <summary>A mailbox address that the e-mail monitor reads requests from.</summary>
     public class EmailMonitorAddress : LockableBusinessObject
     {
+        /// <summary>The display name of the mailbox.</summary>
         public string Name
         {
             get { return Get<string>(); }
             set { Set(value); }
+        }
+
+        public EmailContact Email
+        {
+            get { return GetOrCreate(() => new EmailContact()); }
+        }
+
+        /// <summary>The mailbox address (what the summary of the record shows).</summary>
+        public string EmailAddress
+        {
+            get { return Email.Address; }
         }
     }
 
@@ -326,6 +344,12 @@ namespace BrariVan.Core.BOM.HelpDesk
     public class EmailMonitorAddressInfo : BusinessObject, IBOMInfoObject
     {
         public string Name
+        {
+            get { return Get<string>(); }
+            set { Set(value); }
+        }
+
+        public string EmailAddress
         {
             get { return Get<string>(); }
             set { Set(value); }
