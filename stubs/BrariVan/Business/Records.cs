@@ -218,6 +218,18 @@ namespace BrariVan.Business
             }
         }
 
+        /// <summary>The mail address of a user, technician or contact (its Email's Address, or its Email text).</summary>
+        public static string AddressOf(object record)
+        {
+            object email = GetValue(record, "Email");
+            string address = GetString(email, "Address");
+            if (!string.IsNullOrEmpty(address))
+            {
+                return address;
+            }
+            return email is string && ((string)email).Length > 0 ? (string)email : null;
+        }
+
         public static object GetValue(object record, string name)
         {
             if (record == null)

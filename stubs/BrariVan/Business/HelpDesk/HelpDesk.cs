@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.ChangeManagement;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.BOM.Notification;
@@ -935,13 +936,13 @@ namespace BrariVan.Business.HelpDesk
         {
             object requestor = Records.GetValue(workOrder, "Requestor");
             object user = Records.GetValue(requestor, "User") ?? requestor;
-            SendMail(dbSession, workOrder, Records.GetString(user, "EmailAddress") ?? Records.GetString(user, "Email") ?? Records.GetString(user, "FullName"));
+            SendMail(dbSession, workOrder, Records.AddressOf(user) ?? Records.GetString(user, "FullName"));
         }
 
         public void SendTechnicianManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
             object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            SendMail(dbSession, workOrder, Records.GetString(technician, "EmailAddress") ?? Records.GetString(technician, "Email") ?? Records.GetString(technician, "Name"));
+            SendMail(dbSession, workOrder, Records.AddressOf(technician) ?? Records.GetString(technician, "Name"));
         }
 
         public void SendTechnicianManualTextMessage(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
@@ -949,7 +950,7 @@ namespace BrariVan.Business.HelpDesk
             object technician = Records.GetValue(workOrder, "AssignedTechnician");
             WorkOrderNote note = LastNote(workOrder);
             Records.Store(dbSession).SendText(Records.Holder(dbSession),
-                Records.GetString(technician, "PagerEmail") ?? Records.GetString(technician, "TextMessageAddress") ?? Records.GetString(technician, "Name"),
+                Records.GetString(technician, "PagerEmail") ?? Records.AddressOf(technician) ?? Records.GetString(technician, "Name"),
                 Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
                 Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
         }
@@ -1171,20 +1172,14 @@ namespace BrariVan.Business.HelpDesk
             return Records.All<Assignment>(dbSession, HelpDeskKinds.WorkOrder).Where(a => a.ParentIncidentId == incidentId).ToList();
         }
 
-        internal static bool StatusIsClosed(object status)
+        internal static bool StatusIsClosed(WorkOrderStatus status)
         {
-            object closed = Records.GetValue(status, "IsClosed");
-            if (closed is bool)
-            {
-                return (bool)closed;
-            }
-            return string.Equals(Records.GetString(status, "Name"), "Closed", StringComparison.OrdinalIgnoreCase);
+            return status != null && status.SystemStatus == WorkOrderSystemStatus.Closed;
         }
 
         internal static bool IsClosed(WorkOrder workOrder)
         {
-            object status = Records.GetValue(workOrder, "Status");
-            return status != null && StatusIsClosed(status);
+            return StatusIsClosed(workOrder.Status);
         }
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
@@ -1227,8 +1222,8 @@ namespace BrariVan.Business.HelpDesk
 
         private static void SetStatus(WorkOrder workOrder, WorkOrderStatus status, DateTime dateCompleted)
         {
-            Records.SetValue(workOrder, "Status", status);
-            if (status != null && StatusIsClosed(status))
+            workOrder.Status = status;
+            if (StatusIsClosed(status))
             {
                 Records.SetValue(workOrder, "CompletedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
                 Records.SetValue(workOrder, "ClosedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);

@@ -57,6 +57,12 @@ namespace BrariVan.Core.DataAccess
             seeder(_current);
         }
 
+        static DataStore()
+        {
+            // The business layer registers what a fresh installation holds (see BrariVan.Business.ServerSeed).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BrariVan.Business.ServerSeed).TypeHandle);
+        }
+
         /// <summary>The store of this process.</summary>
         public static DataStore Current
         {

@@ -1,0 +1,324 @@
+// Stand-in for the product's change management service (BrariVan.Business.ChangeManagement): requests for
+// change, their decisions and the change management policies, kept in the in-memory store.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.ChangeManagement;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.Credential;
+using BrariVan.Core.DataAccess;
+using BrariVan.Core.Search;
+
+namespace BrariVan.Business.ChangeManagement
+{
+    /// <summary>Record kinds of change management in the store.</summary>
+    internal static class ChangeManagementKinds
+    {
+        public const string RequestForChange = "RequestForChange";
+        public const string Decision = "Decision";
+        public const string Policy = "ChangeManagementPolicy";
+    }
+
+    /// <summary>The change management service that <see cref="ChangeManagementFactory.GetInstance"/> hands out.</summary>
+    public class ChangeManagement : IDisposable
+    {
+        internal ChangeManagement(Credentials credentials)
+        {
+            Credentials = credentials;
+        }
+
+        public Credentials Credentials { get; private set; }
+
+        public void Dispose()
+        {
+        }
+
+        // ---- policies ----
+
+        public ChangeManagementPolicy BuildChangeManagementPolicy()
+        {
+            ChangeManagementPolicy policy = Records.Create<ChangeManagementPolicy>();
+            Records.SetValue(policy, "IsEnabled", true);
+            return policy;
+        }
+
+        public ChangeManagementPolicy GetChangeManagementPolicy(DBSession dbSession, int policyId)
+        {
+            return Records.Get<ChangeManagementPolicy>(dbSession, ChangeManagementKinds.Policy, policyId);
+        }
+
+        public void PersistChangeManagementPolicy(DBSession dbSession, ChangeManagementPolicy policy)
+        {
+            Records.Persist(dbSession, ChangeManagementKinds.Policy, policy);
+        }
+
+        /// <summary>A plain text description of the policy.</summary>
+        public string GetChangeManagementPolicyPreview(ChangeManagementPolicy policy)
+        {
+            if (policy == null)
+            {
+                return string.Empty;
+            }
+            List<string> lines = new List<string>();
+            foreach (string name in new[] { "Name", "Description" })
+            {
+                string value = Records.GetString(policy, name);
+                if (!string.IsNullOrEmpty(value))
+                {
+                    lines.Add(value);
+                }
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+
+        /// <summary>Finds the policy that the work order matches; false when none does.</summary>
+        public bool TryGetPolicy(DBSession dbSession, WorkOrder workOrder, ref ChangeManagementPolicy policy)
+        {
+            ChangeManagementPolicy found = MatchingPolicy(dbSession, workOrder);
+            if (found == null)
+            {
+                return false;
+            }
+            policy = found;
+            return true;
+        }
+
+        /// <summary>Adds the work order (and, if asked, its assignments) with the policy each matches; true when any matched.</summary>
+        public bool HasMatchingPolicies(DBSession dbSession, WorkOrder workOrder, bool includeAssignments, ref ChangeManagementPoliciesByWorkOrder matchingPolicies)
+        {
+            if (matchingPolicies == null)
+            {
+                matchingPolicies = new ChangeManagementPoliciesByWorkOrder();
+            }
+            List<WorkOrder> candidates = new List<WorkOrder> { workOrder };
+            if (includeAssignments)
+            {
+                candidates.AddRange(HelpDesk.HelpDesk.FindAssignmentsOf(dbSession, workOrder.Id).Cast<WorkOrder>());
+            }
+            foreach (WorkOrder candidate in candidates)
+            {
+                ChangeManagementPolicy policy = MatchingPolicy(dbSession, candidate);
+                if (policy != null)
+                {
+                    matchingPolicies[candidate] = policy;
+                }
+            }
+            return matchingPolicies.Count > 0;
+        }
+
+        public bool HasAssignmentsMatchingPolicies(DBSession dbSession, IncidentTemplate template, ref ChangeManagementPoliciesByWorkOrder matchingPolicies)
+        {
+            if (matchingPolicies == null)
+            {
+                matchingPolicies = new ChangeManagementPoliciesByWorkOrder();
+            }
+            if (template == null)
+            {
+                return false;
+            }
+            foreach (Assignment assignment in HelpDesk.HelpDesk.FindAssignmentsOf(dbSession, template.Id))
+            {
+                ChangeManagementPolicy policy = MatchingPolicy(dbSession, assignment);
+                if (policy != null)
+                {
+                    matchingPolicies[assignment] = policy;
+                }
+            }
+            return matchingPolicies.Count > 0;
+        }
+
+        // ---- requests for change ----
+
+        public RequestForChange GetRequestForChange(DBSession dbSession, int requestForChangeId)
+        {
+            return Records.Get<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange, requestForChangeId);
+        }
+
+        public RequestForChange GetRequestForChange(DBSession dbSession, WorkOrder workOrder)
+        {
+            return workOrder == null ? null : RequestOf(dbSession, workOrder.Id);
+        }
+
+        public bool IsChangeControlled(DBSession dbSession, WorkOrder workOrder)
+        {
+            return workOrder != null && RequestOf(dbSession, workOrder.Id) != null;
+        }
+
+        public bool IsChangeControlled(DBSession dbSession, WorkOrder workOrder, out RequestForChange requestForChange)
+        {
+            requestForChange = workOrder == null ? null : RequestOf(dbSession, workOrder.Id);
+            return requestForChange != null;
+        }
+
+        public bool IsChangeControlled(DBSession dbSession, int workOrderId, out RequestForChange requestForChange)
+        {
+            requestForChange = RequestOf(dbSession, workOrderId);
+            return requestForChange != null;
+        }
+
+        /// <summary>Whether the work order has a request for change that is not yet decided.</summary>
+        public bool HasPendingRequestForChange(DBSession dbSession, int workOrderId)
+        {
+            RequestForChange request = RequestOf(dbSession, workOrderId);
+            if (request == null)
+            {
+                return false;
+            }
+            object closed = Records.GetValue(request, "IsClosed");
+            return !(closed is bool && (bool)closed);
+        }
+
+        public IList FindRequestForChangesByWorkOrderIdList(DBSession dbSession, IdCollection workOrderIds)
+        {
+            List<RequestForChange> found = new List<RequestForChange>();
+            foreach (int id in workOrderIds)
+            {
+                RequestForChange request = RequestOf(dbSession, id);
+                if (request != null)
+                {
+                    found.Add(request);
+                }
+            }
+            return found;
+        }
+
+        // ---- decisions ----
+
+        public Decision GetDecision(DBSession dbSession, int decisionId)
+        {
+            return Records.Get<Decision>(dbSession, ChangeManagementKinds.Decision, decisionId);
+        }
+
+        public void ReassignDecisionReviewer(DBSession dbSession, int decisionId, User user)
+        {
+            Decision decision = GetDecision(dbSession, decisionId);
+            if (decision == null)
+            {
+                throw new InvalidOperationException("No decision " + decisionId + ".");
+            }
+            if (!Records.SetValue(decision, "Reviewer", user))
+            {
+                object reviewer = Records.GetValue(decision, "Reviewer");
+                Records.SetValue(reviewer, "User", user);
+            }
+            Records.Persist(dbSession, ChangeManagementKinds.Decision, decision);
+        }
+
+        /// <summary>Records the reviewer's answer to a request for more information on the decision.</summary>
+        public void RespondToInformationRequest(DBSession dbSession, int decisionId, string respondentName, string noteText)
+        {
+            Decision decision = GetDecision(dbSession, decisionId);
+            if (decision == null)
+            {
+                throw new InvalidOperationException("No decision " + decisionId + ".");
+            }
+            Records.SetValue(decision, "Response", noteText);
+            Records.SetValue(decision, "RespondedBy", respondentName);
+            Records.SetValue(decision, "NeedsInformation", false);
+            Records.Persist(dbSession, ChangeManagementKinds.Decision, decision);
+        }
+
+        /// <summary>Mails every reviewer of the request for change.</summary>
+        public void SendReviewersManualEmail(DBSession dbSession, int requestForChangeId)
+        {
+            foreach (Decision decision in Records.All<Decision>(dbSession, ChangeManagementKinds.Decision)
+                .Where(d => Records.GetInt(d, "RequestForChangeId") == requestForChangeId))
+            {
+                SendReviewerManualEmail(dbSession, decision.Id);
+            }
+        }
+
+        /// <summary>Mails the reviewer of the decision.</summary>
+        public void SendReviewerManualEmail(DBSession dbSession, int decisionId)
+        {
+            Decision decision = GetDecision(dbSession, decisionId);
+            if (decision == null)
+            {
+                return;
+            }
+            object reviewer = Records.GetValue(decision, "Reviewer");
+            object user = Records.GetValue(reviewer, "User") ?? reviewer;
+            string recipient = Records.AddressOf(user) ?? Records.GetString(user, "FullName") ?? string.Empty;
+            Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient,
+                "Request for change " + Records.GetInt(decision, "RequestForChangeId"),
+                Records.GetString(decision, "Description") ?? string.Empty);
+        }
+
+        // ---- search ----
+
+        public SearchHandler SearchChangeManagement(DBSession dbSession, string query)
+        {
+            return new SearchHandler(query, () => ChangeManagementViews.RequestRows(dbSession, r => true, query));
+        }
+
+        public DataSet GetChangeManagementSearchResults(DBSession dbSession, SearchHandler handler)
+        {
+            return handler.ResultsAsDataSet();
+        }
+
+        // ---- helpers ----
+
+        /// <summary>Raises a request for change for the work order under the policy (when it has none yet).</summary>
+        internal static RequestForChange RaiseRequestForChange(DBSession dbSession, WorkOrder workOrder, ChangeManagementPolicy policy)
+        {
+            RequestForChange request = RequestOf(dbSession, workOrder.Id);
+            if (request != null)
+            {
+                return request;
+            }
+            request = Records.Create<RequestForChange>();
+            Records.SetValue(request, "WorkOrderId", workOrder.Id);
+            Records.SetValue(request, "WorkOrder", workOrder);
+            Records.SetValue(request, "Policy", policy);
+            Records.SetValue(request, "PolicyId", DataStore.IdOf(policy));
+            Records.Persist(dbSession, ChangeManagementKinds.RequestForChange, request);
+            return request;
+        }
+
+        internal static RequestForChange RequestOf(DBSession dbSession, int workOrderId)
+        {
+            return Records.All<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange)
+                .FirstOrDefault(r => Records.GetInt(r, "WorkOrderId") == workOrderId || DataStore.IdOf(Records.GetValue(r, "WorkOrder")) == workOrderId);
+        }
+
+        private static ChangeManagementPolicy MatchingPolicy(DBSession dbSession, WorkOrder workOrder)
+        {
+            foreach (ChangeManagementPolicy policy in Records.All<ChangeManagementPolicy>(dbSession, ChangeManagementKinds.Policy))
+            {
+                object enabled = Records.GetValue(policy, "IsEnabled");
+                if (enabled is bool && !(bool)enabled)
+                {
+                    continue;
+                }
+                bool matches = true;
+                foreach (string name in new[] { "Type", "Priority", "Location", "Department" })
+                {
+                    object wanted = Records.GetValue(policy, name);
+                    if (wanted != null && DataStore.IdOf(wanted) != DataStore.IdOf(Records.GetValue(workOrder, name)))
+                    {
+                        matches = false;
+                    }
+                }
+                if (matches)
+                {
+                    return policy;
+                }
+            }
+            return null;
+        }
+    }
+
+    /// <summary>Hands out change management service instances for a signed-in user.</summary>
+    public static class ChangeManagementFactory
+    {
+        public static ChangeManagement GetInstance(Credentials credentials)
+        {
+            ServerSeed.Ensure(credentials);
+            return new ChangeManagement(credentials);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the product's database views (BrariVan.Core.DataAccess): the entry point through which a grid
+// reads the rows of the view that it names.
+using System;
+using System.Data;
+using BrariVan.Business;
+
+namespace BrariVan.Core.DataAccess
+{
+    /// <summary>
+    /// The rows of a grid's view from the in-memory store. A grid passes its view definition's table name
+    /// (e.g. "z$vTASKS_BROWSE") and the name of the chosen view (e.g. "SystemOpen Incidents"); the rows have the
+    /// columns that the add-in reads (WOID, REQUEST_FULLNAME, ...) and are filtered as the view's name says.
+    /// </summary>
+    public static class GridViewData
+    {
+        public static DataTable GetRows(string tableName, string viewName)
+        {
+            string table = tableName ?? string.Empty;
+            if (table.StartsWith(HelpDeskViews.WorkOrdersTable, StringComparison.OrdinalIgnoreCase))
+            {
+                return HelpDeskViews.ViewRows(table.EndsWith("$All", StringComparison.OrdinalIgnoreCase) ? "All" : viewName);
+            }
+            if (table.IndexOf("vCHANGE_REQUEST", StringComparison.OrdinalIgnoreCase) >= 0)
+            {
+                return ChangeManagementViews.ViewRows(table);
+            }
+            return BaseDataViews.ViewRows(table);
+        }
+    }
+}
