@@ -157,10 +157,17 @@ namespace BrariVan.Core.BOM.HelpDesk
             set { Set(value); }
         }
 
-        /// <summary>True when a skill routing technician is known and is not already the one assigned.</summary>
+        /// <summary>
+        /// False only when a skill routing technician is known and another technician is assigned, so that
+        /// applying the routing technician is the user's choice.
+        /// </summary>
         public bool CanSkillRoutingAutoApply
         {
-            get { return SkillRoutingTechnician != null && !SkillRoutingTechnician.Equals(AssignedTechnician); }
+            get
+            {
+                return SkillRoutingTechnician == null || AssignedTechnician == null
+                    || SkillRoutingTechnician.Equals(AssignedTechnician);
+            }
         }
 
         /// <summary>Assigns the skill routing technician.</summary>
