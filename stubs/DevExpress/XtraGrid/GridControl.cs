@@ -137,6 +137,12 @@ namespace DevExpress.XtraGrid
             get { return _mainView as ColumnView; }
         }
 
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            _table.ContextMenuStrip = ContextMenuStrip;
+        }
+
         public void BeginInit()
         {
             _initDepth++;

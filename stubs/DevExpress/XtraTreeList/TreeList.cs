@@ -205,6 +205,23 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
+        /// <summary>Whether nodes can be dropped on the tree; also set on the TreeView that shows it.</summary>
+        public override bool AllowDrop
+        {
+            get { return base.AllowDrop; }
+            set
+            {
+                base.AllowDrop = value;
+                _view.AllowDrop = value;
+            }
+        }
+
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            _view.ContextMenuStrip = ContextMenuStrip;
+        }
+
         /// <summary>Adds a node with the given column values under <paramref name="parentNode"/> (null: a root node).</summary>
         public TreeListNode AppendNode(object[] nodeData, TreeListNode parentNode)
         {
