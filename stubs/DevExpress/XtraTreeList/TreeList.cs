@@ -408,11 +408,12 @@ namespace DevExpress.XtraTreeList
         internal object RaiseGetNodeDisplayValue(TreeListNode node, int columnIndex, object value)
         {
             GetNodeDisplayValueEventHandler handler = GetNodeDisplayValue;
-            if (handler == null)
+            TreeListColumn column = _columns[columnIndex];
+            if (handler == null || column == null)
             {
                 return value;
             }
-            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(_columns[columnIndex], node, value);
+            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(column, node, value);
             handler(this, e);
             return e.Value;
         }

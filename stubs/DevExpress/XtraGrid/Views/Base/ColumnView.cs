@@ -402,18 +402,6 @@ namespace DevExpress.XtraGrid.Views.Base
             OnDataChanged();
         }
 
-        /// <summary>Adds a visible column for each field of the rows.</summary>
-        public void PopulateColumns()
-        {
-            foreach (string field in GetFieldNames())
-            {
-                if (_columns[field] == null)
-                {
-                    _columns.AddField(field);
-                }
-            }
-        }
-
         internal override void OnDataSourceChanged()
         {
             object dataSource = DataSource;
@@ -429,10 +417,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             _selectedRows.Clear();
             _orderValid = false;
-            if (_columns.Count == 0)
-            {
-                PopulateColumns();
-            }
             int previous = _focusedRowHandle;
             _focusedRowHandle = Ordered.Count > 0 ? 0 : InvalidRowHandle;
             OnDataChanged();
@@ -594,25 +578,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 return ((IComparable)left).CompareTo(right);
             }
             return string.Compare(Convert.ToString(left, CultureInfo.CurrentCulture), Convert.ToString(right, CultureInfo.CurrentCulture), StringComparison.CurrentCulture);
-        }
-
-        private IEnumerable<string> GetFieldNames()
-        {
-            ITypedList typed = _list as ITypedList;
-            PropertyDescriptorCollection properties = null;
-            if (typed != null)
-            {
-                properties = typed.GetItemProperties(null);
-            }
-            else if (_list.Count > 0 && _list[0] != null)
-            {
-                properties = TypeDescriptor.GetProperties(_list[0]);
-            }
-            if (properties == null)
-            {
-                return new string[0];
-            }
-            return properties.Cast<PropertyDescriptor>().Where(p => p.IsBrowsable).Select(p => p.Name).ToList();
         }
     }
 }
