@@ -109,27 +109,6 @@ namespace BrariVan.Application.Framework.AOM
         {
         }
 
-        /// <summary>
-        /// Shows a message whose text and caption are labels of this add-in; the text is a format that the
-        /// arguments fill in.
-        /// </summary>
-        public DialogResult ShowDialog(int message, int caption, MessageBoxButtons buttons, MessageBoxIcon icon, params object[] arguments)
-        {
-            string text = Localizer.GetLabelLocalized(message);
-            if (arguments != null && arguments.Length > 0)
-            {
-                try
-                {
-                    text = string.Format(text, arguments);
-                }
-                catch (FormatException)
-                {
-                    text = text + " " + string.Join(", ", Array.ConvertAll(arguments, a => Convert.ToString(a)));
-                }
-            }
-            return TDE.ShowDialog(text, Localizer.GetLabelLocalized(caption), buttons, icon);
-        }
-
         public void Dispose()
         {
             Unload();
