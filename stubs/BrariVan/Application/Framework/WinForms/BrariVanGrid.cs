@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using BrariVan.Application.Framework.WinForms.Common;
 using BrariVan.Core.BOM;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DataAccess;
@@ -240,34 +241,6 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>What a grid's preview pane renders: a source object, or HTML.</summary>
-    public class ReportRendererBase
-    {
-        private object _source;
-
-        public event EventHandler Rendered;
-
-        /// <summary>The object whose report is shown.</summary>
-        public object Source
-        {
-            get { return _source; }
-            set
-            {
-                _source = value;
-                OnRendered();
-            }
-        }
-
-        protected void OnRendered()
-        {
-            EventHandler handler = Rendered;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
-    }
-
     /// <summary>Renders HTML (or a page by address) in a grid's preview pane.</summary>
     public class HtmlRenderer
     {
@@ -409,7 +382,7 @@ namespace BrariVan.Application.Framework.WinForms
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
         private readonly GridViewBar _viewBar;
-        private readonly ReportRendererBase _renderer = new ReportRendererBase();
+        private readonly ReportRenderer _renderer = new ReportRenderer();
         private readonly HtmlRenderer _htmlRenderer = new HtmlRenderer();
         private ViewDefinition _ownViewDefinition;
         private Credentials _credentials;
@@ -490,7 +463,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [Browsable(false)]
-        public ReportRendererBase Renderer
+        public ReportRenderer Renderer
         {
             get { return _renderer; }
         }
