@@ -359,6 +359,39 @@ namespace BrariVan.Application.Framework.WinForms
             return valid;
         }
 
+        /// <summary>Makes the validator of a field's rule (null: the field is not checked).</summary>
+        protected virtual BaseValidator CreateValidatorControl(Validation validation, ValidationDataType dataType, string controlLabel, Control controlToValidate)
+        {
+            RequiredValidation required = validation as RequiredValidation;
+            if (required != null && (required.IsScreenRequired == true || required.IsServerRequired == true))
+            {
+                return new RequiredFieldValidator(this)
+                {
+                    ErrorMessage = string.Format("{0} is required.", (controlLabel ?? string.Empty).TrimEnd(':', '*', ' '))
+                };
+            }
+            return null;
+        }
+
+        /// <summary>Registers the validators of the fields marked required.</summary>
+        private void CreateRequiredFieldValidators(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                BrariVanLabeledControl labeled = control as BrariVanLabeledControl;
+                if (labeled != null && labeled.IsRequired && labeled.IsValidationEnabled)
+                {
+                    RequiredValidation validation = new RequiredValidation { IsScreenRequired = true };
+                    BaseValidator validator = CreateValidatorControl(validation, ValidationDataType.String, labeled.Caption, labeled);
+                    if (validator != null)
+                    {
+                        ValidatorManager.Register(validator, labeled);
+                    }
+                }
+                CreateRequiredFieldValidators(control);
+            }
+        }
+
         /// <summary>Makes the window's editors read only (or editable) as <see cref="ReadOnly"/> says.</summary>
         protected virtual void SetControlsReadOnly(Control parentControl)
         {
@@ -420,6 +453,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 RunApplyMetadata();
                 RunBindToData();
+                CreateRequiredFieldValidators(this);
                 _isLoaded = true;
                 if (ReadOnly)
                 {

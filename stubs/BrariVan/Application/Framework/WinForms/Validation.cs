@@ -261,3 +261,27 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 }
+
+namespace BrariVan.Application.Framework.WinForms
+{
+    /// <summary>A rule of the client's metadata for a field.</summary>
+    public abstract class Validation
+    {
+    }
+
+    /// <summary>The rule that a field must be filled (on screen, or by the server).</summary>
+    public class RequiredValidation : Validation
+    {
+        public bool? IsScreenRequired { get; set; }
+
+        public bool? IsServerRequired { get; set; }
+    }
+
+    /// <summary>The kind of value that a validated field holds.</summary>
+    public enum ValidationDataType
+    {
+        String,
+        Number,
+        Date
+    }
+}
