@@ -423,8 +423,31 @@ namespace BrariVan.Business.HelpDesk
             return Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus).FirstOrDefault(StatusIsClosed);
         }
 
+        /// <summary>
+        /// Sets the work order's status (and completion date when it closes) and adds the note. Refused with a
+        /// <see cref="WorkOrderStatusChangeException"/> when someone else holds the work order, when the status is
+        /// not a stored one, or when an assignment would reopen under a closed incident.
+        /// </summary>
         public void ChangeWorkOrderStatus(DBSession dbSession, WorkOrder workOrder, Technician technician, WorkOrderStatus newWorkOrderStatus, WorkOrderNote workOrderNote, DateTime dateCompleted)
         {
+            Assignment assignment = workOrder as Assignment;
+            string holder = Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id);
+            if (holder != null && !string.Equals(holder, Records.Holder(dbSession), StringComparison.OrdinalIgnoreCase))
+            {
+                throw new WorkOrderStatusChangeException(assignment != null ? HelpDeskErrorCode.AssignmentCouldNotBeLockedError : HelpDeskErrorCode.IncidentCouldNotBeLockedError, workOrder.Id);
+            }
+            if (newWorkOrderStatus == null || Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, newWorkOrderStatus.Id) == null)
+            {
+                throw new WorkOrderStatusChangeException(StatusIsClosed(newWorkOrderStatus) ? HelpDeskErrorCode.InvalidClosedWorkOrderStatusError : HelpDeskErrorCode.InvalidOpenWorkOrderStatusError, workOrder.Id);
+            }
+            if (assignment != null && IsClosed(assignment) && !StatusIsClosed(newWorkOrderStatus))
+            {
+                Incident parent = Records.Get<Incident>(dbSession, HelpDeskKinds.WorkOrder, assignment.ParentIncidentId);
+                if (parent != null && IsClosed(parent))
+                {
+                    throw new WorkOrderStatusChangeException(HelpDeskErrorCode.AssignmentCouldNotBeReopenedError, workOrder.Id, parent.Id);
+                }
+            }
             SetStatus(workOrder, newWorkOrderStatus, dateCompleted);
             AddNote(workOrder, workOrderNote);
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);

@@ -35,6 +35,25 @@ namespace BrariVan.Core.DataAccess
         }
     }
 
+    /// <summary>Raised when a record was changed by someone else since the session read it.</summary>
+    [Serializable]
+    public class StaleObjectException : Exception
+    {
+        public StaleObjectException()
+        {
+        }
+
+        public StaleObjectException(string message)
+            : base(message)
+        {
+        }
+
+        protected StaleObjectException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
     /// <summary>
     /// A unit of work of one signed-in user. <see cref="OpenNew"/> opens it, <see cref="Connect"/> hands it out
     /// for a using block (disposing disconnects, it does not close), <see cref="Close"/> ends it and rolls back
@@ -73,29 +92,12 @@ namespace BrariVan.Core.DataAccess
 
         public bool IsOpen { get; private set; }
 
-        public bool IsConnected
-        {
-            get
-            {
-                return _connections > 0;
-            }
-        }
-
         /// <summary>The open transaction, or null.</summary>
         public DBTransaction CurrentTransaction
         {
             get
             {
                 return _transaction;
-            }
-        }
-
-        /// <summary>The auto log activity set by <see cref="BeginAutoLogActivity"/> (0 when none).</summary>
-        public int AutoLogActivity
-        {
-            get
-            {
-                return _autoLogActivity;
             }
         }
 
@@ -193,9 +195,37 @@ namespace BrariVan.Core.DataAccess
             _attached.Remove(record);
         }
 
-        public bool IsAttached(object record)
+        /// <summary>Reads the record's stored values again into the object.</summary>
+        public void Refresh(object record)
         {
-            return _attached.Contains(record);
+            EnsureOpen();
+            if (record == null)
+            {
+                return;
+            }
+            int id = DataStore.IdOf(record);
+            object stored = null;
+            foreach (string kind in Store.KindsHolding(id))
+            {
+                object candidate = Store.Get(kind, id);
+                if (candidate != null && candidate.GetType() == record.GetType())
+                {
+                    stored = candidate;
+                    break;
+                }
+            }
+            if (stored == null || ReferenceEquals(stored, record))
+            {
+                return;
+            }
+            foreach (System.Reflection.PropertyInfo property in record.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                System.Reflection.MethodInfo setter = property.GetSetMethod(true);
+                if (setter != null && property.CanRead && property.GetIndexParameters().Length == 0)
+                {
+                    setter.Invoke(record, new[] { property.GetValue(stored, null) });
+                }
+            }
         }
 
         /// <summary>Marks the changes that follow as made by an automatic activity (for the work order history).</summary>

@@ -217,6 +217,15 @@ namespace BrariVan.Core.DataAccess
             return All<T>().FirstOrDefault(predicate);
         }
 
+        /// <summary>The kinds that hold a record with this id.</summary>
+        public List<string> KindsHolding(int id)
+        {
+            lock (_sync)
+            {
+                return _tables.Where(t => t.Value.ContainsKey(id)).Select(t => t.Key).ToList();
+            }
+        }
+
         public int Count(string kind)
         {
             lock (_sync)
