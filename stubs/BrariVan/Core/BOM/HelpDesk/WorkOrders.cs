@@ -157,10 +157,17 @@ namespace BrariVan.Core.BOM.HelpDesk
             set { Set(value); }
         }
 
-        /// <summary>True when a skill routing technician is known and is not already the one assigned.</summary>
+        /// <summary>
+        /// False only when a skill routing technician is known and another technician is assigned, so that
+        /// applying the routing technician is the user's choice.
+        /// </summary>
         public bool CanSkillRoutingAutoApply
         {
-            get { return SkillRoutingTechnician != null && !SkillRoutingTechnician.Equals(AssignedTechnician); }
+            get
+            {
+                return SkillRoutingTechnician == null || AssignedTechnician == null
+                    || SkillRoutingTechnician.Equals(AssignedTechnician);
+            }
         }
 
         /// <summary>Assigns the skill routing technician.</summary>
@@ -191,23 +198,37 @@ namespace BrariVan.Core.BOM.HelpDesk
 
         public WorkOrderNoteCollection IssueDescriptionAndTechnicianNotes
         {
-            get { return GetOrCreate(() => new WorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new WorkOrderNoteCollection(),
+                    (WorkOrderNote note) => note.Parent = this,
+                    (WorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         public ResolutionWorkOrderNoteCollection ResolutionNotes
         {
-            get { return GetOrCreate(() => new ResolutionWorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new ResolutionWorkOrderNoteCollection(),
+                    (ResolutionWorkOrderNote note) => note.Parent = this,
+                    (ResolutionWorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         public EmailMessageWorkOrderNoteCollection EmailMessageNotes
         {
-            get { return GetOrCreate(() => new EmailMessageWorkOrderNoteCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new EmailMessageWorkOrderNoteCollection(),
+                    (EmailMessageWorkOrderNote note) => note.Parent = this,
+                    (EmailMessageWorkOrderNote note) => { if (note.Parent == this) { note.Parent = null; } }));
+            }
         }
 
         /// <summary>Adds a note to the list of its kind and makes this work order its parent.</summary>
         public void AddNote(WorkOrderNote note)
         {
-            note.Parent = this;
             if (note is ResolutionWorkOrderNote)
             {
                 ResolutionNotes.Add((ResolutionWorkOrderNote)note);
