@@ -50,13 +50,6 @@ namespace BrariVan.Core.ServiceManagement.Interface
     }
 }
 
-namespace BrariVan.Core.SystemLog
-{
-    internal static class NamespaceAnchor
-    {
-    }
-}
-
 namespace BrariVan.Core.SystemNotification
 {
     internal static class NamespaceAnchor

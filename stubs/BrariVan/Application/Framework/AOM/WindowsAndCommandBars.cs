@@ -48,6 +48,20 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
+    /// The entities that an explorer shows or has selected.
+    /// </summary>
+    public class EntityCollection : System.Collections.ObjectModel.Collection<object>
+    {
+    }
+
+    /// <summary>
+    /// The views (layouts) that an explorer offers.
+    /// </summary>
+    public class ExplorerViewCollection : System.Collections.ObjectModel.Collection<object>
+    {
+    }
+
+    /// <summary>
     /// The open editors.
     /// </summary>
     public class EditorCollection : List<IEditor>

@@ -68,6 +68,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         [DefaultErrorMessage("Could not print the report {0}.")]
         public static readonly AdministrationErrorCode PrintReport = new AdministrationErrorCode("Module.Administration.004");
 
+        [DefaultErrorMessage("Could not delete the record.")]
+        public static readonly AdministrationErrorCode DeleteBaseData = new AdministrationErrorCode("Module.Administration.006");
+
         [DefaultErrorMessage("Could not open the notification template.")]
         public static readonly AdministrationErrorCode OpenNotificationTemplate = new AdministrationErrorCode("Module.Administration.005");
 
