@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BrariVan.Core.BOM;
+using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.ChangeManagement;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.BOM.Notification;
@@ -422,8 +423,31 @@ namespace BrariVan.Business.HelpDesk
             return Records.All<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus).FirstOrDefault(StatusIsClosed);
         }
 
+        /// <summary>
+        /// Sets the work order's status (and completion date when it closes) and adds the note. Refused with a
+        /// <see cref="WorkOrderStatusChangeException"/> when someone else holds the work order, when the status is
+        /// not a stored one, or when an assignment would reopen under a closed incident.
+        /// </summary>
         public void ChangeWorkOrderStatus(DBSession dbSession, WorkOrder workOrder, Technician technician, WorkOrderStatus newWorkOrderStatus, WorkOrderNote workOrderNote, DateTime dateCompleted)
         {
+            Assignment assignment = workOrder as Assignment;
+            string holder = Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id);
+            if (holder != null && !string.Equals(holder, Records.Holder(dbSession), StringComparison.OrdinalIgnoreCase))
+            {
+                throw new WorkOrderStatusChangeException(assignment != null ? HelpDeskErrorCode.AssignmentCouldNotBeLockedError : HelpDeskErrorCode.IncidentCouldNotBeLockedError, workOrder.Id);
+            }
+            if (newWorkOrderStatus == null || Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, newWorkOrderStatus.Id) == null)
+            {
+                throw new WorkOrderStatusChangeException(StatusIsClosed(newWorkOrderStatus) ? HelpDeskErrorCode.InvalidClosedWorkOrderStatusError : HelpDeskErrorCode.InvalidOpenWorkOrderStatusError, workOrder.Id);
+            }
+            if (assignment != null && IsClosed(assignment) && !StatusIsClosed(newWorkOrderStatus))
+            {
+                Incident parent = Records.Get<Incident>(dbSession, HelpDeskKinds.WorkOrder, assignment.ParentIncidentId);
+                if (parent != null && IsClosed(parent))
+                {
+                    throw new WorkOrderStatusChangeException(HelpDeskErrorCode.AssignmentCouldNotBeReopenedError, workOrder.Id, parent.Id);
+                }
+            }
             SetStatus(workOrder, newWorkOrderStatus, dateCompleted);
             AddNote(workOrder, workOrderNote);
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -935,13 +959,13 @@ namespace BrariVan.Business.HelpDesk
         {
             object requestor = Records.GetValue(workOrder, "Requestor");
             object user = Records.GetValue(requestor, "User") ?? requestor;
-            SendMail(dbSession, workOrder, Records.GetString(user, "EmailAddress") ?? Records.GetString(user, "Email") ?? Records.GetString(user, "FullName"));
+            SendMail(dbSession, workOrder, Records.AddressOf(user) ?? Records.GetString(user, "FullName"));
         }
 
         public void SendTechnicianManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
             object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            SendMail(dbSession, workOrder, Records.GetString(technician, "EmailAddress") ?? Records.GetString(technician, "Email") ?? Records.GetString(technician, "Name"));
+            SendMail(dbSession, workOrder, Records.AddressOf(technician) ?? Records.GetString(technician, "Name"));
         }
 
         public void SendTechnicianManualTextMessage(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
@@ -949,7 +973,7 @@ namespace BrariVan.Business.HelpDesk
             object technician = Records.GetValue(workOrder, "AssignedTechnician");
             WorkOrderNote note = LastNote(workOrder);
             Records.Store(dbSession).SendText(Records.Holder(dbSession),
-                Records.GetString(technician, "PagerEmail") ?? Records.GetString(technician, "TextMessageAddress") ?? Records.GetString(technician, "Name"),
+                Records.GetString(technician, "PagerEmail") ?? Records.AddressOf(technician) ?? Records.GetString(technician, "Name"),
                 Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
                 Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
         }
@@ -1171,20 +1195,14 @@ namespace BrariVan.Business.HelpDesk
             return Records.All<Assignment>(dbSession, HelpDeskKinds.WorkOrder).Where(a => a.ParentIncidentId == incidentId).ToList();
         }
 
-        internal static bool StatusIsClosed(object status)
+        internal static bool StatusIsClosed(WorkOrderStatus status)
         {
-            object closed = Records.GetValue(status, "IsClosed");
-            if (closed is bool)
-            {
-                return (bool)closed;
-            }
-            return string.Equals(Records.GetString(status, "Name"), "Closed", StringComparison.OrdinalIgnoreCase);
+            return status != null && status.SystemStatus == WorkOrderSystemStatus.Closed;
         }
 
         internal static bool IsClosed(WorkOrder workOrder)
         {
-            object status = Records.GetValue(workOrder, "Status");
-            return status != null && StatusIsClosed(status);
+            return StatusIsClosed(workOrder.Status);
         }
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
@@ -1227,8 +1245,8 @@ namespace BrariVan.Business.HelpDesk
 
         private static void SetStatus(WorkOrder workOrder, WorkOrderStatus status, DateTime dateCompleted)
         {
-            Records.SetValue(workOrder, "Status", status);
-            if (status != null && StatusIsClosed(status))
+            workOrder.Status = status;
+            if (StatusIsClosed(status))
             {
                 Records.SetValue(workOrder, "CompletedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
                 Records.SetValue(workOrder, "ClosedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);

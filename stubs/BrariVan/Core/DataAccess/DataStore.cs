@@ -57,6 +57,12 @@ namespace BrariVan.Core.DataAccess
             seeder(_current);
         }
 
+        static DataStore()
+        {
+            // The business layer registers what a fresh installation holds (see BrariVan.Business.ServerSeed).
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(BrariVan.Business.ServerSeed).TypeHandle);
+        }
+
         /// <summary>The store of this process.</summary>
         public static DataStore Current
         {
@@ -209,6 +215,15 @@ namespace BrariVan.Core.DataAccess
         public T FindFirst<T>(Func<T, bool> predicate) where T : class
         {
             return All<T>().FirstOrDefault(predicate);
+        }
+
+        /// <summary>The kinds that hold a record with this id.</summary>
+        public List<string> KindsHolding(int id)
+        {
+            lock (_sync)
+            {
+                return _tables.Where(t => t.Value.ContainsKey(id)).Select(t => t.Key).ToList();
+            }
         }
 
         public int Count(string kind)

@@ -79,7 +79,12 @@ namespace BrariVan.Core.BOM.ChangeManagement
 
         public DecisionCollection Decisions
         {
-            get { return GetOrCreate(() => new DecisionCollection()); }
+            get
+            {
+                return GetOrCreate(() => Children(new DecisionCollection(),
+                    (Decision decision) => decision.RequestForChange = this,
+                    (Decision decision) => { if (decision.RequestForChange == this) { decision.RequestForChange = null; } }));
+            }
         }
 
         /// <summary>True once a final decision was made.</summary>
@@ -147,7 +152,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
     }
 
     /// <summary>A note that a reviewer left on a decision.</summary>
-    public class DecisionNote : BusinessObject
+    public class DecisionNote : BindableObject
     {
         public string Text
         {
@@ -179,7 +184,7 @@ namespace BrariVan.Core.BOM.ChangeManagement
     }
 
     /// <summary>A reviewer that a change management policy names, in review order.</summary>
-    public class ChangeReviewer : BusinessObject
+    public class ChangeReviewer : BindableObject
     {
         public ChangeReviewer()
         {
