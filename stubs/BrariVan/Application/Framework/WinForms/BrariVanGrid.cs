@@ -314,28 +314,49 @@ namespace BrariVan.Application.Framework.WinForms
         public GridViewInfo View;
     }
 
-    /// <summary>
-    /// Where grids get their rows: the server stand-in sets <see cref="RowProvider"/> (a table whose
-    /// rows are BrariVanDataRows) and <see cref="ViewProvider"/> (the named views of a table).
-    /// Without them a grid shows its fields with no rows.
-    /// </summary>
+    /// <summary>Where grids get their rows: the server's views (GridViewData), as BrariVanDataRows.</summary>
     internal static class GridDataSource
     {
-        internal static Func<GridDataRequest, DataTable> RowProvider;
-
-        internal static Func<string, IList<GridViewInfo>> ViewProvider;
-
         internal static DataTable GetRows(GridDataRequest request)
         {
-            Func<GridDataRequest, DataTable> provider = RowProvider;
-            DataTable table = provider != null ? provider(request) : null;
-            return table ?? CreateTable(request.ViewDefinition);
-        }
-
-        internal static IList<GridViewInfo> GetViews(string tableName)
-        {
-            Func<string, IList<GridViewInfo>> provider = ViewProvider;
-            return (provider != null ? provider(tableName) : null) ?? new List<GridViewInfo>();
+            ViewDefinition definition = request.ViewDefinition;
+            string viewName = request.View == null ? null : "System" + request.View.Caption;
+            DataTable found = definition == null || string.IsNullOrEmpty(definition.TableName)
+                ? null
+                : GridViewData.GetRows(definition.TableName, viewName);
+            DataTable table = CreateTable(definition);
+            if (found == null)
+            {
+                return table;
+            }
+            foreach (DataColumn column in found.Columns)
+            {
+                if (table.Columns.Contains(column.ColumnName))
+                {
+                    table.Columns[column.ColumnName].DataType = column.DataType;
+                }
+                else
+                {
+                    table.Columns.Add(column.ColumnName, column.DataType);
+                }
+            }
+            foreach (DataRow row in found.Rows)
+            {
+                DataRow copy = table.NewRow();
+                foreach (DataColumn column in found.Columns)
+                {
+                    copy[column.ColumnName] = row[column];
+                }
+                table.Rows.Add(copy);
+            }
+            if (definition.MaxRows > 0)
+            {
+                while (table.Rows.Count > definition.MaxRows)
+                {
+                    table.Rows.RemoveAt(table.Rows.Count - 1);
+                }
+            }
+            return table;
         }
 
         /// <summary>An empty table with the view definition's fields, whose rows are BrariVanDataRows.</summary>
@@ -602,7 +623,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _credentials = credentials;
             _objectList = null;
-            List<GridViewInfo> views = new List<GridViewInfo>(GridDataSource.GetViews(ActiveViewDefinition.TableName));
+            List<GridViewInfo> views = new List<GridViewInfo>();
             if (!string.IsNullOrEmpty(StartUpViewName) && !views.Exists(v => "System" + v.Caption == StartUpViewName))
             {
                 string caption = StartUpViewName.StartsWith("System", StringComparison.Ordinal) ? StartUpViewName.Substring(6) : StartUpViewName;
