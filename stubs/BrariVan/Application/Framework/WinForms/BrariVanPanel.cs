@@ -151,6 +151,12 @@ namespace BrariVan.Application.Framework.WinForms
             MetadataUtility.Consolidate(_metadataIds);
         }
 
+        /// <summary>Gives a component of the panel (a control, menu item or bar item) its metadata id.</summary>
+        protected void SetMetadataId(object component, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
+        }
+
         protected virtual void PreApplyMetadata()
         {
         }

@@ -153,6 +153,13 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanToolStripMenuItem : ToolStripMenuItem
     {
+        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+
+        /// <summary>Gives an item of this menu its metadata id.</summary>
+        public void SetMetadataId(ToolStripItem item, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = item, Id = metadataId });
+        }
     }
 
     public class BrariVanToolStripButton : ToolStripButton
