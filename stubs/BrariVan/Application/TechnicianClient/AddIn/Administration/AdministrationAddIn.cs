@@ -7,7 +7,9 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
-using BrariVan.Core.Localization;
+using BrariVan.Business.Administration;
+using BrariVan.Business.Cache;
+using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 {
@@ -24,6 +26,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         private readonly ReportingModule _reportingModule;
         private readonly ConfigurationPanelDescriptorCollection _descriptors = new ConfigurationPanelDescriptorCollection();
         private readonly List<IConfigurationPanel> _wizardPanels = new List<IConfigurationPanel>();
+        private readonly BOMEntityDataCache _dataCache = new BOMEntityDataCache();
 
         protected AdministrationAddIn()
             : base(Key)
@@ -53,6 +56,37 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public ReportingModule ReportingModule
         {
             get { return _reportingModule; }
+        }
+
+        /// <summary>
+        /// The base data lists (read from the store).
+        /// </summary>
+        public BOMEntityDataCache DataCache
+        {
+            get { return _dataCache; }
+        }
+
+        /// <summary>
+        /// The technicians that the lists of an area show: all of them, or (as a fresh installation
+        /// configures it) those the signed-in user may work with.
+        /// </summary>
+        public static TechnicianInfoCollection GetTechnicians(ShowTechniciansConfiguration.TechniciansArea area)
+        {
+            TechnicianInfoCollection all = Instance.DataCache.TechnicianInfos;
+            if (BrariVan.Business.Administration.Administration.ConfigurationManager.ShowTechniciansConfiguration.CheckArea(area, ShowTechniciansConfiguration.TechniciansAreaCoverage.All))
+            {
+                return all;
+            }
+            var authorized = new TechnicianInfoCollection();
+            BrariVan.Business.Administration.Administration service = Instance.AdministrationModule.Service;
+            foreach (TechnicianInfo technician in all)
+            {
+                if (service.CheckAccessToTechnician(technician))
+                {
+                    authorized.Add(technician);
+                }
+            }
+            return authorized;
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public static readonly string ModuleKey = typeof(AdministrationModule).FullName;
 
         private readonly AdministrationModuleEvents _events = new AdministrationModuleEvents();
+        private BrariVan.Business.Administration.Administration _service;
 
         public AdministrationModule(ApplicationAddIn addIn)
             : base(ModuleKey, addIn)
@@ -31,6 +32,21 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public AdministrationModuleEvents Events
         {
             get { return _events; }
+        }
+
+        /// <summary>
+        /// The administration service of the signed-in user.
+        /// </summary>
+        public BrariVan.Business.Administration.Administration Service
+        {
+            get
+            {
+                if (_service == null)
+                {
+                    _service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
+                }
+                return _service;
+            }
         }
 
         public override int NameMetadataId
