@@ -634,9 +634,17 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>A modeless window that edits one record of the client (a work order, a solution).</summary>
-    public class BrariVanDetailWindow : BrariVanForm
+    /// <summary>
+    /// A modeless window that edits one record of the client (a work order, a solution): the client
+    /// knows it as an open editor (by its window identifier) while it is shown.
+    /// </summary>
+    public class BrariVanDetailWindow : BrariVanForm, IEditor
     {
+        private readonly CommandInstanceCollection _editorCommands = new CommandInstanceCollection();
+        private readonly CommandObserverCollection _editorCommandObservers = new CommandObserverCollection();
+        private bool _registered;
+        private bool _disposedCore;
+
         public BrariVanDetailWindow()
         {
         }
@@ -644,6 +652,103 @@ namespace BrariVan.Application.Framework.WinForms
         public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
+        }
+
+        /// <summary>What identifies the window among the open editors (for example "Solution-42").</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string WindowIdentifier { get; set; }
+
+        string IEditor.Identifier
+        {
+            get { return WindowIdentifier; }
+        }
+
+        /// <summary>The record of the window as a client entity.</summary>
+        [Browsable(false)]
+        public virtual ApplicationEntity Entity
+        {
+            get { return null; }
+        }
+
+        /// <summary>The commands of the window (their state follows the window).</summary>
+        protected CommandInstanceCollection EditorCommands
+        {
+            get { return _editorCommands; }
+        }
+
+        /// <summary>The menu and tool strip items bound to the window's commands, by command name.</summary>
+        protected CommandObserverCollection EditorCommandObservers
+        {
+            get { return _editorCommandObservers; }
+        }
+
+        /// <summary>Sets <see cref="WindowIdentifier"/> from the record.</summary>
+        public virtual void CreateWindowIdentifier()
+        {
+        }
+
+        void IEditor.Activate()
+        {
+            if (WindowState == FormWindowState.Minimized)
+            {
+                WindowState = FormWindowState.Normal;
+            }
+            Activate();
+        }
+
+        void IEditor.Close()
+        {
+            Close();
+        }
+
+        /// <summary>Releases what the window holds (handlers of module events) when it is disposed.</summary>
+        protected virtual void DisposeCore()
+        {
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (!_registered)
+            {
+                _registered = true;
+                TDE.RegisterEditor(this);
+            }
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            if (_registered)
+            {
+                TDE.SetActiveEditor(this);
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (_registered)
+            {
+                _registered = false;
+                TDE.UnregisterEditor(this);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !_disposedCore)
+            {
+                _disposedCore = true;
+                if (_registered)
+                {
+                    _registered = false;
+                    TDE.UnregisterEditor(this);
+                }
+                DisposeCore();
+            }
+            base.Dispose(disposing);
         }
     }
 }

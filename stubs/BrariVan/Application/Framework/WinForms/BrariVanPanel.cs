@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Localization;
 
@@ -301,6 +302,11 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanConfigurationPanel : BrariVanPanel
     {
         private bool _panelDirty;
+
+        /// <summary>The descriptor whose console node shows this panel.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
 
         /// <summary>Raised on every <see cref="DoPanelChanged"/>.</summary>
         public event PanelChangedEventHandler PanelChanged;

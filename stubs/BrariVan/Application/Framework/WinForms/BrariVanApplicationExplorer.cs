@@ -1,0 +1,177 @@
+// Stand-in for the client's module explorer base (BrariVan.Application.Framework.WinForms): the browse
+// view of a module in the main window, with its commands, their observers and its navigation bar
+// panel. The shell drives it through Initialize, Activate, Deactivate and Close; each runs the hook
+// that the module's explorer overrides.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
+
+namespace BrariVan.Application.Framework.WinForms
+{
+    public abstract class BrariVanApplicationExplorer : IExplorer, IDisposable
+    {
+        private readonly CommandInstanceCollection _explorerCommands = new CommandInstanceCollection();
+        private readonly CommandObserverCollection _explorerCommandObservers = new CommandObserverCollection();
+        private BrariVanForm _metadataForm;
+        private bool _initialized;
+        private bool _active;
+        private bool _disposed;
+
+        protected BrariVanApplicationExplorer(ApplicationModule module, CommandBarCollection commandBars)
+        {
+            Module = module;
+            CommandBars = commandBars;
+            HelpContextId = -1;
+        }
+
+        public ApplicationModule Module { get; private set; }
+
+        public CommandBarCollection CommandBars { get; private set; }
+
+        public int HelpContextId { get; set; }
+
+        /// <summary>The module's item of the main navigation bar.</summary>
+        public NavigationBarItem NavigationBarItem { get; set; }
+
+        /// <summary>The commands of the explorer, by name.</summary>
+        public CommandInstanceCollection ExplorerCommands
+        {
+            get { return _explorerCommands; }
+        }
+
+        /// <summary>The menu and tool strip items bound to the explorer's commands, by command name.</summary>
+        public CommandObserverCollection ExplorerCommandObservers
+        {
+            get { return _explorerCommandObservers; }
+        }
+
+        /// <summary>The main window that shows the explorer.</summary>
+        public Form ParentForm
+        {
+            get { return CommandBars == null ? null : CommandBars.ParentForm; }
+        }
+
+        /// <summary>The window whose metadata the explorer's items use (the main window when it is a BrariVanForm).</summary>
+        public BrariVanForm Form
+        {
+            get
+            {
+                BrariVanForm form = ParentForm as BrariVanForm;
+                if (form != null)
+                {
+                    return form;
+                }
+                if (_metadataForm == null)
+                {
+                    _metadataForm = new BrariVanForm();
+                }
+                return _metadataForm;
+            }
+        }
+
+        /// <summary>Whether the explorer is the active one.</summary>
+        public bool IsActive
+        {
+            get { return _active; }
+        }
+
+        public abstract UserControl NavigationBarPanel { get; }
+
+        public abstract UserControl BrowseControl { get; }
+
+        public abstract object BrowseGrid { get; }
+
+        public abstract EntityCollection Entities { get; }
+
+        public abstract EntityCollection SelectedEntities { get; }
+
+        public abstract ExplorerViewCollection Views { get; }
+
+        /// <summary>Sets the explorer up (its commands, its navigation bar panel); runs once.</summary>
+        public void Initialize()
+        {
+            if (_initialized)
+            {
+                return;
+            }
+            _initialized = true;
+            InitializeCore();
+        }
+
+        /// <summary>Makes the explorer the active one.</summary>
+        public void Activate()
+        {
+            Initialize();
+            if (_active)
+            {
+                return;
+            }
+            _active = true;
+            ActivateCore();
+            _explorerCommandObservers.UpdateState();
+        }
+
+        public void Deactivate()
+        {
+            if (!_active)
+            {
+                return;
+            }
+            _active = false;
+            DeactivateCore();
+        }
+
+        /// <summary>Closes the explorer (when the main window closes).</summary>
+        public void Close()
+        {
+            Deactivate();
+            CloseCore();
+        }
+
+        public void Dispose()
+        {
+            if (_disposed)
+            {
+                return;
+            }
+            _disposed = true;
+            DisposeCore();
+            if (_metadataForm != null)
+            {
+                _metadataForm.Dispose();
+                _metadataForm = null;
+            }
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Runs the explorer's command of the given name.</summary>
+        protected void ExecuteCommand(string commandName)
+        {
+            if (_explorerCommands.Contains(commandName))
+            {
+                _explorerCommands[commandName].Execute(this);
+            }
+        }
+
+        protected virtual void InitializeCore()
+        {
+        }
+
+        protected virtual void ActivateCore()
+        {
+        }
+
+        protected virtual void DeactivateCore()
+        {
+        }
+
+        protected virtual void CloseCore()
+        {
+        }
+
+        protected virtual void DisposeCore()
+        {
+        }
+    }
+}
