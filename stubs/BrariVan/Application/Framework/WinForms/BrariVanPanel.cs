@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Localization;
 
@@ -151,6 +152,12 @@ namespace BrariVan.Application.Framework.WinForms
             MetadataUtility.Consolidate(_metadataIds);
         }
 
+        /// <summary>Gives a component of the panel (a control, menu item or bar item) its metadata id.</summary>
+        protected void SetMetadataId(object component, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
+        }
+
         protected virtual void PreApplyMetadata()
         {
         }
@@ -295,6 +302,11 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanConfigurationPanel : BrariVanPanel
     {
         private bool _panelDirty;
+
+        /// <summary>The descriptor whose console node shows this panel.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
 
         /// <summary>Raised on every <see cref="DoPanelChanged"/>.</summary>
         public event PanelChangedEventHandler PanelChanged;
