@@ -175,6 +175,15 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemTextEdit();
         }
 
+        /// <summary>Empties the value, unless Properties.AllowNullInput forbids a null value.</summary>
+        public void Clear()
+        {
+            if (Properties.AllowNullInput != DefaultBoolean.False)
+            {
+                EditValue = null;
+            }
+        }
+
         protected override void UpdateInner()
         {
             object value = EditValue;
