@@ -29,10 +29,33 @@ namespace DevExpress.XtraEditors
             _inner.Dock = DockStyle.Fill;
             Controls.Add(_inner);
             Size = new Size(100, _inner.PreferredSize.Height > 0 ? _inner.PreferredSize.Height : 20);
+            DataBindings.CollectionChanged += OnDataBindingsChanged;
         }
 
         /// <summary>Raised when EditValue changes.</summary>
         public event EventHandler EditValueChanged;
+
+        /// <summary>
+        /// A null EditValue is written to an object's property as null (to a data row as DBNull),
+        /// which Mono's Binding does not do by itself for nullable properties.
+        /// </summary>
+        private static void OnDataBindingsChanged(object sender, System.ComponentModel.CollectionChangeEventArgs e)
+        {
+            Binding binding = e.Element as Binding;
+            if (e.Action != System.ComponentModel.CollectionChangeAction.Add || binding == null)
+            {
+                return;
+            }
+            object source = binding.DataSource;
+            while (source is BindingSource)
+            {
+                source = ((BindingSource)source).DataSource;
+            }
+            if (!(source is System.Data.DataTable || source is System.Data.DataView || source is System.Data.DataSet))
+            {
+                binding.DataSourceNullValue = null;
+            }
+        }
 
         /// <summary>The editor's settings.</summary>
         public RepositoryItem Properties
