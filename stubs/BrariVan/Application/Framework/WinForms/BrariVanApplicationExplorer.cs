@@ -18,11 +18,21 @@ namespace BrariVan.Application.Framework.WinForms
         private bool _active;
         private bool _disposed;
 
+        /// <summary>Arranges the tool strips of the explorer in the main window.</summary>
+        protected ToolbarManager _toolbarManager;
+
+        static BrariVanApplicationExplorer()
+        {
+            // The main menu's items are the client's menu items (with mnemonics and metadata).
+            MenuBarItem.CreateToolStripMenuItem = () => new BrariVanToolStripMenuItem();
+        }
+
         protected BrariVanApplicationExplorer(ApplicationModule module, CommandBarCollection commandBars)
         {
             Module = module;
             CommandBars = commandBars;
             HelpContextId = -1;
+            _toolbarManager = new ToolbarManager(FindToolStripContainer(commandBars == null ? null : commandBars.ParentForm));
         }
 
         public ApplicationModule Module { get; private set; }
@@ -143,6 +153,85 @@ namespace BrariVan.Application.Framework.WinForms
                 _metadataForm = null;
             }
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>Refreshes the enabled state of the explorer's commands (after the selection changed).</summary>
+        protected void ValidateCommandsState(int selectedCount)
+        {
+            _explorerCommands.ValidateCommandsState();
+            _explorerCommandObservers.UpdateState();
+        }
+
+        /// <summary>Adds an item to a menu of the main menu that runs the given handler; it follows the command's state.</summary>
+        protected MenuBarItem RegisterMenuItem(MenuBarItem menu, string key, int metadataId, object image, string commandName,
+            EventHandler<ItemEventArgs> handler, Keys shortcutKeys, int index)
+        {
+            if (menu == null)
+            {
+                return null;
+            }
+            MenuBarItem item = index >= 0
+                ? menu.Add(key, metadataId, ToImage(image), index)
+                : menu.Add(key, metadataId, ToImage(image));
+            item.ShortcutKeys = shortcutKeys;
+            if (handler != null)
+            {
+                item.Click += handler;
+            }
+            if (!string.IsNullOrEmpty(commandName) && _explorerCommands.Contains(commandName))
+            {
+                ApplicationCommand command = _explorerCommands[commandName];
+                item.Enabled = command.Enabled;
+                command.EnabledChanged += delegate { item.Enabled = command.Enabled; };
+            }
+            return item;
+        }
+
+        /// <summary>As the other overload; the sort key orders the item among its siblings.</summary>
+        protected MenuBarItem RegisterMenuItem(MenuBarItem menu, string key, int metadataId, object image, string commandName,
+            EventHandler<ItemEventArgs> handler, Keys shortcutKeys, string sortKey)
+        {
+            int index;
+            return RegisterMenuItem(menu, key, metadataId, image, commandName, handler, shortcutKeys,
+                int.TryParse(sortKey, out index) ? index : -1);
+        }
+
+        /// <summary>Removes an item that <see cref="RegisterMenuItem(MenuBarItem, string, int, object, string, EventHandler{ItemEventArgs}, Keys, int)"/> added.</summary>
+        protected void UnRegisterMenuItem(MenuBarItem menu, string key, string commandName, EventHandler<ItemEventArgs> handler)
+        {
+            MenuBarItem item = menu == null ? null : menu[key];
+            if (item == null)
+            {
+                return;
+            }
+            if (handler != null)
+            {
+                item.Click -= handler;
+            }
+            menu.Remove(key);
+        }
+
+        private static System.Drawing.Image ToImage(object image)
+        {
+            System.Drawing.Icon icon = image as System.Drawing.Icon;
+            return icon != null ? icon.ToBitmap() : image as System.Drawing.Image;
+        }
+
+        private static ToolStripContainer FindToolStripContainer(Control parent)
+        {
+            if (parent == null)
+            {
+                return null;
+            }
+            foreach (Control control in parent.Controls)
+            {
+                ToolStripContainer container = control as ToolStripContainer ?? FindToolStripContainer(control);
+                if (container != null)
+                {
+                    return container;
+                }
+            }
+            return null;
         }
 
         /// <summary>Runs the explorer's command of the given name.</summary>

@@ -52,7 +52,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanAttachmentsControl : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private readonly ListView _listView;
         private BaseAttachmentCollection _attachments;
         private int _lastCount;
@@ -130,7 +130,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         public string UserSettingsKey { get; set; }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }

@@ -2,6 +2,7 @@
 // editable object that, when it loads, runs the metadata and binding hooks that windows override, and
 // that saves (IsFormValid, then Persist) and prompts before closing when changed.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -14,7 +15,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public partial class BrariVanForm : Form, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private readonly ErrorProvider _errorProvider = new ErrorProvider();
         private readonly ToolTip _toolTip = new ToolTip();
         private readonly List<BaseValidator> _validators = new List<BaseValidator>();
@@ -28,8 +29,14 @@ namespace BrariVan.Application.Framework.WinForms
         private bool _closingAccepted;
         private ILocalizer _localizer;
 
+        /// <summary>How the window's object came to the window (new, opened, ...).</summary>
+        protected FormConversationManager _formConversationManager = new FormConversationManager();
+
         public BrariVanForm()
         {
+            AutomaticMnemonics = true;
+            SaveChangesDialogCaptionMetadataID = -1;
+            SaveChangesDialogMessageMetadataID = -1;
             HelpContextId = -1;
             FormMetadataId = -1;
             _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
@@ -40,6 +47,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _editableObject = editableObject;
             _editableObjectChangeType = editableObjectChangeType;
+            _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
         }
 
         public BrariVanForm(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
@@ -73,7 +81,11 @@ namespace BrariVan.Application.Framework.WinForms
         public EditableObjectChangeType EditableObjectChangeType
         {
             get { return _editableObjectChangeType; }
-            set { _editableObjectChangeType = value; }
+            set
+            {
+                _editableObjectChangeType = value;
+                _formConversationManager.EditableObjectChangeType = value;
+            }
         }
 
         /// <summary>The unit of work of this window (the opener's when it gave one).</summary>
@@ -118,7 +130,7 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _errorProvider; }
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -128,6 +140,22 @@ namespace BrariVan.Application.Framework.WinForms
 
         [DefaultValue(-1)]
         public int HelpContextId { get; set; }
+
+        /// <summary>Whether menus of the window get mnemonics automatically.</summary>
+        [DefaultValue(true)]
+        public bool AutomaticMnemonics { get; set; }
+
+        /// <summary>Whether the window shows its metadata panel (for editing labels).</summary>
+        [DefaultValue(false)]
+        public bool EnableMetadataPanel { get; set; }
+
+        /// <summary>The metadata id of the caption of the "save changes?" prompt (-1: a plain caption).</summary>
+        [DefaultValue(-1)]
+        public int SaveChangesDialogCaptionMetadataID { get; set; }
+
+        /// <summary>The metadata id of the text of the "save changes?" prompt (-1: a plain text).</summary>
+        [DefaultValue(-1)]
+        public int SaveChangesDialogMessageMetadataID { get; set; }
 
         /// <summary>The status bar label that shows the window's messages.</summary>
         [Browsable(false)]
@@ -226,6 +254,12 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
+        /// <summary>Gives a component of the window its metadata id.</summary>
+        public void SetMetadataId(object component, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
+        }
+
         public void SetToolTip(Control control, string text)
         {
             if (control != null)
@@ -242,7 +276,13 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Shows the window's help topic.</summary>
         public virtual void Help()
         {
-            TDE.ShowStatus(string.Format("Help topic {0}", HelpContextId));
+            Help(HelpContextId);
+        }
+
+        /// <summary>Shows a help topic.</summary>
+        public void Help(int helpContextId)
+        {
+            TDE.ShowStatus(string.Format("Help topic {0}", helpContextId));
         }
 
         /// <summary>Validates, then persists inside the window's unit of work.</summary>
@@ -485,28 +525,46 @@ namespace BrariVan.Application.Framework.WinForms
             }
             if (ShouldPromptToSave(false))
             {
-                DialogResult answer = TDE.ShowDialog("Do you want to save your changes?", Text,
-                    MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                if (answer == DialogResult.Cancel)
+                PromptToSave(e);
+            }
+        }
+
+        /// <summary>Asks whether to save the changes: Yes saves (and keeps the window open if that fails), Cancel keeps it open.</summary>
+        protected void PromptToSave(FormClosingEventArgs e)
+        {
+            string message = SaveChangesDialogMessageMetadataID >= 0
+                ? Localizer.GetLocalizedString(SaveChangesDialogMessageMetadataID, LocalizerDataType.Label)
+                : "Do you want to save your changes?";
+            string caption = SaveChangesDialogCaptionMetadataID >= 0
+                ? Localizer.GetLocalizedString(SaveChangesDialogCaptionMetadataID, LocalizerDataType.Label)
+                : Text;
+            DialogResult answer = TDE.ShowDialog(message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
+            {
+                e.Cancel = true;
+            }
+            else if (answer == DialogResult.Yes)
+            {
+                if (Save())
                 {
-                    e.Cancel = true;
-                }
-                else if (answer == DialogResult.Yes)
-                {
-                    if (Save())
-                    {
-                        DialogResult = DialogResult.OK;
-                    }
-                    else
-                    {
-                        e.Cancel = true;
-                    }
+                    _closingAccepted = true;
+                    DialogResult = DialogResult.OK;
                 }
                 else
                 {
-                    Cancel();
+                    e.Cancel = true;
                 }
             }
+            else
+            {
+                Cancel();
+            }
+        }
+
+        /// <summary>Adds a value to a list of a lookup when the list lacks it (so it can be shown selected).</summary>
+        protected void EnsureValueIsInList(IList list, object value)
+        {
+            ListHelper.EnsureValueIsInList(list, value);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -598,6 +656,23 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>How a window's object came to the window.</summary>
+    public class FormConversationManager
+    {
+        public EditableObjectChangeType EditableObjectChangeType { get; set; }
+    }
+
+    internal static class ListHelper
+    {
+        public static void EnsureValueIsInList(IList list, object value)
+        {
+            if (list != null && value != null && !list.IsReadOnly && !list.IsFixedSize && !list.Contains(value))
+            {
+                list.Add(value);
+            }
+        }
+    }
+
     /// <summary>An editor that says when its value changed (for the dirty state of its window).</summary>
     internal interface IDirtyNotifier
     {
@@ -654,6 +729,22 @@ namespace BrariVan.Application.Framework.WinForms
         {
         }
 
+        /// <summary>Raised after the window saved its record.</summary>
+        public event EventHandler<EditableObjectChangeEventArgs> Saved;
+
+        /// <summary>The window's caption.</summary>
+        public string WindowCaption
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        /// <summary>The label that marks a read only window's caption.</summary>
+        public string ReadOnlyLocalizedString
+        {
+            get { return "Read Only"; }
+        }
+
         /// <summary>What identifies the window among the open editors (for example "Solution-42").</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -681,6 +772,36 @@ namespace BrariVan.Application.Framework.WinForms
         protected CommandObserverCollection EditorCommandObservers
         {
             get { return _editorCommandObservers; }
+        }
+
+        /// <summary>Shows a message in the window's status bar (and the client's).</summary>
+        public void ShowStatus(string message)
+        {
+            if (StatusLabel != null)
+            {
+                StatusLabel.Text = message;
+            }
+            TDE.ShowStatus(message);
+        }
+
+        /// <summary>Shows the window's help topic.</summary>
+        public void BrariVanHelp()
+        {
+            Help();
+        }
+
+        public override bool Save()
+        {
+            bool saved = base.Save();
+            if (saved)
+            {
+                EventHandler<EditableObjectChangeEventArgs> handler = Saved;
+                if (handler != null)
+                {
+                    handler(this, new EditableObjectChangeEventArgs(EditableObject, EditableObjectChangeType));
+                }
+            }
+            return saved;
         }
 
         /// <summary>Sets <see cref="WindowIdentifier"/> from the record.</summary>

@@ -94,6 +94,34 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>A filter on a column of a grid.</summary>
+    public class FilterInfo
+    {
+        public FilterInfo(string fieldName, string filter)
+        {
+            FieldName = fieldName;
+            Filter = filter;
+        }
+
+        public string FieldName { get; private set; }
+
+        public string Filter { get; private set; }
+    }
+
+    /// <summary>A column that a grid is sorted by.</summary>
+    public class SortInfo
+    {
+        public SortInfo(string fieldName, ColumnSortOrder sortOrder)
+        {
+            FieldName = fieldName;
+            SortOrder = sortOrder;
+        }
+
+        public string FieldName { get; private set; }
+
+        public ColumnSortOrder SortOrder { get; private set; }
+    }
+
     /// <summary>Where a grid's preview pane sits.</summary>
     public enum PreviewLocation
     {
@@ -398,7 +426,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGrid : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private readonly List<ViewDefinition> _viewDefinitions = new List<ViewDefinition>();
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
@@ -443,7 +471,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the selected row should be previewed.</summary>
         public event EventHandler<PreviewEventArgs> Previewing;
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -709,9 +737,64 @@ namespace BrariVan.Application.Framework.WinForms
             _view.RefreshData();
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        /// <summary>The value of a field of a row.</summary>
+        public DialectIndependentObject GetRowCellValue(int rowHandle, string fieldName)
         {
-            return _view.GetRowCellValue(rowHandle, fieldName);
+            return new DialectIndependentObject(_view.GetRowCellValue(rowHandle, fieldName));
+        }
+
+        /// <summary>The filters that the user set on the columns (none are set in the stand-in's grid).</summary>
+        [Browsable(false)]
+        public IList<FilterInfo> FilteredBy
+        {
+            get { return new List<FilterInfo>(); }
+        }
+
+        /// <summary>The columns the rows are sorted by.</summary>
+        [Browsable(false)]
+        public IList<SortInfo> SortedBy
+        {
+            get
+            {
+                List<SortInfo> sorts = new List<SortInfo>();
+                foreach (GridColumnSortInfo info in _view.SortInfo)
+                {
+                    sorts.Add(new SortInfo(info.Column.FieldName, info.SortOrder));
+                }
+                return sorts;
+            }
+        }
+
+        /// <summary>The columns the rows are grouped by.</summary>
+        [Browsable(false)]
+        public IList<GridColumn> GroupedBy
+        {
+            get { return _view.GroupedColumns; }
+        }
+
+        /// <summary>The grid control inside.</summary>
+        [Browsable(false)]
+        public object Grid
+        {
+            get { return _gridControl; }
+        }
+
+        /// <summary>The items of the view menu (a copy of the view bar's menu) for a main menu.</summary>
+        [Browsable(false)]
+        public ToolStripItem[] ViewMenuItems
+        {
+            get
+            {
+                List<ToolStripItem> items = new List<ToolStripItem>();
+                foreach (GridViewInfo view in _viewBar.ViewManager.Views)
+                {
+                    GridViewInfo chosen = view;
+                    ToolStripMenuItem item = new ToolStripMenuItem(view.Caption) { Name = "System" + view.Caption };
+                    item.Click += delegate { _viewBar.ViewManager.ActiveView = chosen; };
+                    items.Add(item);
+                }
+                return items.ToArray();
+            }
         }
 
         /// <summary>The value of a field of the focused row.</summary>

@@ -13,7 +13,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public partial class BrariVanPanel : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private BrariVanForm _parentForm;
         private DBSession _dbSession;
         private bool _readOnly;
@@ -108,7 +108,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -150,6 +150,12 @@ namespace BrariVan.Application.Framework.WinForms
         public void ConsolidateMetadataIds()
         {
             MetadataUtility.Consolidate(_metadataIds);
+        }
+
+        /// <summary>Adds a value to a list of a lookup when the list lacks it (so it can be shown selected).</summary>
+        protected void EnsureValueIsInList(System.Collections.IList list, object value)
+        {
+            ListHelper.EnsureValueIsInList(list, value);
         }
 
         /// <summary>Gives a component of the panel (a control, menu item or bar item) its metadata id.</summary>
@@ -302,6 +308,39 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanConfigurationPanel : BrariVanPanel
     {
         private bool _panelDirty;
+
+        protected string _title;
+
+        protected System.Drawing.Icon _smallIcon;
+
+        protected System.Drawing.Image _largeImage;
+
+        protected int _helpContextId = -1;
+
+        /// <summary>The panel's title in the console.</summary>
+        public string Title
+        {
+            get { return _title; }
+            set { _title = value; }
+        }
+
+        public System.Drawing.Icon SmallIcon
+        {
+            get { return _smallIcon; }
+            set { _smallIcon = value; }
+        }
+
+        public System.Drawing.Image LargeImage
+        {
+            get { return _largeImage; }
+            set { _largeImage = value; }
+        }
+
+        public int HelpContextId
+        {
+            get { return _helpContextId; }
+            set { _helpContextId = value; }
+        }
 
         /// <summary>The descriptor whose console node shows this panel.</summary>
         [Browsable(false)]

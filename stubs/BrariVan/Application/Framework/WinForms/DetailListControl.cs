@@ -119,6 +119,9 @@ namespace BrariVan.Application.Framework.WinForms
 
         public bool ShowSortHeader { get; set; }
 
+        /// <summary>Whether a space separates the info fields from the summary.</summary>
+        public bool ShowInfoSpacer { get; set; }
+
         public bool ShowInfoFieldHeaders { get; set; }
 
         public bool ShowDescriptionFieldHeaders { get; set; }

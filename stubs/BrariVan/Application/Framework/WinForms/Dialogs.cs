@@ -94,6 +94,51 @@ namespace BrariVan.Application.Framework.WinForms.Dialogs
 
 namespace BrariVan.Application.Framework.WinForms
 {
+    /// <summary>Waits (modally, with Cancel) until a search completes; the constructor returns when it has.</summary>
+    public class SearchWaitDialog : Dialogs.WaitDialog
+    {
+        private readonly BrariVan.Core.Search.SearchEventHandler _search;
+
+        public SearchWaitDialog(Form parentForm, BrariVan.Core.Search.SearchEventHandler search)
+        {
+            _search = search;
+            CenterWaitDialogOverParent(parentForm);
+            if (search == null || search.IsEnded)
+            {
+                return;
+            }
+            search.Completed += OnSearchCompleted;
+            try
+            {
+                ShowDialog(parentForm);
+            }
+            finally
+            {
+                search.Completed -= OnSearchCompleted;
+            }
+        }
+
+        /// <summary>Closes as soon as the search has ended.</summary>
+        protected override void PerformActionMethodAndClose()
+        {
+            if (_search == null || _search.IsEnded)
+            {
+                Close();
+            }
+        }
+
+        private void OnSearchCompleted(object sender, EventArgs e)
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(Close));
+            }
+        }
+    }
+}
+
+namespace BrariVan.Application.Framework.WinForms
+{
     /// <summary>The labels and the edited property of a <see cref="SingleFieldEditDialog{T}"/>.</summary>
     public class SingleItemEditHelper
     {

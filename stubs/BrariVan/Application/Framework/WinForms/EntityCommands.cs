@@ -105,6 +105,9 @@ namespace BrariVan.Application.Framework.WinForms
             : base(module)
         {
         }
+
+        /// <summary>The column of the row that holds the record's id.</summary>
+        public string KeyField { get; set; }
     }
 
     /// <summary>Runs the entity commands of the editors.</summary>

@@ -55,6 +55,9 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
+        /// <summary>Whether the lookup offers a "show all" entry.</summary>
+        public bool AllowShowAll { get; set; }
+
         /// <summary>Whether the lookup may offer no row at all.</summary>
         public bool AllowEmptyResultSet { get; set; }
 

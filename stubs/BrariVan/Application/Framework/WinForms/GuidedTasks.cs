@@ -79,6 +79,9 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The balloon's anchor in screen coordinates.</summary>
         public Point AnchorPoint { get; set; }
 
+        /// <summary>Where the balloon points (a handler may give another descriptor).</summary>
+        public BalloonDescriptor Descriptor { get; set; }
+
         /// <summary>Set when a handler placed the balloon.</summary>
         public bool Handled { get; set; }
     }
@@ -328,7 +331,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 anchor = control.PointToScreen(new Point(control.Width / 2, control.Height / 2));
             }
-            CustomBalloonLocationEventArgs args = new CustomBalloonLocationEventArgs(step, anchor);
+            CustomBalloonLocationEventArgs args = new CustomBalloonLocationEventArgs(step, anchor) { Descriptor = _balloon };
             EventHandler<CustomBalloonLocationEventArgs> handler = CustomBalloonLocation;
             if (handler != null)
             {

@@ -444,6 +444,12 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [Browsable(false)]
+        public ListBox.ObjectCollection Items
+        {
+            get { return _listBox.Items; }
+        }
+
+        [Browsable(false)]
         public ListBox.SelectedIndexCollection SelectedIndices
         {
             get { return _listBox.SelectedIndices; }
@@ -504,6 +510,11 @@ namespace BrariVan.Application.Framework.WinForms
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+
+        /// <summary>The item that stands for "none" in the list (null when the list has none).</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object NullListItem { get; set; }
     }
 
     public partial class BrariVanLabeledComboBox : BrariVanLabeledControl
@@ -521,7 +532,6 @@ namespace BrariVan.Application.Framework.WinForms
             addOnTheFlyButton.Click += delegate { comboBox.AddOnTheFly(); };
             Controls.Add(addOnTheFlyButton);
             SetControl(comboBox);
-            NullListItem = null;
         }
 
         public event EventHandler SelectedIndexChanged;
@@ -599,7 +609,17 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The item that stands for "none" in the list (null when the list has none).</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object NullListItem { get; set; }
+        public object NullListItem
+        {
+            get { return comboBox.NullListItem; }
+            set { comboBox.NullListItem = value; }
+        }
+
+        [Browsable(false)]
+        public ComboBox.ObjectCollection Items
+        {
+            get { return comboBox.Items; }
+        }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

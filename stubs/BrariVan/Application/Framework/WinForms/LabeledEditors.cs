@@ -47,6 +47,12 @@ namespace BrariVan.Application.Framework.WinForms
             set { EditValue = value == null ? null : Properties.GetRowValue(value); }
         }
 
+        /// <summary>Selects nothing.</summary>
+        public void Clear()
+        {
+            EditValue = null;
+        }
+
         /// <summary>Runs the create command with the typed text and selects what it created.</summary>
         internal void AddOnTheFly()
         {
@@ -119,6 +125,19 @@ namespace BrariVan.Application.Framework.WinForms
         public BrariVanLookUpEdit LookUpEdit
         {
             get { return _lookUpEdit; }
+        }
+
+        /// <summary>The image shown beside the lookup (null: none).</summary>
+        [DefaultValue(null)]
+        public Image Image
+        {
+            get { return _pictureBox.Image; }
+            set
+            {
+                _pictureBox.Image = value;
+                _pictureBox.Visible = value != null;
+                LayoutControls();
+            }
         }
 
         /// <summary>The image beside the lookup (for example the selected status's).</summary>
@@ -298,7 +317,6 @@ namespace BrariVan.Application.Framework.WinForms
 
         private void OnLookUpEditValueChanged(object sender, EventArgs e)
         {
-            _pictureBox.Visible = _pictureBox.Image != null;
             EventHandler handler = EditValueChanged;
             if (handler != null)
             {
@@ -459,6 +477,12 @@ namespace BrariVan.Application.Framework.WinForms
         public ComboBoxEdit ComboBoxEdit
         {
             get { return _comboBoxEdit; }
+        }
+
+        [Browsable(false)]
+        public DevExpress.XtraEditors.Repository.ComboBoxItemCollection Items
+        {
+            get { return _comboBoxEdit.Properties.Items; }
         }
     }
 }

@@ -1,13 +1,14 @@
 // Stand-in for the client's metadata descriptors (BrariVan.Application.Framework.WinForms): which
 // component of a window shows which label of the client's metadata store.
 using System.Collections.Generic;
+using System.Windows.Forms;
 
 namespace BrariVan.Application.Framework.WinForms
 {
-    /// <summary>One component and the metadata id of its label.</summary>
-    public class MetadataLeaf
+    /// <summary>A component of a window and the metadata id of its label.</summary>
+    public abstract class Metadata
     {
-        public MetadataLeaf()
+        protected Metadata()
         {
             Id = -1;
         }
@@ -19,10 +20,30 @@ namespace BrariVan.Application.Framework.WinForms
         public object ThisComponent { get; set; }
     }
 
-    /// <summary>A component whose children carry their own metadata ids.</summary>
-    public class MetadataContainer : MetadataLeaf
+    /// <summary>One component and its metadata id.</summary>
+    public class MetadataLeaf : Metadata
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        public MetadataLeaf()
+        {
+        }
+
+        public MetadataLeaf(string componentName, int id)
+        {
+            ComponentName = componentName;
+            Id = id;
+        }
+
+        public MetadataLeaf(string componentName, int id, object thisComponent)
+            : this(componentName, id)
+        {
+            ThisComponent = thisComponent;
+        }
+    }
+
+    /// <summary>A component whose children carry their own metadata ids.</summary>
+    public class MetadataContainer : Metadata
+    {
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
         public MetadataContainer()
         {
@@ -34,7 +55,16 @@ namespace BrariVan.Application.Framework.WinForms
             ThisComponent = thisComponent;
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public MetadataContainer(string componentName, Metadata[] metadataIds, object thisComponent)
+            : this(componentName, thisComponent)
+        {
+            if (metadataIds != null)
+            {
+                _metadataIds.AddRange(metadataIds);
+            }
+        }
+
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -45,20 +75,58 @@ namespace BrariVan.Application.Framework.WinForms
     {
     }
 
+    /// <summary>A menu or drop down whose items get reusable mnemonics.</summary>
+    public interface IMetadataContainable
+    {
+        void AutomaticallyAssignReusableMnemonics(bool automaticMnemonics);
+    }
+
     /// <summary>What a window, panel or bar knows of its metadata ids.</summary>
     internal interface IMetadataHost
     {
-        List<MetadataLeaf> MetadataIds { get; }
+        List<Metadata> MetadataIds { get; }
 
         void ConsolidateMetadataIds();
     }
 
     internal static class MetadataUtility
     {
-        /// <summary>Every leaf below the given list, depth first.</summary>
-        public static IEnumerable<MetadataLeaf> Flatten(IEnumerable<MetadataLeaf> leaves)
+        /// <summary>Gives the items of a menu mnemonics (the first free letter of each) where they have none.</summary>
+        public static void AssignMnemonics(ToolStripItemCollection items)
         {
-            foreach (MetadataLeaf leaf in leaves)
+            HashSet<char> used = new HashSet<char>();
+            foreach (ToolStripItem item in items)
+            {
+                string text = item.Text ?? string.Empty;
+                int amp = text.IndexOf('&');
+                if (amp >= 0 && amp + 1 < text.Length)
+                {
+                    used.Add(char.ToUpperInvariant(text[amp + 1]));
+                }
+            }
+            foreach (ToolStripItem item in items)
+            {
+                string text = item.Text ?? string.Empty;
+                if (item is ToolStripSeparator || text.Length == 0 || text.IndexOf('&') >= 0)
+                {
+                    continue;
+                }
+                for (int index = 0; index < text.Length; index++)
+                {
+                    char letter = char.ToUpperInvariant(text[index]);
+                    if (char.IsLetterOrDigit(letter) && used.Add(letter))
+                    {
+                        item.Text = text.Insert(index, "&");
+                        break;
+                    }
+                }
+            }
+        }
+
+        /// <summary>Every leaf below the given list, depth first.</summary>
+        public static IEnumerable<Metadata> Flatten(IEnumerable<Metadata> leaves)
+        {
+            foreach (Metadata leaf in leaves)
             {
                 if (leaf == null)
                 {
@@ -68,7 +136,7 @@ namespace BrariVan.Application.Framework.WinForms
                 MetadataContainer container = leaf as MetadataContainer;
                 if (container != null)
                 {
-                    foreach (MetadataLeaf child in Flatten(container.MetadataIds))
+                    foreach (Metadata child in Flatten(container.MetadataIds))
                     {
                         yield return child;
                     }
@@ -76,7 +144,7 @@ namespace BrariVan.Application.Framework.WinForms
                 IMetadataHost host = leaf.ThisComponent as IMetadataHost;
                 if (host != null && !(leaf is MetadataContainer))
                 {
-                    foreach (MetadataLeaf child in Flatten(host.MetadataIds))
+                    foreach (Metadata child in Flatten(host.MetadataIds))
                     {
                         yield return child;
                     }
@@ -85,12 +153,12 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         /// <summary>Removes duplicates (same component twice) keeping the first.</summary>
-        public static void Consolidate(List<MetadataLeaf> leaves)
+        public static void Consolidate(List<Metadata> leaves)
         {
             HashSet<object> seen = new HashSet<object>();
             for (int index = 0; index < leaves.Count; index++)
             {
-                MetadataLeaf leaf = leaves[index];
+                Metadata leaf = leaves[index];
                 if (leaf == null)
                 {
                     leaves.RemoveAt(index--);

@@ -8,7 +8,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public class BrariVanToolStrip : ToolStrip, ISupportInitialize, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
         /// <summary>Whether the strip holds the global (not module specific) commands.</summary>
         [DefaultValue(false)]
@@ -19,7 +19,7 @@ namespace BrariVan.Application.Framework.WinForms
         [DefaultValue(-1)]
         public int ToolStripMetadataId { get; set; }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -99,9 +99,15 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanMenuStrip : MenuStrip, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
-        public List<MetadataLeaf> MetadataIds
+        /// <summary>Gives an item of this menu its metadata id.</summary>
+        public void SetMetadataId(ToolStripItem item, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = item, Id = metadataId });
+        }
+
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -114,9 +120,9 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanStatusStrip : StatusStrip, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -127,9 +133,17 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    public class BrariVanContextMenuStrip : ContextMenuStrip, IMetadataHost
+    public class BrariVanContextMenuStrip : ContextMenuStrip, IMetadataHost, IMetadataContainable
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        public void AutomaticallyAssignReusableMnemonics(bool automaticMnemonics)
+        {
+            if (automaticMnemonics)
+            {
+                MetadataUtility.AssignMnemonics(Items);
+            }
+        }
+
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
         public BrariVanContextMenuStrip()
         {
@@ -140,7 +154,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -151,9 +165,50 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    public class BrariVanToolStripMenuItem : ToolStripMenuItem
+    public class BrariVanToolStripMenuItem : ToolStripMenuItem, IMetadataContainable
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        /// <summary>A copy of a menu item (its text, image, shortcut, state and click) for another menu.</summary>
+        public static ToolStripItem Clone(ToolStripItem item)
+        {
+            if (item == null)
+            {
+                return null;
+            }
+            if (item is ToolStripSeparator)
+            {
+                return new ToolStripSeparator { Name = item.Name };
+            }
+            BrariVanToolStripMenuItem copy = new BrariVanToolStripMenuItem
+            {
+                Name = item.Name,
+                Text = item.Text,
+                Image = item.Image,
+                Enabled = item.Enabled,
+                Visible = item.Available,
+                Tag = item.Tag,
+                ToolTipText = item.ToolTipText
+            };
+            ToolStripMenuItem menuItem = item as ToolStripMenuItem;
+            if (menuItem != null)
+            {
+                copy.ShortcutKeys = menuItem.ShortcutKeys;
+                copy.Checked = menuItem.Checked;
+            }
+            ToolStripItem original = item;
+            copy.Click += delegate { original.PerformClick(); };
+            return copy;
+        }
+
+        /// <summary>Gives the items of the drop down mnemonics where they have none.</summary>
+        public void AutomaticallyAssignReusableMnemonics(bool automaticMnemonics)
+        {
+            if (automaticMnemonics)
+            {
+                MetadataUtility.AssignMnemonics(DropDownItems);
+            }
+        }
+
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
         /// <summary>Gives an item of this menu its metadata id.</summary>
         public void SetMetadataId(ToolStripItem item, int metadataId)
@@ -209,7 +264,7 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>A panel that hosts one tool strip of an explorer or window.</summary>
     public class BrariVanToolStripPanel : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
 
         /// <summary>The tool strip that this panel shows.</summary>
         public virtual BrariVanToolStrip ToolStrip
@@ -217,7 +272,7 @@ namespace BrariVan.Application.Framework.WinForms
             get { return null; }
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }

@@ -127,10 +127,45 @@ namespace BrariVan.Application.Framework.WinForms
     {
         private readonly ToolStripContainer _container;
         private readonly List<ToolStripMenuItem> _menuItems = new List<ToolStripMenuItem>();
+        private readonly List<ToolStrip> _strips = new List<ToolStrip>();
+        private ToolStripMenuItem _toolbarsMenuItem;
 
         public ToolbarManager(ToolStripContainer container)
         {
             _container = container;
+        }
+
+        /// <summary>The menu item whose drop down lists the tool strips (filled as they are built).</summary>
+        public void BuildViewToolbarsMenu(ToolStripMenuItem toolbarsMenuItem)
+        {
+            _toolbarsMenuItem = toolbarsMenuItem;
+        }
+
+        /// <summary>Places the panels' strips (listing them in the Toolbars menu, if one was given).</summary>
+        public void BuildToolbar(params BrariVanToolStripPanel[] panels)
+        {
+            BuildToolbar(_toolbarsMenuItem, panels);
+        }
+
+        /// <summary>Takes the strips away again (when the explorer is left).</summary>
+        public void CleanUp()
+        {
+            foreach (ToolStrip strip in _strips)
+            {
+                if (strip.Parent != null)
+                {
+                    strip.Parent.Controls.Remove(strip);
+                }
+            }
+            _strips.Clear();
+            if (_toolbarsMenuItem != null)
+            {
+                foreach (ToolStripMenuItem item in _menuItems)
+                {
+                    _toolbarsMenuItem.DropDownItems.Remove(item);
+                }
+            }
+            Dispose();
         }
 
         public void BuildToolbar(ToolStripMenuItem toolbarsMenuItem, BrariVanToolStripPanel[] panels)
@@ -149,6 +184,7 @@ namespace BrariVan.Application.Framework.WinForms
                 if (strip != null && _container != null)
                 {
                     _container.TopToolStripPanel.Controls.Add(strip);
+                    _strips.Add(strip);
                 }
                 if (toolbarsMenuItem != null && strip != null)
                 {
