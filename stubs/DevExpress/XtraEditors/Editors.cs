@@ -639,9 +639,6 @@ namespace DevExpress.XtraEditors
             RefreshInner();
         }
 
-        /// <summary>Raised when the chosen item changes.</summary>
-        public event EventHandler SelectedIndexChanged;
-
         public new RepositoryItemComboBox Properties
         {
             get { return (RepositoryItemComboBox)base.Properties; }
@@ -652,13 +649,6 @@ namespace DevExpress.XtraEditors
         {
             get { return Properties.Items.IndexOf(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
-        }
-
-        /// <summary>The chosen item.</summary>
-        public object SelectedItem
-        {
-            get { return SelectedIndex >= 0 ? EditValue : null; }
-            set { EditValue = value; }
         }
 
         private ComboBox Combo
@@ -702,16 +692,6 @@ namespace DevExpress.XtraEditors
             finally
             {
                 combo.EndUpdate();
-            }
-        }
-
-        protected override void OnEditValueChanged(EventArgs e)
-        {
-            base.OnEditValueChanged(e);
-            EventHandler handler = SelectedIndexChanged;
-            if (handler != null)
-            {
-                handler(this, e);
             }
         }
 

@@ -18,7 +18,6 @@ namespace DevExpress.XtraGrid
     {
         private readonly DataGridView _table;
         private object _dataSource;
-        private string _dataMember = string.Empty;
         private BaseView _mainView;
         private BaseView _focusedView;
         private int _initDepth;
@@ -54,21 +53,6 @@ namespace DevExpress.XtraGrid
             set
             {
                 _dataSource = value;
-                if (_mainView != null)
-                {
-                    _mainView.OnDataSourceChanged();
-                }
-                ShowMainView();
-            }
-        }
-
-        /// <summary>The table of a DataSet data source to show.</summary>
-        public string DataMember
-        {
-            get { return _dataMember; }
-            set
-            {
-                _dataMember = value ?? string.Empty;
                 if (_mainView != null)
                 {
                     _mainView.OnDataSourceChanged();
@@ -131,12 +115,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>The main view, when it is a column view.</summary>
-        public ColumnView DefaultView
-        {
-            get { return _mainView as ColumnView; }
-        }
-
         protected override void OnContextMenuStripChanged(EventArgs e)
         {
             base.OnContextMenuStripChanged(e);
@@ -154,17 +132,6 @@ namespace DevExpress.XtraGrid
             {
                 ShowMainView();
             }
-        }
-
-        /// <summary>Shows the main view's current rows again.</summary>
-        public void RefreshDataSource()
-        {
-            ColumnView view = _mainView as ColumnView;
-            if (view != null)
-            {
-                view.RefreshData();
-            }
-            ShowMainView();
         }
 
         internal void OnViewSelectionChanged(ColumnView view, CollectionChangeAction action, int rowHandle)

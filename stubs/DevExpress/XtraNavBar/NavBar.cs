@@ -48,12 +48,6 @@ namespace DevExpress.XtraNavBar
             Name = string.Empty;
         }
 
-        public NavBarItem(string caption)
-            : this()
-        {
-            _caption = caption ?? string.Empty;
-        }
-
         /// <summary>Raised when one of the item's links is clicked while the item is enabled.</summary>
         public event NavBarLinkEventHandler LinkClicked;
 
@@ -227,25 +221,6 @@ namespace DevExpress.XtraNavBar
             return link;
         }
 
-        public NavBarItemLink Add(NavBarItem item)
-        {
-            return Add(new NavBarItemLink(item));
-        }
-
-        public void Clear()
-        {
-            foreach (NavBarItemLink link in _links)
-            {
-                if (link.Item != null)
-                {
-                    link.Item.RemoveLink(link);
-                }
-                link.Group = null;
-            }
-            _links.Clear();
-            _group.Changed();
-        }
-
         public IEnumerator<NavBarItemLink> GetEnumerator()
         {
             return _links.GetEnumerator();
@@ -270,12 +245,6 @@ namespace DevExpress.XtraNavBar
             _itemLinks = new NavBarItemLinkCollection(this);
             Name = string.Empty;
             GroupStyle = NavBarGroupStyle.Default;
-        }
-
-        public NavBarGroup(string caption)
-            : this()
-        {
-            _caption = caption ?? string.Empty;
         }
 
         public string Name { get; set; }

@@ -219,14 +219,6 @@ namespace DevExpress.XtraTreeList
             _treeList.OnSelectionChanged();
         }
 
-        public void Remove(TreeListNode node)
-        {
-            if (_nodes.Remove(node))
-            {
-                _treeList.OnSelectionChanged();
-            }
-        }
-
         public void Clear()
         {
             if (_nodes.Count > 0)
@@ -234,11 +226,6 @@ namespace DevExpress.XtraTreeList
                 _nodes.Clear();
                 _treeList.OnSelectionChanged();
             }
-        }
-
-        public bool Contains(TreeListNode node)
-        {
-            return _nodes.Contains(node);
         }
 
         internal void Set(TreeListNode node)

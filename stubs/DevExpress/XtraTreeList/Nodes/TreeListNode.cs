@@ -57,7 +57,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>The sibling after this node, or null.</summary>
-        public TreeListNode NextNode
+        internal TreeListNode NextNode
         {
             get
             {
@@ -148,16 +148,6 @@ namespace DevExpress.XtraTreeList.Nodes
             return value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
         }
 
-        public string GetDisplayText(TreeListColumn column)
-        {
-            return GetDisplayText(column == null ? -1 : column.AbsoluteIndex);
-        }
-
-        public string GetDisplayText(string fieldName)
-        {
-            return GetDisplayText(ResolveIndex(fieldName));
-        }
-
         internal TreeListNodes OwnerNodes
         {
             get { return ParentNode != null ? ParentNode.Nodes : (TreeList == null ? null : TreeList.Nodes); }
@@ -225,11 +215,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode FirstNode
         {
             get { return _nodes.Count > 0 ? _nodes[0] : null; }
-        }
-
-        public TreeListNode LastNode
-        {
-            get { return _nodes.Count > 0 ? _nodes[_nodes.Count - 1] : null; }
         }
 
         public int IndexOf(TreeListNode node)

@@ -265,17 +265,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return ListSourceHelper.GetFieldValue(GetRow(rowHandle), fieldName);
         }
 
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
-        {
-            if (column != null && IsValidRowHandle(rowHandle))
-            {
-                ListSourceHelper.SetFieldValue(GetRow(rowHandle), column.FieldName, value);
-                OnDataChanged();
-            }
-        }
-
         /// <summary>The text shown in a cell, after CustomColumnDisplayText.</summary>
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             object value = GetRowCellValue(rowHandle, column);
             string text = value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
@@ -331,36 +322,11 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void UnselectRow(int rowHandle)
-        {
-            if (_optionsSelection.MultiSelect && IsValidRowHandle(rowHandle) && _selectedRows.Remove(Ordered[rowHandle]))
-            {
-                OnSelectionChanged(CollectionChangeAction.Remove, rowHandle);
-            }
-        }
-
         public void ClearSelection()
         {
             if (_optionsSelection.MultiSelect && _selectedRows.Count > 0)
             {
                 _selectedRows.Clear();
-                OnSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
-            }
-        }
-
-        public void SelectAll()
-        {
-            if (!_optionsSelection.MultiSelect)
-            {
-                return;
-            }
-            int before = _selectedRows.Count;
-            foreach (object row in Ordered)
-            {
-                _selectedRows.Add(row);
-            }
-            if (_selectedRows.Count != before)
-            {
                 OnSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
             }
         }
@@ -409,7 +375,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 _observedList.ListChanged -= OnListChanged;
             }
-            _list = ListSourceHelper.GetList(dataSource, GridControl == null ? null : GridControl.DataMember);
+            _list = ListSourceHelper.GetList(dataSource, null);
             _observedList = _list as IBindingList;
             if (_observedList != null)
             {

@@ -60,11 +60,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        public void CollapseMasterRow(int rowHandle)
-        {
-            _expandedMasterRows.Remove(rowHandle);
-        }
-
         /// <summary>Asks the CustomDrawCell handlers for a cell's appearance.</summary>
         internal AppearanceObject GetCellAppearance(int rowHandle, GridColumn column, string displayText)
         {
