@@ -39,6 +39,7 @@ namespace DevExpress.XtraGrid
             _table.CellClick += (sender, e) => OnClick(EventArgs.Empty);
             _table.KeyDown += (sender, e) => OnKeyDown(e);
             _table.MouseDown += (sender, e) => OnMouseDown(e);
+            _table.ColumnHeaderMouseClick += OnTableHeaderClick;
             Controls.Add(_table);
             MainView = new GridView();
         }
@@ -242,6 +243,38 @@ namespace DevExpress.XtraGrid
             finally
             {
                 _syncDepth--;
+            }
+        }
+
+        /// <summary>
+        /// A left click on a header sorts by that column (again: the other way); a right click
+        /// groups by it, or ungroups when it already groups the rows.
+        /// </summary>
+        private void OnTableHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            ColumnView view = _mainView as ColumnView;
+            if (view == null || e.ColumnIndex < 0)
+            {
+                return;
+            }
+            IList<GridColumn> columns = view.VisibleColumns;
+            if (e.ColumnIndex >= columns.Count)
+            {
+                return;
+            }
+            GridColumn column = columns[e.ColumnIndex];
+            if (e.Button == MouseButtons.Left && column.OptionsColumn.AllowSort != DevExpress.Utils.DefaultBoolean.False)
+            {
+                column.SortOrder = column.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                GridView gridView = view as GridView;
+                if (gridView == null || !gridView.OptionsCustomization.AllowGroup)
+                {
+                    return;
+                }
+                column.GroupIndex = column.GroupIndex >= 0 ? -1 : gridView.GroupedColumns.Count;
             }
         }
 
