@@ -52,7 +52,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanAttachmentsControl : UserControl, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly ListView _listView;
         private BaseAttachmentCollection _attachments;
         private int _lastCount;
@@ -130,7 +130,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         public string UserSettingsKey { get; set; }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }

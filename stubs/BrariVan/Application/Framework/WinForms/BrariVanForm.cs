@@ -13,13 +13,13 @@ using BrariVan.Framework.ErrorHandling;
 
 namespace BrariVan.Application.Framework.WinForms
 {
-    public partial class BrariVanForm : Form, IMetadataHost
+    public partial class BrariVanForm : Form, IMetadataHost, IWindow
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly ErrorProvider _errorProvider = new ErrorProvider();
         private readonly ToolTip _toolTip = new ToolTip();
         private readonly List<BaseValidator> _validators = new List<BaseValidator>();
-        private IEditableObject _editableObject;
+        private object _editableObject;
         private EditableObjectChangeType _editableObjectChangeType;
         private DBSession _dbSession;
         private bool _readOnly;
@@ -42,7 +42,7 @@ namespace BrariVan.Application.Framework.WinForms
             _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
         }
 
-        public BrariVanForm(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : this()
         {
             _editableObject = editableObject;
@@ -50,9 +50,17 @@ namespace BrariVan.Application.Framework.WinForms
             _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
         }
 
-        public BrariVanForm(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
+        public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
             : this(editableObject, editableObjectChangeType)
         {
+            ParentDBSession = parentDBSession;
+        }
+
+        /// <summary>A window over an object of its opener's unit of work.</summary>
+        public BrariVanForm(object editableObject, DBSession parentDBSession)
+            : this()
+        {
+            _editableObject = editableObject;
             ParentDBSession = parentDBSession;
         }
 
@@ -65,7 +73,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The object that this window edits.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject EditableObject
+        public object EditableObject
         {
             get { return _editableObject; }
             set { _editableObject = value; }
@@ -74,7 +82,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The object of the window that opened this one.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject ParentEditableObject { get; set; }
+        public object ParentEditableObject { get; set; }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -130,7 +138,7 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _errorProvider; }
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -225,6 +233,35 @@ namespace BrariVan.Application.Framework.WinForms
         public void ConsolidateMetadataIds()
         {
             MetadataUtility.Consolidate(_metadataIds);
+        }
+
+        /// <summary>Gives the components of metadata their labels.</summary>
+        public void ApplyMetadata(IEnumerable<Metadata> metadataIds)
+        {
+            if (metadataIds == null)
+            {
+                return;
+            }
+            foreach (Metadata metadata in MetadataUtility.Flatten(metadataIds))
+            {
+                ApplyMetadata(metadata, false);
+            }
+        }
+
+        /// <summary>Gives a metadata's component its label (when asked, even when it has a text already).</summary>
+        public void ApplyMetadata(Metadata metadata, bool overwrite)
+        {
+            if (metadata == null || metadata.ThisComponent == null || metadata.Id < 0)
+            {
+                return;
+            }
+            Control control = metadata.ThisComponent as Control;
+            ToolStripItem item = metadata.ThisComponent as ToolStripItem;
+            bool hasText = (control != null && !string.IsNullOrEmpty(control.Text)) || (item != null && !string.IsNullOrEmpty(item.Text));
+            if (overwrite || !hasText)
+            {
+                ApplyMetadata(metadata.ThisComponent, metadata.Id);
+            }
         }
 
         /// <summary>Gives a component the label that its metadata id names.</summary>
@@ -331,7 +368,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Copies the window's values to its object and stores it.</summary>
         public virtual void Persist()
         {
-            IEditableObject editable = _editableObject;
+            IEditableObject editable = _editableObject as IEditableObject;
             if (editable != null)
             {
                 editable.EndEdit();
@@ -377,7 +414,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _closingAccepted = true;
             IsDirty = false;
-            IEditableObject editable = _editableObject;
+            IEditableObject editable = _editableObject as IEditableObject;
             if (editable != null)
             {
                 editable.CancelEdit();
@@ -690,7 +727,7 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
             StartPosition = FormStartPosition.CenterParent;
@@ -699,7 +736,16 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
+        public BrariVanDialog(object editableObject, DBSession parentDBSession)
+            : base(editableObject, parentDBSession)
+        {
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            MinimizeBox = false;
+            MaximizeBox = false;
+        }
+
+        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
             : base(editableObject, editableObjectChangeType, parentDBSession)
         {
             StartPosition = FormStartPosition.CenterParent;
@@ -724,7 +770,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
         }
 
-        public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanDetailWindow(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
         }

@@ -426,7 +426,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGrid : UserControl, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly List<ViewDefinition> _viewDefinitions = new List<ViewDefinition>();
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
@@ -471,7 +471,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the selected row should be previewed.</summary>
         public event EventHandler<PreviewEventArgs> Previewing;
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -703,13 +703,25 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         /// <summary>Reads the rows again after the given records changed.</summary>
-        public void RefreshData(IdCollection ids)
+        public void RefreshData(IEnumerable<int> ids)
+        {
+            RefreshData(false);
+        }
+
+        /// <summary>Reads the rows again after the given record changed.</summary>
+        public void RefreshData(int id)
+        {
+            RefreshData(false);
+        }
+
+        /// <summary>Reads the rows again after the given records (ids of the given column) changed.</summary>
+        public void RefreshData(IEnumerable<int> ids, string keyFieldName)
         {
             RefreshData(false);
         }
 
         /// <summary>Removes the rows of the given records (their key field's value).</summary>
-        public void DeleteRows(IdCollection ids)
+        public void DeleteRows(IEnumerable<int> ids)
         {
             DataTable table = _gridControl.DataSource as DataTable;
             string keyField = KeyFieldName();
@@ -721,9 +733,9 @@ namespace BrariVan.Application.Framework.WinForms
             foreach (DataRow row in table.Rows)
             {
                 object value = row[keyField];
-                foreach (object id in (IEnumerable)ids)
+                foreach (int id in ids)
                 {
-                    if (value != null && id != null && value.ToString() == id.ToString())
+                    if (value != null && value != DBNull.Value && value.ToString() == id.ToString())
                     {
                         doomed.Add(row);
                         break;

@@ -13,7 +13,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public partial class BrariVanPanel : UserControl, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private BrariVanForm _parentForm;
         private DBSession _dbSession;
         private bool _readOnly;
@@ -21,6 +21,16 @@ namespace BrariVan.Application.Framework.WinForms
         private bool _metadataApplied;
         private bool _bound;
         private ILocalizer _localizer;
+
+        public BrariVanPanel()
+        {
+        }
+
+        /// <summary>A panel of the given window.</summary>
+        public BrariVanPanel(BrariVanForm parentBrariVanForm)
+        {
+            _parentForm = parentBrariVanForm;
+        }
 
         /// <summary>The window that holds the panel (set by the window, else the form it is on).</summary>
         [Browsable(false)]
@@ -61,7 +71,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The object of the panel's window.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject EditableObject
+        public object EditableObject
         {
             get
             {
@@ -72,7 +82,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject ParentEditableObject
+        public object ParentEditableObject
         {
             get
             {
@@ -108,7 +118,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }

@@ -53,6 +53,12 @@ namespace BrariVan.Application.Framework.WinForms
         {
             Add(fieldName);
         }
+
+        /// <summary>Adds a field with the caption of its column.</summary>
+        public void AddField(string fieldName, string caption)
+        {
+            Add(fieldName);
+        }
     }
 
     public class DetailListControl : BrariVanPanel

@@ -9,7 +9,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public class DialogButtonBar : UserControl, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly FlowLayoutPanel _flow;
         private readonly BrariVanButton _acceptButton;
         private readonly BrariVanButton _cancelButton;
@@ -83,7 +83,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }

@@ -14,6 +14,9 @@ using BrariVan.Core.Localization;
 
 namespace BrariVan.Application.Framework.WinForms.Dialogs
 {
+    /// <summary>The action that a wait dialog runs.</summary>
+    public delegate void ActionMethodDelegate();
+
     /// <summary>A modal dialog that shows a wait message while its action runs, then closes.</summary>
     public class WaitDialog : BrariVanForm
     {
@@ -34,6 +37,19 @@ namespace BrariVan.Application.Framework.WinForms.Dialogs
             _cancelButton.Click += OnCancelClicked;
             Controls.Add(_messageLabel);
             Controls.Add(_cancelButton);
+        }
+
+        private readonly ActionMethodDelegate _actionMethod;
+
+        /// <summary>Shows the dialog over its parent (titled and worded by metadata) until the action has run.</summary>
+        public WaitDialog(Form parentForm, ActionMethodDelegate actionMethod, int formMetadataId, int waitMessageMetadataId)
+            : this()
+        {
+            _actionMethod = actionMethod;
+            FormMetadataId = formMetadataId;
+            WaitMessageMetadataId = waitMessageMetadataId;
+            CenterWaitDialogOverParent(parentForm);
+            ShowDialog(parentForm);
         }
 
         /// <summary>Whether the user cancelled the wait.</summary>
@@ -70,7 +86,17 @@ namespace BrariVan.Application.Framework.WinForms.Dialogs
         /// <summary>Runs the dialog's action and closes it.</summary>
         protected virtual void PerformActionMethodAndClose()
         {
-            Close();
+            try
+            {
+                if (_actionMethod != null)
+                {
+                    _actionMethod();
+                }
+            }
+            finally
+            {
+                Close();
+            }
         }
 
         protected override void OnShown(EventArgs e)

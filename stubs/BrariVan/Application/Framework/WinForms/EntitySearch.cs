@@ -116,7 +116,6 @@ namespace BrariVan.Application.Framework.WinForms
             _buttonBar.CancelButtonClick += delegate { CancelAndClose(); };
             _buttonBar.HelpButtonClick += delegate { Help(); };
             HideKeyFields = true;
-            ShowDescriptionLabel = true;
         }
 
         [Browsable(false)]
@@ -139,16 +138,16 @@ namespace BrariVan.Application.Framework.WinForms
 
         public bool ShowAllResultsOnStartup { get; set; }
 
-        public bool ShowDescriptionLabel
+        /// <summary>Shows (or hides) the description above the search box.</summary>
+        public void ShowDescriptionLabel(bool show)
         {
-            get { return _descriptionLabel.Visible; }
-            set { _descriptionLabel.Visible = value; }
+            _descriptionLabel.Visible = show;
         }
 
-        public bool ShowNewButton
+        /// <summary>Shows (or hides) the button that creates a new record.</summary>
+        public void ShowNewButton(bool show)
         {
-            get { return _newButton.Visible; }
-            set { _newButton.Visible = value; }
+            _newButton.Visible = show;
         }
 
         public RenderType PreviewPaneRenderType
@@ -164,7 +163,7 @@ namespace BrariVan.Application.Framework.WinForms
                 Text = EntitySearchItem.DisplayName ?? Text;
                 _descriptionLabel.Text = EntitySearchItem.DisplayName;
             }
-            if (ShowNewButton && (AddOnTheFlySecurableOperation != null && !EntityCommandRunner.IsAuthorized(AddOnTheFlySecurableOperation)))
+            if (_newButton.Visible && (AddOnTheFlySecurableOperation != null && !EntityCommandRunner.IsAuthorized(AddOnTheFlySecurableOperation)))
             {
                 _newButton.Enabled = false;
             }

@@ -43,7 +43,7 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>A component whose children carry their own metadata ids.</summary>
     public class MetadataContainer : Metadata
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         public MetadataContainer()
         {
@@ -64,9 +64,29 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
+        }
+    }
+
+    /// <summary>The metadata ids of a window, panel or bar; also found by their component.</summary>
+    public class MetadataCollection : List<Metadata>
+    {
+        /// <summary>The metadata of a component (null when it has none).</summary>
+        public Metadata this[object component]
+        {
+            get
+            {
+                foreach (Metadata metadata in this)
+                {
+                    if (metadata != null && ReferenceEquals(metadata.ThisComponent, component))
+                    {
+                        return metadata;
+                    }
+                }
+                return null;
+            }
         }
     }
 
@@ -84,7 +104,7 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>What a window, panel or bar knows of its metadata ids.</summary>
     internal interface IMetadataHost
     {
-        List<Metadata> MetadataIds { get; }
+        MetadataCollection MetadataIds { get; }
 
         void ConsolidateMetadataIds();
     }

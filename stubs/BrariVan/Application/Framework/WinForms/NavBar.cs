@@ -24,7 +24,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [DefaultValue(null)]
-        public ContextMenuStrip ContextMenuStrip { get; set; }
+        public BrariVanContextMenuStrip ContextMenuStrip { get; set; }
 
         private void OnLinkClickedShowMenu(object sender, NavBarLinkEventArgs e)
         {

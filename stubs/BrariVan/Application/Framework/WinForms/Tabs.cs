@@ -103,6 +103,15 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
+        /// <summary>Stores the selected page (even when the control does not use user settings, when forced).</summary>
+        public void SaveComponentSettings(bool force)
+        {
+            if (SelectedTab != null && (UseUserSettings || force))
+            {
+                ToolStripSettings.Set(UserSettingsKey, SelectedTab.Name);
+            }
+        }
+
         /// <summary>Stores the selected page under <see cref="UserSettingsKey"/>.</summary>
         public void SaveComponentSettings()
         {

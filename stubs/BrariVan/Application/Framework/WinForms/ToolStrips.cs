@@ -8,7 +8,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public class BrariVanToolStrip : ToolStrip, ISupportInitialize, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         /// <summary>Whether the strip holds the global (not module specific) commands.</summary>
         [DefaultValue(false)]
@@ -19,7 +19,7 @@ namespace BrariVan.Application.Framework.WinForms
         [DefaultValue(-1)]
         public int ToolStripMetadataId { get; set; }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -99,7 +99,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanMenuStrip : MenuStrip, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         /// <summary>Gives an item of this menu its metadata id.</summary>
         public void SetMetadataId(ToolStripItem item, int metadataId)
@@ -107,7 +107,7 @@ namespace BrariVan.Application.Framework.WinForms
             _metadataIds.Add(new MetadataLeaf { ThisComponent = item, Id = metadataId });
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -120,9 +120,9 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanStatusStrip : StatusStrip, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -143,7 +143,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         public BrariVanContextMenuStrip()
         {
@@ -154,7 +154,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -208,7 +208,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         /// <summary>Gives an item of this menu its metadata id.</summary>
         public void SetMetadataId(ToolStripItem item, int metadataId)
@@ -264,7 +264,7 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>A panel that hosts one tool strip of an explorer or window.</summary>
     public class BrariVanToolStripPanel : UserControl, IMetadataHost
     {
-        private readonly List<Metadata> _metadataIds = new List<Metadata>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
         /// <summary>The tool strip that this panel shows.</summary>
         public virtual BrariVanToolStrip ToolStrip
@@ -272,7 +272,7 @@ namespace BrariVan.Application.Framework.WinForms
             get { return null; }
         }
 
-        public List<Metadata> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
