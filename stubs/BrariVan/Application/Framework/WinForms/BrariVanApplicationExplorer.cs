@@ -234,6 +234,24 @@ namespace BrariVan.Application.Framework.WinForms
             return null;
         }
 
+        /// <summary>Shows the explorer's help topic (a click handler for help buttons).</summary>
+        public void OnHelp(object sender, EventArgs e)
+        {
+            TDE.ShowStatus(string.Format("Help topic {0}", HelpContextId));
+        }
+
+        /// <summary>
+        /// Makes the items bound to a command count as items of another menu of the main menu (for
+        /// the stand-in's menus, whose items keep their places, there is nothing to move).
+        /// </summary>
+        protected void ChangeParentReferenceForMenuItem(string commandName, string menuKey)
+        {
+            if (_explorerCommandObservers.ContainsKey(commandName))
+            {
+                _explorerCommandObservers[commandName].UpdateState();
+            }
+        }
+
         /// <summary>Runs the explorer's command of the given name.</summary>
         protected void ExecuteCommand(string commandName)
         {

@@ -82,12 +82,12 @@ namespace BrariVan.Application.Framework.WinForms
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object ParentEditableObject
+        public IEditableObject ParentEditableObject
         {
             get
             {
                 BrariVanForm form = ParentBrariVanForm;
-                return form != null ? form.ParentEditableObject : null;
+                return form != null ? form.ParentEditableObject as IEditableObject : null;
             }
         }
 

@@ -29,6 +29,12 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The entry as read again after the record was changed (null when unchanged).</summary>
         public object ModifiedInfoObject { get; set; }
 
+        /// <summary>Refreshes whether the command is enabled (its items follow).</summary>
+        public void ValidateCommandState()
+        {
+            RefreshEnabledState();
+        }
+
         /// <summary>Tells the user that the entry is no longer in its lookup table.</summary>
         protected void DisplayItemNotInLookupTableMessage(string itemName, int lookupTableNameMetadataId)
         {
@@ -82,7 +88,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         /// <summary>Reads the entry of a record id in a new session.</summary>
-        protected TInfo RetrieveInfoObject(int id)
+        public TInfo RetrieveInfoObject(int id)
         {
             using (DBSession session = DBSession.OpenNew(TDE.Credentials))
             {

@@ -108,6 +108,30 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    public static class WinFormsUtility
+    {
+        /// <summary>Hides a row of a table layout (its controls and its height).</summary>
+        public static void HideRow(TableLayoutPanel table, int row)
+        {
+            if (table == null || row < 0)
+            {
+                return;
+            }
+            foreach (Control control in table.Controls)
+            {
+                if (table.GetRow(control) == row)
+                {
+                    control.Visible = false;
+                }
+            }
+            if (row < table.RowStyles.Count)
+            {
+                table.RowStyles[row].SizeType = SizeType.Absolute;
+                table.RowStyles[row].Height = 0;
+            }
+        }
+    }
+
     public static class UiUtils
     {
         /// <summary>The key of a control in the user's settings: the names of the control and its parents.</summary>
