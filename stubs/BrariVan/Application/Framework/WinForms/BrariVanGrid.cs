@@ -272,13 +272,13 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>Renders HTML (or a page by address) in a grid's preview pane.</summary>
     public class HtmlRenderer
     {
-        private string _url;
+        private Uri _url;
 
         /// <summary>The HTML last rendered.</summary>
         public string RawHtml { get; set; }
 
         /// <summary>The address of the page to show (instead of HTML).</summary>
-        public string URL
+        public Uri URL
         {
             get { return _url; }
             set
