@@ -24,6 +24,11 @@ namespace BrariVan.Core.Localization
 
         string GetLabelLocalized(int metadataId);
 
+        /// <summary>
+        /// The label of the id; the default text is for a store that has none (this one always has one).
+        /// </summary>
+        string GetLabelLocalized(int metadataId, string defaultText);
+
         string GetLocalizedString(int metadataId);
 
         string GetLocalizedString(int metadataId, LocalizerDataType dataType);
@@ -42,6 +47,11 @@ namespace BrariVan.Core.Localization
         public string GetLabelLocalized(int metadataId)
         {
             return GetLocalizedString(metadataId, LocalizerDataType.Label);
+        }
+
+        public string GetLabelLocalized(int metadataId, string defaultText)
+        {
+            return GetLabelLocalized(metadataId);
         }
 
         public string GetLocalizedString(int metadataId)

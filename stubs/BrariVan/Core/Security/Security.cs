@@ -123,6 +123,32 @@ namespace BrariVan.Core.Security
     }
 
     /// <summary>
+    /// The operations of the client's security component.
+    /// </summary>
+    public sealed class SecuritySecurableOperations : ComponentSecurableOperations
+    {
+        public const string SecurityDomain = "Security";
+
+        /// <summary>
+        /// Held by administrators only.
+        /// </summary>
+        public static readonly SecurableOperation Administrator =
+            CreateOperation(SecurityDomain, "Administrator", "Administrator", SecurableOperationPermission.Execute);
+
+        private static readonly SecuritySecurableOperations _instance = new SecuritySecurableOperations();
+
+        private SecuritySecurableOperations()
+        {
+            AddOperation(Administrator);
+        }
+
+        public static SecuritySecurableOperations Instance
+        {
+            get { return _instance; }
+        }
+    }
+
+    /// <summary>
     /// Raised when the signed-in user is not allowed to perform an operation.
     /// </summary>
     [Serializable]

@@ -250,9 +250,17 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         /// <summary>
-        /// The module's localized name.
+        /// The module's name: its key (the module type's full name).
         /// </summary>
         public string Name
+        {
+            get { return Key; }
+        }
+
+        /// <summary>
+        /// The module's localized name, as the navigation bar shows it.
+        /// </summary>
+        public string DisplayName
         {
             get { return AddIn == null ? Key : AddIn.Localizer.GetLabelLocalized(NameMetadataId); }
         }
@@ -409,7 +417,30 @@ namespace BrariVan.Application.Framework.AOM
         public EntitySearchItem()
         {
             IsVisible = true;
+            ShowNewButtonOnEntitySearchDialog = true;
+            HelpContextId = -1;
             ColumnWidths = new Dictionary<string, int>();
+            HiddenFields = new System.Collections.ArrayList();
+        }
+
+        public int HelpContextId { get; set; }
+
+        /// <summary>
+        /// The columns of the found rows that the search dialog does not show.
+        /// </summary>
+        public System.Collections.ArrayList HiddenFields { get; set; }
+
+        public bool ShowNewButtonOnEntitySearchDialog { get; set; }
+
+        /// <summary>
+        /// A copy that can be changed without changing this item.
+        /// </summary>
+        public EntitySearchItem Clone()
+        {
+            var clone = (EntitySearchItem)MemberwiseClone();
+            clone.HiddenFields = new System.Collections.ArrayList(HiddenFields ?? new System.Collections.ArrayList());
+            clone.ColumnWidths = new Dictionary<string, int>(ColumnWidths ?? new Dictionary<string, int>());
+            return clone;
         }
 
         public ApplicationModule Module { get; set; }
@@ -471,9 +502,48 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// The label ids of a search item's dialog.
+    /// The label ids of a search item's dialog (-1 for none).
     /// </summary>
     public class EntitySearchMetadata
     {
+        public EntitySearchMetadata()
+        {
+            AcceptButtonIdForEntitySearch = -1;
+            AcceptButtonIdForModuleSearch = -1;
+            CancelButtonId = -1;
+            DescriptionLabelId = -1;
+            FormId = -1;
+            GridLabelId = -1;
+            HelpButtonId = -1;
+            NewButtinId = -1;
+            SearchButtonId = -1;
+            SearchTextBoxId = -1;
+            SearchInComboBoxId = -1;
+        }
+
+        public int AcceptButtonIdForEntitySearch { get; set; }
+
+        public int AcceptButtonIdForModuleSearch { get; set; }
+
+        public int CancelButtonId { get; set; }
+
+        public int DescriptionLabelId { get; set; }
+
+        public int FormId { get; set; }
+
+        public int GridLabelId { get; set; }
+
+        public int HelpButtonId { get; set; }
+
+        /// <summary>
+        /// The label id of the New button (spelled as the add-ins spell it).
+        /// </summary>
+        public int NewButtinId { get; set; }
+
+        public int SearchButtonId { get; set; }
+
+        public int SearchTextBoxId { get; set; }
+
+        public int SearchInComboBoxId { get; set; }
     }
 }

@@ -58,6 +58,9 @@ namespace BrariVan.Application.Framework.AOM
         [DefaultErrorMessage("You are not authorized to run this command: {0}")]
         public static readonly CommandErrorCode NotAuthorized = new CommandErrorCode("AOM.Command.002");
 
+        [DefaultErrorMessage("This feature is not licensed: {0}")]
+        public static readonly CommandErrorCode NotLicensed = new CommandErrorCode("AOM.Command.004");
+
         [DefaultErrorMessage("The command {0} failed.")]
         public static readonly CommandErrorCode ExecutionFailed = new CommandErrorCode("AOM.Command.003");
 
@@ -104,11 +107,17 @@ namespace BrariVan.Application.Framework.AOM
     public abstract class ApplicationCommand : ICloneable
     {
         private bool _enabled = true;
+        private bool _visible = true;
 
         /// <summary>
         /// Holds the result of the last execution; subclasses expose it typed.
         /// </summary>
         protected object _result;
+
+        /// <summary>
+        /// Holds Data.
+        /// </summary>
+        protected object _data;
 
         protected ApplicationCommand(ApplicationModule module)
         {
@@ -137,7 +146,11 @@ namespace BrariVan.Application.Framework.AOM
         /// <summary>
         /// What the command works on, set by its caller.
         /// </summary>
-        public object Data { get; set; }
+        public object Data
+        {
+            get { return _data; }
+            set { _data = value; }
+        }
 
         public IList ArgumentList { get; set; }
 
@@ -164,7 +177,23 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         /// <summary>
-        /// Raised when Enabled may have changed; bound menu and tool strip items follow it.
+        /// Whether items bound to the command are shown.
+        /// </summary>
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                if (_visible != value)
+                {
+                    _visible = value;
+                    OnEnabledChanged();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Raised when Enabled or Visible may have changed; bound menu and tool strip items follow them.
         /// </summary>
         public event EventHandler EnabledChanged;
 
@@ -189,6 +218,14 @@ namespace BrariVan.Application.Framework.AOM
         /// Asks bound items to read Enabled again.
         /// </summary>
         public void RefreshEnabledState()
+        {
+            OnEnabledChanged();
+        }
+
+        /// <summary>
+        /// Re-evaluates the enabling prerequisite and updates the bound items.
+        /// </summary>
+        public void ValidateCommandState()
         {
             OnEnabledChanged();
         }
@@ -292,6 +329,17 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
+        /// <summary>
+        /// Throws an AuthorizationException when the licence does not include the item.
+        /// </summary>
+        protected void ValidateLicense(BrariVan.Core.Licensing.LicenseItemName item)
+        {
+            if (!TDE.Licensing.IsItemLicensed(item))
+            {
+                throw new AuthorizationException(CommandErrorCode.NotLicensed, item.ToString());
+            }
+        }
+
         protected void ValidateAdministratorAuthorization()
         {
             if (!TDE.Security.IsAdministrator())
@@ -319,6 +367,7 @@ namespace BrariVan.Application.Framework.AOM
             clone.Data = Data;
             clone.ArgumentList = ArgumentList;
             clone._enabled = _enabled;
+            clone._visible = _visible;
         }
     }
 

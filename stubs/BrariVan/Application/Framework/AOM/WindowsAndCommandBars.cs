@@ -22,6 +22,11 @@ namespace BrariVan.Application.Framework.AOM
     {
         string Identifier { get; }
 
+        /// <summary>
+        /// Whether the editor only shows its entity (the user may not change it).
+        /// </summary>
+        bool IsReadOnly { get; }
+
         void Activate();
 
         void Close();
@@ -32,6 +37,13 @@ namespace BrariVan.Application.Framework.AOM
     /// </summary>
     public interface IExplorer : IWindow
     {
+        ApplicationModule Module { get; }
+
+        /// <summary>
+        /// The main window that shows the explorer.
+        /// </summary>
+        Form ParentForm { get; }
+
         UserControl BrowseControl { get; }
 
         CommandBarCollection CommandBars { get; }
@@ -453,6 +465,7 @@ namespace BrariVan.Application.Framework.AOM
     {
         private readonly List<object> _targets = new List<object>();
         private readonly Dictionary<object, EventHandler> _clickHandlers = new Dictionary<object, EventHandler>();
+        private readonly HashSet<object> _hidden = new HashSet<object>();
 
         public CommandObserver(ApplicationCommand command)
         {
@@ -533,17 +546,41 @@ namespace BrariVan.Application.Framework.AOM
         private void Update(object target)
         {
             bool enabled = Command != null && Command.Enabled;
+            bool visible = Command == null || Command.Visible;
+            // Items are hidden only while the command is invisible; an item the window hid itself stays hidden.
+            bool? show = null;
+            if (!visible)
+            {
+                _hidden.Add(target);
+                show = false;
+            }
+            else if (_hidden.Remove(target))
+            {
+                show = true;
+            }
             if (target is ToolStripItem)
             {
                 ((ToolStripItem)target).Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((ToolStripItem)target).Available = show.Value;
+                }
             }
             else if (target is Control)
             {
                 ((Control)target).Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((Control)target).Visible = show.Value;
+                }
             }
             else if (target is MenuItemCommandObserver)
             {
                 ((MenuItemCommandObserver)target).Item.Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((MenuItemCommandObserver)target).Item.Visible = show.Value;
+                }
             }
         }
 

@@ -3,7 +3,6 @@
 // data lists and let the user add or open a department or location from them.
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
-using BrariVan.Business.Administration.Security;
 using BrariVan.Core.BOM.Administration;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.Administration

@@ -54,6 +54,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             get { return AdministrationMetadataIds.AdministrationModuleName; }
         }
 
+        public override void RegisterSecureableOperations()
+        {
+            SecureableOperations = AdministrationSecurableOperations.Instance.Operations;
+            TDE.Security.RegisterSecurableOperations(SecureableOperations);
+            TDE.Security.RegisterSecurableOperations(BrariVan.Core.Security.SecuritySecurableOperations.Instance.Operations);
+        }
+
         private void LoadAdministrationCommands()
         {
             Commands.Add(new DisplayAdministrationConsole(this));
@@ -64,6 +71,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Commands.Add(new NewTechnicianCommand(this));
             Commands.Add(new NewDepartmentCommand(this));
             Commands.Add(new NewLocationCommand(this));
+            Commands.Add(new SearchUsersCommand(this));
+            Commands.Add(new SearchTechniciansCommand(this));
+            Commands.Add(new GetUserFromDataRowCommand(this));
+            Commands.Add(new GetTechnicianFromDataRowCommand(this));
         }
     }
 
@@ -86,6 +97,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         [DefaultErrorMessage("Could not delete the record.")]
         public static readonly AdministrationErrorCode DeleteBaseData = new AdministrationErrorCode("Module.Administration.006");
+
+        [DefaultErrorMessage("The search failed.")]
+        public static readonly AdministrationErrorCode Search = new AdministrationErrorCode("Module.Administration.007");
 
         [DefaultErrorMessage("Could not open the notification template.")]
         public static readonly AdministrationErrorCode OpenNotificationTemplate = new AdministrationErrorCode("Module.Administration.005");
