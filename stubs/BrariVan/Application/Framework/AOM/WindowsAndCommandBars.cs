@@ -169,10 +169,10 @@ namespace BrariVan.Application.Framework.AOM
             _root = new MenuBarItem(null, CommandBarName.MainMenuBarName, 0, null, null);
             foreach (string key in new[] { "File", "Edit", "View", "Tools", "Help" })
             {
-                MenuBarItem item = _root.Add(key, key, null);
+                MenuBarItem item = _root.Add(key, key, (Image)null);
                 if (key == "File")
                 {
-                    item.Add("File.New", "New", null);
+                    item.Add("File.New", "New", (Image)null);
                 }
             }
         }
@@ -290,9 +290,19 @@ namespace BrariVan.Application.Framework.AOM
             return Insert(key, 0, text, image, -1);
         }
 
+        public MenuBarItem Add(string key, string text, Icon icon)
+        {
+            return Add(key, text, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Icon icon)
+        {
+            return Add(key, metadataId, icon == null ? null : icon.ToBitmap());
+        }
+
         public MenuBarItem Add(string key, int metadataId)
         {
-            return Add(key, metadataId, null);
+            return Add(key, metadataId, (Image)null);
         }
 
         public MenuBarItem Add(string key, int metadataId, Image image)
