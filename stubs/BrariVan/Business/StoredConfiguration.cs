@@ -13,12 +13,13 @@ namespace BrariVan.Business
     /// fresh installation), raises PropertyChanged when a value changes, and writes all its values back on
     /// <see cref="SaveChanges"/>.
     /// </summary>
-    public abstract class StoredConfiguration : INotifyPropertyChanged
+    public abstract class StoredConfiguration : INotifyPropertyChanged, IEditableObject
     {
         private const string Kind = "Configuration";
         private const int SettingsId = 1;
 
-        private readonly Dictionary<string, object> _values;
+        private Dictionary<string, object> _values;
+        private Dictionary<string, object> _editSnapshot;
 
         protected StoredConfiguration()
         {
@@ -45,6 +46,35 @@ namespace BrariVan.Business
         {
             Saved()[Section] = new Dictionary<string, object>(_values);
             IsDirty = false;
+        }
+
+        /// <summary>Starts an edit that <see cref="CancelEdit"/> can undo.</summary>
+        public void BeginEdit()
+        {
+            if (_editSnapshot == null)
+            {
+                _editSnapshot = new Dictionary<string, object>(_values);
+            }
+        }
+
+        /// <summary>Puts back the values that the edit changed.</summary>
+        public void CancelEdit()
+        {
+            if (_editSnapshot != null)
+            {
+                _values = _editSnapshot;
+                _editSnapshot = null;
+                PropertyChangedEventHandler handler = PropertyChanged;
+                if (handler != null)
+                {
+                    handler(this, new PropertyChangedEventArgs(string.Empty));
+                }
+            }
+        }
+
+        public void EndEdit()
+        {
+            _editSnapshot = null;
         }
 
         protected T Get<T>(T defaultValue, [CallerMemberName] string name = null)
