@@ -25,14 +25,21 @@ namespace BrariVan.Business
             return session.Credentials.PrincipalName ?? session.Credentials.FullName ?? string.Empty;
         }
 
+        /// <summary>A copy of the stored record for this caller (the session tracks it), or null.</summary>
         public static T Get<T>(DBSession session, string kind, int id) where T : class
         {
-            return Store(session).Get(kind, id) as T;
+            T record = DataStore.CopyOf(Store(session).Get(kind, id)) as T;
+            if (record != null && session != null && session.IsOpen)
+            {
+                session.Track(kind, record);
+            }
+            return record;
         }
 
+        /// <summary>Copies of every stored record of the kind, in id order.</summary>
         public static List<T> All<T>(DBSession session, string kind)
         {
-            return Store(session).All(kind).OfType<T>().ToList();
+            return Store(session).All(kind).Select(DataStore.CopyOf).OfType<T>().ToList();
         }
 
         /// <summary>Stores the record; a new record (id 0) gets the kind's next id first.</summary>
@@ -54,7 +61,7 @@ namespace BrariVan.Business
             }
             else
             {
-                DataStore.Current.Put(kind, id, record);
+                DataStore.Current.Put(kind, id, DataStore.CopyOf(record));
             }
             return record;
         }

@@ -729,7 +729,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteWorkOrderType(DBSession dbSession, WorkOrderType workOrderType)
         {
-            foreach (WorkOrderType child in Records.All<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType).Where(t => ReferenceEquals(Records.GetValue(t, "Parent"), workOrderType)).ToList())
+            foreach (WorkOrderType child in Records.All<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType).Where(t => DataStore.IdOf(Records.GetValue(t, "Parent")) == workOrderType.Id).ToList())
             {
                 DeleteWorkOrderType(dbSession, child);
             }

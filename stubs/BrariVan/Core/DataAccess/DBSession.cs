@@ -1,6 +1,8 @@
 // Stand-in for the product's data access session (BrariVan.Core.DataAccess): a unit of work over the in-memory store.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using BrariVan.Core.Credential;
 
 namespace BrariVan.Core.DataAccess
@@ -61,7 +63,8 @@ namespace BrariVan.Core.DataAccess
     /// </summary>
     public class DBSession : IDisposable
     {
-        private readonly List<object> _attached = new List<object>();
+        // What the session tracks: each object it handed out or was given, by reference, with its record kind.
+        private readonly Dictionary<object, string> _attached = new Dictionary<object, string>(ReferenceComparer.Instance);
         private int _connections;
         private DBTransaction _transaction;
         private int _autoLogActivity;
@@ -165,17 +168,16 @@ namespace BrariVan.Core.DataAccess
             transaction.Undo();
         }
 
-        /// <summary>Writes the records that the session tracks (see <see cref="Attach"/>) back to the store.</summary>
+        /// <summary>Writes the records that the session tracks (those it handed out, see <see cref="Attach"/>) back to the store.</summary>
         public void SaveChanges()
         {
             EnsureOpen();
-            foreach (object record in _attached.ToArray())
+            foreach (KeyValuePair<object, string> pair in _attached.ToArray())
             {
-                int id = DataStore.IdOf(record);
-                string kind = DataStore.KindOf(record.GetType());
-                if (id > 0 && Store.Contains(kind, id))
+                int id = DataStore.IdOf(pair.Key);
+                if (pair.Value != null && id > 0 && Store.Contains(pair.Value, id))
                 {
-                    Put(kind, id, record);
+                    Put(pair.Value, id, pair.Key);
                 }
             }
         }
@@ -183,16 +185,40 @@ namespace BrariVan.Core.DataAccess
         /// <summary>Lets the session track the record again.</summary>
         public void Attach(object record)
         {
-            if (record != null && !_attached.Contains(record))
+            if (record == null || _attached.ContainsKey(record))
             {
-                _attached.Add(record);
+                return;
+            }
+            string kind = null;
+            int id = DataStore.IdOf(record);
+            foreach (string candidate in Store.KindsHolding(id))
+            {
+                object stored = Store.Get(candidate, id);
+                if (stored != null && (stored.GetType().IsInstanceOfType(record) || record.GetType().IsInstanceOfType(stored)))
+                {
+                    kind = candidate;
+                    break;
+                }
+            }
+            _attached[record] = kind;
+        }
+
+        /// <summary>Tracks an object that the session hands out for a record of the given kind.</summary>
+        public void Track(string kind, object record)
+        {
+            if (record != null)
+            {
+                _attached[record] = kind;
             }
         }
 
         /// <summary>Stops the session tracking the record, so that it can be used after the session closes.</summary>
         public void Detach(object record)
         {
-            _attached.Remove(record);
+            if (record != null)
+            {
+                _attached.Remove(record);
+            }
         }
 
         /// <summary>Reads the record's stored values again into the object.</summary>
@@ -241,12 +267,15 @@ namespace BrariVan.Core.DataAccess
 
         // ---- writes that the open transaction can undo ----
 
-        /// <summary>Stores a record; a rollback of the open transaction puts back what was there.</summary>
+        /// <summary>
+        /// Stores a copy of the record (so that later changes to the object reach the store only when saved again);
+        /// a rollback of the open transaction puts back what was there. The session tracks the object.
+        /// </summary>
         public void Put(string kind, int id, object record)
         {
             EnsureOpen();
             DataStore store = Store;
-            object previous = store.Put(kind, id, record);
+            object previous = store.Put(kind, id, DataStore.CopyOf(record));
             if (_transaction != null)
             {
                 if (previous == null)
@@ -258,7 +287,7 @@ namespace BrariVan.Core.DataAccess
                     _transaction.RecordUndo(() => store.Put(kind, id, previous));
                 }
             }
-            Attach(record);
+            Track(kind, record);
         }
 
         public void Put<T>(int id, T record)
@@ -274,7 +303,10 @@ namespace BrariVan.Core.DataAccess
             object previous = store.Delete(kind, id);
             if (previous != null)
             {
-                _attached.Remove(previous);
+                foreach (object tracked in _attached.Where(p => p.Value == kind && DataStore.IdOf(p.Key) == id).Select(p => p.Key).ToList())
+                {
+                    _attached.Remove(tracked);
+                }
                 if (_transaction != null)
                 {
                     _transaction.RecordUndo(() => store.Put(kind, id, previous));
@@ -294,6 +326,22 @@ namespace BrariVan.Core.DataAccess
             {
                 throw new InvalidOperationException("The session is closed.");
             }
+        }
+    }
+
+    /// <summary>Compares objects by reference (records compare equal by id, the session tracks objects).</summary>
+    internal sealed class ReferenceComparer : IEqualityComparer<object>
+    {
+        public static readonly ReferenceComparer Instance = new ReferenceComparer();
+
+        public new bool Equals(object x, object y)
+        {
+            return ReferenceEquals(x, y);
+        }
+
+        public int GetHashCode(object obj)
+        {
+            return RuntimeHelpers.GetHashCode(obj);
         }
     }
 }

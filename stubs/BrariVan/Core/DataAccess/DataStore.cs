@@ -346,6 +346,27 @@ namespace BrariVan.Core.DataAccess
             return value is int ? (int)value : 0;
         }
 
+        /// <summary>
+        /// A copy of a record with its own values (a business object copies itself), so that whoever holds one copy
+        /// does not change another; other objects are returned as they are.
+        /// </summary>
+        public static object CopyOf(object record)
+        {
+            if (record == null)
+            {
+                return null;
+            }
+            for (Type t = record.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo copy = t.GetMethod("CopyObject", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (copy != null)
+                {
+                    return copy.Invoke(record, null);
+                }
+            }
+            return record;
+        }
+
         /// <summary>Writes a record's integer "Id" property, through a setter of any visibility or its backing field.</summary>
         public static void SetIdOf(object record, int id)
         {
