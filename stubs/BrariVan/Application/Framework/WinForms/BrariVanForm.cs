@@ -359,6 +359,39 @@ namespace BrariVan.Application.Framework.WinForms
             return valid;
         }
 
+        /// <summary>Makes the validator of a field's rule (null: the field is not checked).</summary>
+        protected virtual BaseValidator CreateValidatorControl(Validation validation, ValidationDataType dataType, string controlLabel, Control controlToValidate)
+        {
+            RequiredValidation required = validation as RequiredValidation;
+            if (required != null && (required.IsScreenRequired == true || required.IsServerRequired == true))
+            {
+                return new RequiredFieldValidator(this)
+                {
+                    ErrorMessage = string.Format("{0} is required.", (controlLabel ?? string.Empty).TrimEnd(':', '*', ' '))
+                };
+            }
+            return null;
+        }
+
+        /// <summary>Registers the validators of the fields marked required.</summary>
+        private void CreateRequiredFieldValidators(Control parent)
+        {
+            foreach (Control control in parent.Controls)
+            {
+                BrariVanLabeledControl labeled = control as BrariVanLabeledControl;
+                if (labeled != null && labeled.IsRequired && labeled.IsValidationEnabled)
+                {
+                    RequiredValidation validation = new RequiredValidation { IsScreenRequired = true };
+                    BaseValidator validator = CreateValidatorControl(validation, ValidationDataType.String, labeled.Caption, labeled);
+                    if (validator != null)
+                    {
+                        ValidatorManager.Register(validator, labeled);
+                    }
+                }
+                CreateRequiredFieldValidators(control);
+            }
+        }
+
         /// <summary>Makes the window's editors read only (or editable) as <see cref="ReadOnly"/> says.</summary>
         protected virtual void SetControlsReadOnly(Control parentControl)
         {
@@ -420,6 +453,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 RunApplyMetadata();
                 RunBindToData();
+                CreateRequiredFieldValidators(this);
                 _isLoaded = true;
                 if (ReadOnly)
                 {
@@ -600,9 +634,17 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>A modeless window that edits one record of the client (a work order, a solution).</summary>
-    public class BrariVanDetailWindow : BrariVanForm
+    /// <summary>
+    /// A modeless window that edits one record of the client (a work order, a solution): the client
+    /// knows it as an open editor (by its window identifier) while it is shown.
+    /// </summary>
+    public class BrariVanDetailWindow : BrariVanForm, IEditor
     {
+        private readonly CommandInstanceCollection _editorCommands = new CommandInstanceCollection();
+        private readonly CommandObserverCollection _editorCommandObservers = new CommandObserverCollection();
+        private bool _registered;
+        private bool _disposedCore;
+
         public BrariVanDetailWindow()
         {
         }
@@ -610,6 +652,103 @@ namespace BrariVan.Application.Framework.WinForms
         public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
+        }
+
+        /// <summary>What identifies the window among the open editors (for example "Solution-42").</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string WindowIdentifier { get; set; }
+
+        string IEditor.Identifier
+        {
+            get { return WindowIdentifier; }
+        }
+
+        /// <summary>The record of the window as a client entity.</summary>
+        [Browsable(false)]
+        public virtual ApplicationEntity Entity
+        {
+            get { return null; }
+        }
+
+        /// <summary>The commands of the window (their state follows the window).</summary>
+        protected CommandInstanceCollection EditorCommands
+        {
+            get { return _editorCommands; }
+        }
+
+        /// <summary>The menu and tool strip items bound to the window's commands, by command name.</summary>
+        protected CommandObserverCollection EditorCommandObservers
+        {
+            get { return _editorCommandObservers; }
+        }
+
+        /// <summary>Sets <see cref="WindowIdentifier"/> from the record.</summary>
+        public virtual void CreateWindowIdentifier()
+        {
+        }
+
+        void IEditor.Activate()
+        {
+            if (WindowState == FormWindowState.Minimized)
+            {
+                WindowState = FormWindowState.Normal;
+            }
+            Activate();
+        }
+
+        void IEditor.Close()
+        {
+            Close();
+        }
+
+        /// <summary>Releases what the window holds (handlers of module events) when it is disposed.</summary>
+        protected virtual void DisposeCore()
+        {
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (!_registered)
+            {
+                _registered = true;
+                TDE.RegisterEditor(this);
+            }
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            if (_registered)
+            {
+                TDE.SetActiveEditor(this);
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (_registered)
+            {
+                _registered = false;
+                TDE.UnregisterEditor(this);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !_disposedCore)
+            {
+                _disposedCore = true;
+                if (_registered)
+                {
+                    _registered = false;
+                    TDE.UnregisterEditor(this);
+                }
+                DisposeCore();
+            }
+            base.Dispose(disposing);
         }
     }
 }
