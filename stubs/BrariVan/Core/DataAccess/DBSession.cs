@@ -1,6 +1,8 @@
 // Stand-in for the product's data access session (BrariVan.Core.DataAccess): a unit of work over the in-memory store.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
 using BrariVan.Core.Credential;
 
 namespace BrariVan.Core.DataAccess
@@ -35,6 +37,25 @@ namespace BrariVan.Core.DataAccess
         }
     }
 
+    /// <summary>Raised when a record was changed by someone else since the session read it.</summary>
+    [Serializable]
+    public class StaleObjectException : Exception
+    {
+        public StaleObjectException()
+        {
+        }
+
+        public StaleObjectException(string message)
+            : base(message)
+        {
+        }
+
+        protected StaleObjectException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+
     /// <summary>
     /// A unit of work of one signed-in user. <see cref="OpenNew"/> opens it, <see cref="Connect"/> hands it out
     /// for a using block (disposing disconnects, it does not close), <see cref="Close"/> ends it and rolls back
@@ -42,7 +63,8 @@ namespace BrariVan.Core.DataAccess
     /// </summary>
     public class DBSession : IDisposable
     {
-        private readonly List<object> _attached = new List<object>();
+        // What the session tracks: each object it handed out or was given, by reference, with its record kind.
+        private readonly Dictionary<object, string> _attached = new Dictionary<object, string>(ReferenceComparer.Instance);
         private int _connections;
         private DBTransaction _transaction;
         private int _autoLogActivity;
@@ -73,29 +95,12 @@ namespace BrariVan.Core.DataAccess
 
         public bool IsOpen { get; private set; }
 
-        public bool IsConnected
-        {
-            get
-            {
-                return _connections > 0;
-            }
-        }
-
         /// <summary>The open transaction, or null.</summary>
         public DBTransaction CurrentTransaction
         {
             get
             {
                 return _transaction;
-            }
-        }
-
-        /// <summary>The auto log activity set by <see cref="BeginAutoLogActivity"/> (0 when none).</summary>
-        public int AutoLogActivity
-        {
-            get
-            {
-                return _autoLogActivity;
             }
         }
 
@@ -163,17 +168,16 @@ namespace BrariVan.Core.DataAccess
             transaction.Undo();
         }
 
-        /// <summary>Writes the records that the session tracks (see <see cref="Attach"/>) back to the store.</summary>
+        /// <summary>Writes the records that the session tracks (those it handed out, see <see cref="Attach"/>) back to the store.</summary>
         public void SaveChanges()
         {
             EnsureOpen();
-            foreach (object record in _attached.ToArray())
+            foreach (KeyValuePair<object, string> pair in _attached.ToArray())
             {
-                int id = DataStore.IdOf(record);
-                string kind = DataStore.KindOf(record.GetType());
-                if (id > 0 && Store.Contains(kind, id))
+                int id = DataStore.IdOf(pair.Key);
+                if (pair.Value != null && id > 0 && Store.Contains(pair.Value, id))
                 {
-                    Put(kind, id, record);
+                    Put(pair.Value, id, pair.Key);
                 }
             }
         }
@@ -181,21 +185,73 @@ namespace BrariVan.Core.DataAccess
         /// <summary>Lets the session track the record again.</summary>
         public void Attach(object record)
         {
-            if (record != null && !_attached.Contains(record))
+            if (record == null || _attached.ContainsKey(record))
             {
-                _attached.Add(record);
+                return;
+            }
+            string kind = null;
+            int id = DataStore.IdOf(record);
+            foreach (string candidate in Store.KindsHolding(id))
+            {
+                object stored = Store.Get(candidate, id);
+                if (stored != null && (stored.GetType().IsInstanceOfType(record) || record.GetType().IsInstanceOfType(stored)))
+                {
+                    kind = candidate;
+                    break;
+                }
+            }
+            _attached[record] = kind;
+        }
+
+        /// <summary>Tracks an object that the session hands out for a record of the given kind.</summary>
+        public void Track(string kind, object record)
+        {
+            if (record != null)
+            {
+                _attached[record] = kind;
             }
         }
 
         /// <summary>Stops the session tracking the record, so that it can be used after the session closes.</summary>
         public void Detach(object record)
         {
-            _attached.Remove(record);
+            if (record != null)
+            {
+                _attached.Remove(record);
+            }
         }
 
-        public bool IsAttached(object record)
+        /// <summary>Reads the record's stored values again into the object.</summary>
+        public void Refresh(object record)
         {
-            return _attached.Contains(record);
+            EnsureOpen();
+            if (record == null)
+            {
+                return;
+            }
+            int id = DataStore.IdOf(record);
+            object stored = null;
+            foreach (string kind in Store.KindsHolding(id))
+            {
+                object candidate = Store.Get(kind, id);
+                if (candidate != null && candidate.GetType() == record.GetType())
+                {
+                    stored = candidate;
+                    break;
+                }
+            }
+            if (stored == null || ReferenceEquals(stored, record))
+            {
+                return;
+            }
+            foreach (System.Reflection.PropertyInfo property in record.GetType().GetProperties(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            {
+                System.Reflection.MethodInfo setter = property.GetSetMethod(true);
+                if (setter != null && property.CanRead && property.GetIndexParameters().Length == 0)
+                {
+                    setter.Invoke(record, new[] { property.GetValue(stored, null) });
+                }
+            }
         }
 
         /// <summary>Marks the changes that follow as made by an automatic activity (for the work order history).</summary>
@@ -211,12 +267,15 @@ namespace BrariVan.Core.DataAccess
 
         // ---- writes that the open transaction can undo ----
 
-        /// <summary>Stores a record; a rollback of the open transaction puts back what was there.</summary>
+        /// <summary>
+        /// Stores a copy of the record (so that later changes to the object reach the store only when saved again);
+        /// a rollback of the open transaction puts back what was there. The session tracks the object.
+        /// </summary>
         public void Put(string kind, int id, object record)
         {
             EnsureOpen();
             DataStore store = Store;
-            object previous = store.Put(kind, id, record);
+            object previous = store.Put(kind, id, DataStore.CopyOf(record));
             if (_transaction != null)
             {
                 if (previous == null)
@@ -228,7 +287,7 @@ namespace BrariVan.Core.DataAccess
                     _transaction.RecordUndo(() => store.Put(kind, id, previous));
                 }
             }
-            Attach(record);
+            Track(kind, record);
         }
 
         public void Put<T>(int id, T record)
@@ -244,7 +303,10 @@ namespace BrariVan.Core.DataAccess
             object previous = store.Delete(kind, id);
             if (previous != null)
             {
-                _attached.Remove(previous);
+                foreach (object tracked in _attached.Where(p => p.Value == kind && DataStore.IdOf(p.Key) == id).Select(p => p.Key).ToList())
+                {
+                    _attached.Remove(tracked);
+                }
                 if (_transaction != null)
                 {
                     _transaction.RecordUndo(() => store.Put(kind, id, previous));
@@ -264,6 +326,22 @@ namespace BrariVan.Core.DataAccess
             {
                 throw new InvalidOperationException("The session is closed.");
             }
+        }
+    }
+
+    /// <summary>Compares objects by reference (records compare equal by id, the session tracks objects).</summary>
+    internal sealed class ReferenceComparer : IEqualityComparer<object>
+    {
+        public static readonly ReferenceComparer Instance = new ReferenceComparer();
+
+        public new bool Equals(object x, object y)
+        {
+            return ReferenceEquals(x, y);
+        }
+
+        public int GetHashCode(object obj)
+        {
+            return RuntimeHelpers.GetHashCode(obj);
         }
     }
 }

@@ -217,6 +217,15 @@ namespace BrariVan.Core.DataAccess
             return All<T>().FirstOrDefault(predicate);
         }
 
+        /// <summary>The kinds that hold a record with this id.</summary>
+        public List<string> KindsHolding(int id)
+        {
+            lock (_sync)
+            {
+                return _tables.Where(t => t.Value.ContainsKey(id)).Select(t => t.Key).ToList();
+            }
+        }
+
         public int Count(string kind)
         {
             lock (_sync)
@@ -335,6 +344,27 @@ namespace BrariVan.Core.DataAccess
             }
             object value = property.GetValue(record, null);
             return value is int ? (int)value : 0;
+        }
+
+        /// <summary>
+        /// A copy of a record with its own values (a business object copies itself), so that whoever holds one copy
+        /// does not change another; other objects are returned as they are.
+        /// </summary>
+        public static object CopyOf(object record)
+        {
+            if (record == null)
+            {
+                return null;
+            }
+            for (Type t = record.GetType(); t != null; t = t.BaseType)
+            {
+                MethodInfo copy = t.GetMethod("CopyObject", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                if (copy != null)
+                {
+                    return copy.Invoke(record, null);
+                }
+            }
+            return record;
         }
 
         /// <summary>Writes a record's integer "Id" property, through a setter of any visibility or its backing field.</summary>
