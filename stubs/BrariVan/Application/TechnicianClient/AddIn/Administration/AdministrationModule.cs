@@ -18,6 +18,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public static readonly string ModuleKey = typeof(AdministrationModule).FullName;
 
         private readonly AdministrationModuleEvents _events = new AdministrationModuleEvents();
+        private BrariVan.Business.Administration.Administration _service;
 
         public AdministrationModule(ApplicationAddIn addIn)
             : base(ModuleKey, addIn)
@@ -33,9 +34,31 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             get { return _events; }
         }
 
+        /// <summary>
+        /// The administration service of the signed-in user.
+        /// </summary>
+        public BrariVan.Business.Administration.Administration Service
+        {
+            get
+            {
+                if (_service == null)
+                {
+                    _service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
+                }
+                return _service;
+            }
+        }
+
         public override int NameMetadataId
         {
             get { return AdministrationMetadataIds.AdministrationModuleName; }
+        }
+
+        public override void RegisterSecureableOperations()
+        {
+            SecureableOperations = AdministrationSecurableOperations.Instance.Operations;
+            TDE.Security.RegisterSecurableOperations(SecureableOperations);
+            TDE.Security.RegisterSecurableOperations(BrariVan.Core.Security.SecuritySecurableOperations.Instance.Operations);
         }
 
         private void LoadAdministrationCommands()
@@ -48,6 +71,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Commands.Add(new NewTechnicianCommand(this));
             Commands.Add(new NewDepartmentCommand(this));
             Commands.Add(new NewLocationCommand(this));
+            Commands.Add(new SearchUsersCommand(this));
+            Commands.Add(new SearchTechniciansCommand(this));
+            Commands.Add(new GetUserFromDataRowCommand(this));
+            Commands.Add(new GetTechnicianFromDataRowCommand(this));
         }
     }
 
@@ -67,6 +94,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         [DefaultErrorMessage("Could not print the report {0}.")]
         public static readonly AdministrationErrorCode PrintReport = new AdministrationErrorCode("Module.Administration.004");
+
+        [DefaultErrorMessage("Could not delete the record.")]
+        public static readonly AdministrationErrorCode DeleteBaseData = new AdministrationErrorCode("Module.Administration.006");
+
+        [DefaultErrorMessage("The search failed.")]
+        public static readonly AdministrationErrorCode Search = new AdministrationErrorCode("Module.Administration.007");
 
         [DefaultErrorMessage("Could not open the notification template.")]
         public static readonly AdministrationErrorCode OpenNotificationTemplate = new AdministrationErrorCode("Module.Administration.005");
