@@ -94,6 +94,34 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>A filter on a column of a grid.</summary>
+    public class FilterInfo
+    {
+        public FilterInfo(string fieldName, string filter)
+        {
+            FieldName = fieldName;
+            Filter = filter;
+        }
+
+        public string FieldName { get; private set; }
+
+        public string Filter { get; private set; }
+    }
+
+    /// <summary>A column that a grid is sorted by.</summary>
+    public class SortInfo
+    {
+        public SortInfo(string fieldName, ColumnSortOrder sortOrder)
+        {
+            FieldName = fieldName;
+            SortOrder = sortOrder;
+        }
+
+        public string FieldName { get; private set; }
+
+        public ColumnSortOrder SortOrder { get; private set; }
+    }
+
     /// <summary>Where a grid's preview pane sits.</summary>
     public enum PreviewLocation
     {
@@ -314,28 +342,49 @@ namespace BrariVan.Application.Framework.WinForms
         public GridViewInfo View;
     }
 
-    /// <summary>
-    /// Where grids get their rows: the server stand-in sets <see cref="RowProvider"/> (a table whose
-    /// rows are BrariVanDataRows) and <see cref="ViewProvider"/> (the named views of a table).
-    /// Without them a grid shows its fields with no rows.
-    /// </summary>
+    /// <summary>Where grids get their rows: the server's views (GridViewData), as BrariVanDataRows.</summary>
     internal static class GridDataSource
     {
-        internal static Func<GridDataRequest, DataTable> RowProvider;
-
-        internal static Func<string, IList<GridViewInfo>> ViewProvider;
-
         internal static DataTable GetRows(GridDataRequest request)
         {
-            Func<GridDataRequest, DataTable> provider = RowProvider;
-            DataTable table = provider != null ? provider(request) : null;
-            return table ?? CreateTable(request.ViewDefinition);
-        }
-
-        internal static IList<GridViewInfo> GetViews(string tableName)
-        {
-            Func<string, IList<GridViewInfo>> provider = ViewProvider;
-            return (provider != null ? provider(tableName) : null) ?? new List<GridViewInfo>();
+            ViewDefinition definition = request.ViewDefinition;
+            string viewName = request.View == null ? null : "System" + request.View.Caption;
+            DataTable found = definition == null || string.IsNullOrEmpty(definition.TableName)
+                ? null
+                : GridViewData.GetRows(definition.TableName, viewName);
+            DataTable table = CreateTable(definition);
+            if (found == null)
+            {
+                return table;
+            }
+            foreach (DataColumn column in found.Columns)
+            {
+                if (table.Columns.Contains(column.ColumnName))
+                {
+                    table.Columns[column.ColumnName].DataType = column.DataType;
+                }
+                else
+                {
+                    table.Columns.Add(column.ColumnName, column.DataType);
+                }
+            }
+            foreach (DataRow row in found.Rows)
+            {
+                DataRow copy = table.NewRow();
+                foreach (DataColumn column in found.Columns)
+                {
+                    copy[column.ColumnName] = row[column];
+                }
+                table.Rows.Add(copy);
+            }
+            if (definition.MaxRows > 0)
+            {
+                while (table.Rows.Count > definition.MaxRows)
+                {
+                    table.Rows.RemoveAt(table.Rows.Count - 1);
+                }
+            }
+            return table;
         }
 
         /// <summary>An empty table with the view definition's fields, whose rows are BrariVanDataRows.</summary>
@@ -377,7 +426,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGrid : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private readonly List<ViewDefinition> _viewDefinitions = new List<ViewDefinition>();
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
@@ -422,7 +471,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the selected row should be previewed.</summary>
         public event EventHandler<PreviewEventArgs> Previewing;
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -602,7 +651,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _credentials = credentials;
             _objectList = null;
-            List<GridViewInfo> views = new List<GridViewInfo>(GridDataSource.GetViews(ActiveViewDefinition.TableName));
+            List<GridViewInfo> views = new List<GridViewInfo>();
             if (!string.IsNullOrEmpty(StartUpViewName) && !views.Exists(v => "System" + v.Caption == StartUpViewName))
             {
                 string caption = StartUpViewName.StartsWith("System", StringComparison.Ordinal) ? StartUpViewName.Substring(6) : StartUpViewName;
@@ -688,9 +737,64 @@ namespace BrariVan.Application.Framework.WinForms
             _view.RefreshData();
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        /// <summary>The value of a field of a row.</summary>
+        public DialectIndependentObject GetRowCellValue(int rowHandle, string fieldName)
         {
-            return _view.GetRowCellValue(rowHandle, fieldName);
+            return new DialectIndependentObject(_view.GetRowCellValue(rowHandle, fieldName));
+        }
+
+        /// <summary>The filters that the user set on the columns (none are set in the stand-in's grid).</summary>
+        [Browsable(false)]
+        public IList<FilterInfo> FilteredBy
+        {
+            get { return new List<FilterInfo>(); }
+        }
+
+        /// <summary>The columns the rows are sorted by.</summary>
+        [Browsable(false)]
+        public IList<SortInfo> SortedBy
+        {
+            get
+            {
+                List<SortInfo> sorts = new List<SortInfo>();
+                foreach (GridColumnSortInfo info in _view.SortInfo)
+                {
+                    sorts.Add(new SortInfo(info.Column.FieldName, info.SortOrder));
+                }
+                return sorts;
+            }
+        }
+
+        /// <summary>The columns the rows are grouped by.</summary>
+        [Browsable(false)]
+        public IList<GridColumn> GroupedBy
+        {
+            get { return _view.GroupedColumns; }
+        }
+
+        /// <summary>The grid control inside.</summary>
+        [Browsable(false)]
+        public object Grid
+        {
+            get { return _gridControl; }
+        }
+
+        /// <summary>The items of the view menu (a copy of the view bar's menu) for a main menu.</summary>
+        [Browsable(false)]
+        public ToolStripItem[] ViewMenuItems
+        {
+            get
+            {
+                List<ToolStripItem> items = new List<ToolStripItem>();
+                foreach (GridViewInfo view in _viewBar.ViewManager.Views)
+                {
+                    GridViewInfo chosen = view;
+                    ToolStripMenuItem item = new ToolStripMenuItem(view.Caption) { Name = "System" + view.Caption };
+                    item.Click += delegate { _viewBar.ViewManager.ActiveView = chosen; };
+                    items.Add(item);
+                }
+                return items.ToArray();
+            }
         }
 
         /// <summary>The value of a field of the focused row.</summary>

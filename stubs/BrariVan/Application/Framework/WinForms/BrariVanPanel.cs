@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Localization;
 
@@ -12,7 +13,7 @@ namespace BrariVan.Application.Framework.WinForms
 {
     public partial class BrariVanPanel : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly List<Metadata> _metadataIds = new List<Metadata>();
         private BrariVanForm _parentForm;
         private DBSession _dbSession;
         private bool _readOnly;
@@ -107,7 +108,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public List<Metadata> MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -149,6 +150,18 @@ namespace BrariVan.Application.Framework.WinForms
         public void ConsolidateMetadataIds()
         {
             MetadataUtility.Consolidate(_metadataIds);
+        }
+
+        /// <summary>Adds a value to a list of a lookup when the list lacks it (so it can be shown selected).</summary>
+        protected void EnsureValueIsInList(System.Collections.IList list, object value)
+        {
+            ListHelper.EnsureValueIsInList(list, value);
+        }
+
+        /// <summary>Gives a component of the panel (a control, menu item or bar item) its metadata id.</summary>
+        protected void SetMetadataId(object component, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
         }
 
         protected virtual void PreApplyMetadata()
@@ -295,6 +308,44 @@ namespace BrariVan.Application.Framework.WinForms
     public class BrariVanConfigurationPanel : BrariVanPanel
     {
         private bool _panelDirty;
+
+        protected string _title;
+
+        protected System.Drawing.Icon _smallIcon;
+
+        protected System.Drawing.Image _largeImage;
+
+        protected int _helpContextId = -1;
+
+        /// <summary>The panel's title in the console.</summary>
+        public string Title
+        {
+            get { return _title; }
+            set { _title = value; }
+        }
+
+        public System.Drawing.Icon SmallIcon
+        {
+            get { return _smallIcon; }
+            set { _smallIcon = value; }
+        }
+
+        public System.Drawing.Image LargeImage
+        {
+            get { return _largeImage; }
+            set { _largeImage = value; }
+        }
+
+        public int HelpContextId
+        {
+            get { return _helpContextId; }
+            set { _helpContextId = value; }
+        }
+
+        /// <summary>The descriptor whose console node shows this panel.</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
 
         /// <summary>Raised on every <see cref="DoPanelChanged"/>.</summary>
         public event PanelChangedEventHandler PanelChanged;
