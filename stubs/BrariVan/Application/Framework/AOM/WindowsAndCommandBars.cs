@@ -22,11 +22,6 @@ namespace BrariVan.Application.Framework.AOM
     {
         string Identifier { get; }
 
-        /// <summary>
-        /// Whether the editor only shows its entity (the user may not change it).
-        /// </summary>
-        bool IsReadOnly { get; }
-
         void Activate();
 
         void Close();
