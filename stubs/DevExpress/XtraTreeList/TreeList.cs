@@ -205,6 +205,23 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
+        /// <summary>Whether nodes can be dropped on the tree; also set on the TreeView that shows it.</summary>
+        public override bool AllowDrop
+        {
+            get { return base.AllowDrop; }
+            set
+            {
+                base.AllowDrop = value;
+                _view.AllowDrop = value;
+            }
+        }
+
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            _view.ContextMenuStrip = ContextMenuStrip;
+        }
+
         /// <summary>Adds a node with the given column values under <paramref name="parentNode"/> (null: a root node).</summary>
         public TreeListNode AppendNode(object[] nodeData, TreeListNode parentNode)
         {
@@ -391,11 +408,12 @@ namespace DevExpress.XtraTreeList
         internal object RaiseGetNodeDisplayValue(TreeListNode node, int columnIndex, object value)
         {
             GetNodeDisplayValueEventHandler handler = GetNodeDisplayValue;
-            if (handler == null)
+            TreeListColumn column = _columns[columnIndex];
+            if (handler == null || column == null)
             {
                 return value;
             }
-            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(_columns[columnIndex], node, value);
+            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(column, node, value);
             handler(this, e);
             return e.Value;
         }
