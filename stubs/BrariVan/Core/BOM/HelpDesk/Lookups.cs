@@ -225,14 +225,15 @@ namespace BrariVan.Core.BOM.HelpDesk
             get
             {
                 return GetOrCreate(() => Children(new KnowledgeBaseTypeCollection(),
-                    (KnowledgeBaseType topic) => { topic.Parent = this; topic.SetNestingLevel(NestingLevel + 1); },
+                    (KnowledgeBaseType topic) => { topic.Parent = this; topic.SetNestingLevel((NestingLevel ?? 1) + 1); },
                     (KnowledgeBaseType topic) => { if (topic.Parent == this) { topic.Parent = null; topic.SetNestingLevel(1); } }));
             }
         }
 
-        public int NestingLevel
+        /// <summary>1 for a top-level topic, one more for each level below.</summary>
+        public int? NestingLevel
         {
-            get { return Get<int>(); }
+            get { return Get<int?>(); }
             set { Set(value); }
         }
 

@@ -345,15 +345,16 @@ namespace BrariVan.Core.BOM.HelpDesk
 
     public class WorkOrderLineItem : BindableObject
     {
-        public double Hours
+        /// <summary>Hours worked; null when not given.</summary>
+        public double? Hours
         {
-            get { return Get<double>(); }
+            get { return Get<double?>(); }
             set { Set(value); }
         }
 
-        public decimal Charge
+        public double? Charge
         {
-            get { return Get<decimal>(); }
+            get { return Get<double?>(); }
             set { Set(value); }
         }
 
