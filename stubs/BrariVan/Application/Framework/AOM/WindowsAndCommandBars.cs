@@ -32,6 +32,13 @@ namespace BrariVan.Application.Framework.AOM
     /// </summary>
     public interface IExplorer : IWindow
     {
+        ApplicationModule Module { get; }
+
+        /// <summary>
+        /// The main window that shows the explorer.
+        /// </summary>
+        Form ParentForm { get; }
+
         UserControl BrowseControl { get; }
 
         CommandBarCollection CommandBars { get; }
@@ -157,10 +164,10 @@ namespace BrariVan.Application.Framework.AOM
             _root = new MenuBarItem(null, CommandBarName.MainMenuBarName, 0, null, null);
             foreach (string key in new[] { "File", "Edit", "View", "Tools", "Help" })
             {
-                MenuBarItem item = _root.Add(key, key, null);
+                MenuBarItem item = _root.Add(key, key, (Image)null);
                 if (key == "File")
                 {
-                    item.Add("File.New", "New", null);
+                    item.Add("File.New", "New", (Image)null);
                 }
             }
         }
@@ -278,9 +285,19 @@ namespace BrariVan.Application.Framework.AOM
             return Insert(key, 0, text, image, -1);
         }
 
+        public MenuBarItem Add(string key, string text, Icon icon)
+        {
+            return Add(key, text, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Icon icon)
+        {
+            return Add(key, metadataId, icon == null ? null : icon.ToBitmap());
+        }
+
         public MenuBarItem Add(string key, int metadataId)
         {
-            return Add(key, metadataId, null);
+            return Add(key, metadataId, (Image)null);
         }
 
         public MenuBarItem Add(string key, int metadataId, Image image)
@@ -453,6 +470,7 @@ namespace BrariVan.Application.Framework.AOM
     {
         private readonly List<object> _targets = new List<object>();
         private readonly Dictionary<object, EventHandler> _clickHandlers = new Dictionary<object, EventHandler>();
+        private readonly HashSet<object> _hidden = new HashSet<object>();
 
         public CommandObserver(ApplicationCommand command)
         {
@@ -533,17 +551,41 @@ namespace BrariVan.Application.Framework.AOM
         private void Update(object target)
         {
             bool enabled = Command != null && Command.Enabled;
+            bool visible = Command == null || Command.Visible;
+            // Items are hidden only while the command is invisible; an item the window hid itself stays hidden.
+            bool? show = null;
+            if (!visible)
+            {
+                _hidden.Add(target);
+                show = false;
+            }
+            else if (_hidden.Remove(target))
+            {
+                show = true;
+            }
             if (target is ToolStripItem)
             {
                 ((ToolStripItem)target).Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((ToolStripItem)target).Available = show.Value;
+                }
             }
             else if (target is Control)
             {
                 ((Control)target).Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((Control)target).Visible = show.Value;
+                }
             }
             else if (target is MenuItemCommandObserver)
             {
                 ((MenuItemCommandObserver)target).Item.Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((MenuItemCommandObserver)target).Item.Visible = show.Value;
+                }
             }
         }
 
