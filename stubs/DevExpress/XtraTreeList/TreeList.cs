@@ -430,6 +430,15 @@ namespace DevExpress.XtraTreeList
             return e.CanCollapse;
         }
 
+        /// <summary>A node collapsed over the focused node takes the focus, so the focus stays on a shown node.</summary>
+        internal void OnNodeCollapsed(TreeListNode node)
+        {
+            if (_focusedNode != null && _focusedNode != node && IsSelfOrDescendant(_focusedNode, node))
+            {
+                FocusedNode = node;
+            }
+        }
+
         internal void RaiseAfterExpandOrCollapse(TreeListNode node, bool expanded)
         {
             NodeEventHandler handler = expanded ? AfterExpand : AfterCollapse;

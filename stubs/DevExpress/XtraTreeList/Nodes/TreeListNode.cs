@@ -94,6 +94,10 @@ namespace DevExpress.XtraTreeList.Nodes
                 }
                 _expanded = value;
                 Changed();
+                if (!value)
+                {
+                    TreeList.OnNodeCollapsed(this);
+                }
                 TreeList.RaiseAfterExpandOrCollapse(this, value);
             }
         }
