@@ -140,7 +140,7 @@ namespace DevExpress.XtraNavBar
             {
                 if (link.Group != null && link.Group.NavBarControl != null)
                 {
-                    link.Group.NavBarControl.ShowContent();
+                    link.Group.NavBarControl.ShowItem(this);
                     return;
                 }
             }
@@ -465,6 +465,42 @@ namespace DevExpress.XtraNavBar
             EndUpdate();
         }
 
+        /// <summary>Shows an item's new caption, image or state on its links, laying out again when its visibility changed.</summary>
+        internal void ShowItem(NavBarItem item)
+        {
+            if (_updateDepth > 0 || _dirty)
+            {
+                ShowContent();
+                return;
+            }
+            foreach (NavBarItemLink link in item.Links)
+            {
+                if (link.Group == null || link.Group.NavBarControl != this || !link.Group.Visible || !link.Group.Expanded)
+                {
+                    continue;
+                }
+                LinkLabel label = null;
+                foreach (Control control in Controls)
+                {
+                    if (control.Tag == link)
+                    {
+                        label = control as LinkLabel;
+                    }
+                }
+                if ((label != null) != link.Visible)
+                {
+                    ShowContent();
+                    return;
+                }
+                if (label != null)
+                {
+                    label.Text = link.Caption;
+                    label.Enabled = link.Enabled;
+                    label.Image = item.SmallImage;
+                }
+            }
+        }
+
         /// <summary>Lays out group headers and links again.</summary>
         internal void ShowContent()
         {
@@ -477,7 +513,19 @@ namespace DevExpress.XtraNavBar
             SuspendLayout();
             try
             {
-                Controls.Clear();
+                List<Control> old = new List<Control>();
+                foreach (Control control in Controls)
+                {
+                    if (control.Tag is NavBarItemLink || control.Tag is NavBarGroup)
+                    {
+                        old.Add(control);
+                    }
+                }
+                foreach (Control control in old)
+                {
+                    Controls.Remove(control);
+                    control.Dispose();
+                }
                 int top = 4;
                 foreach (NavBarGroup group in _groups)
                 {

@@ -458,11 +458,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged)
-            {
-                OnDataChanged();
-                return;
-            }
             object focused = GetRow(_focusedRowHandle);
             _orderValid = false;
             _selectedRows.IntersectWith(Ordered);
