@@ -630,9 +630,15 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 panel.RunApplyMetadata(this);
             }
-            if (FormMetadataId >= 0)
+            // Labels fill only what the designer left empty, so designed texts stay.
+            if (FormMetadataId >= 0 && string.IsNullOrEmpty(Text))
             {
                 Text = Localizer.GetLocalizedString(FormMetadataId, LocalizerDataType.Label);
+            }
+            ApplyMetadata(_metadataIds);
+            foreach (BrariVanPanel panel in panels)
+            {
+                ApplyMetadata(panel.MetadataIds);
             }
             EndApplyMetadata();
             PostApplyMetadata();
