@@ -22,6 +22,7 @@ namespace BrariVan.Application.Framework.WinForms
         private object _editableObject;
         private EditableObjectChangeType _editableObjectChangeType;
         private DBSession _dbSession;
+        private bool _ownsSession;
         private bool _readOnly;
         private bool _isDirty;
         private bool _isLoaded;
@@ -105,6 +106,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 if (_dbSession == null)
                 {
+                    _ownsSession = ParentDBSession == null;
                     _dbSession = ParentDBSession ?? DBSession.OpenNew(TDE.Credentials);
                 }
                 return _dbSession;
@@ -616,6 +618,11 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _errorProvider.Dispose();
                 _toolTip.Dispose();
+                if (_ownsSession && _dbSession != null)
+                {
+                    _dbSession.Close();
+                    _dbSession = null;
+                }
             }
             base.Dispose(disposing);
         }

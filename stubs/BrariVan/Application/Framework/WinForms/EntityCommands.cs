@@ -78,24 +78,34 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Reads the record of an entry in a new session.</summary>
         protected TBOM RetrieveBOMObject(TInfo infoObject)
         {
-            using (DBSession session = DBSession.OpenNew(TDE.Credentials))
+            DBSession session = DBSession.OpenNew(TDE.Credentials);
+            try
             {
                 using (DBSession connected = session.Connect())
                 {
                     return GetBOMObject(connected, infoObject);
                 }
             }
+            finally
+            {
+                session.Close();
+            }
         }
 
         /// <summary>Reads the entry of a record id in a new session.</summary>
         public TInfo RetrieveInfoObject(int id)
         {
-            using (DBSession session = DBSession.OpenNew(TDE.Credentials))
+            DBSession session = DBSession.OpenNew(TDE.Credentials);
+            try
             {
                 using (DBSession connected = session.Connect())
                 {
                     return GetInfoObject(connected, id);
                 }
+            }
+            finally
+            {
+                session.Close();
             }
         }
 
