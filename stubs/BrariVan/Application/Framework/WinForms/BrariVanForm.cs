@@ -798,6 +798,13 @@ namespace BrariVan.Application.Framework.WinForms
             set { Text = value; }
         }
 
+        /// <summary>Whether the window shows its record read only (IEditor's view of <see cref="BrariVanForm.ReadOnly"/>).</summary>
+        [Browsable(false)]
+        public bool IsReadOnly
+        {
+            get { return ReadOnly; }
+        }
+
         /// <summary>The label that marks a read only window's caption.</summary>
         public string ReadOnlyLocalizedString
         {
