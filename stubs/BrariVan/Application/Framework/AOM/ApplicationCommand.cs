@@ -37,7 +37,7 @@ namespace BrariVan.Application.Framework.AOM
     /// <summary>
     /// The arguments of one execution of a command; a handler may cancel it.
     /// </summary>
-    public class CommandExecutionEventArgs : CancelEventArgs
+    public class CommandExecutionEventArgs : CancelableEventArgs
     {
         public CommandExecutionEventArgs(string commandName)
         {

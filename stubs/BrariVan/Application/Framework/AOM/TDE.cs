@@ -427,7 +427,6 @@ namespace BrariVan.Application.Framework.AOM
         {
             ClientLoginName = user.LoginName;
             PrincipalName = user.LoginName;
-            ClientIdentifier = Environment.MachineName;
             Credentials = new Credentials { PrincipalName = user.LoginName, FullName = user.FullName, Token = Guid.NewGuid().ToString("N") };
         }
 
@@ -435,7 +434,13 @@ namespace BrariVan.Application.Framework.AOM
 
         public string PrincipalName { get; private set; }
 
-        public string ClientIdentifier { get; private set; }
+        /// <summary>
+        /// The id of the signed-in technician's record on the server.
+        /// </summary>
+        public int ClientIdentifier
+        {
+            get { return BrariVan.Business.ServerSeed.TechnicianIdOf(Credentials); }
+        }
 
         public Credentials Credentials { get; private set; }
     }

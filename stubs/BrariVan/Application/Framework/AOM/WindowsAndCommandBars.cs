@@ -452,6 +452,11 @@ namespace BrariVan.Application.Framework.AOM
             Image = image;
         }
 
+        public NavigationBarItem(ApplicationModule module, Icon icon)
+            : this(module, icon == null ? null : icon.ToBitmap())
+        {
+        }
+
         public ApplicationModule Module { get; private set; }
 
         public Image Image { get; private set; }

@@ -28,8 +28,18 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
     [CommandHandler("DeleteBaseData")]
     public class DeleteBaseDataCommand : ApplicationCommand
     {
-        private const int DefaultDeleteMessageId = 3692;
-        private const int DefaultDeleteCaptionId = 3691;
+        private const int DefaultDeleteMessageId = 3694;
+        private const int DefaultDeleteCaptionId = 3693;
+
+        /// <summary>
+        /// Label id of the message "{0} is locked by another user".
+        /// </summary>
+        protected const int DefaultObjectLockedTextID = 3692;
+
+        /// <summary>
+        /// Label id of the caption of that message.
+        /// </summary>
+        protected const int DefaultObjectLockedTitleID = 3691;
 
         private readonly Type _factoryType;
         private readonly string _getMethodName;

@@ -29,7 +29,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             _systemLogGrid.View = View.Details;
             _systemLogGrid.FullRowSelect = true;
             _systemLogGrid.Columns.Add("Date", 130);
-            _systemLogGrid.Columns.Add("Severity", 80);
+            _systemLogGrid.Columns.Add("Type", 80);
             _systemLogGrid.Columns.Add("Message", 400);
             _refreshButton.Name = "refreshButton";
             _refreshButton.Text = "Refresh";
@@ -86,7 +86,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
                 _systemLogGrid.Items.Add(new ListViewItem(new[]
                 {
                     entry.Date.ToString("g", CultureInfo.CurrentCulture),
-                    entry.Severity,
+                    entry.EventType.ToString(),
                     entry.Message
                 }) { Tag = entry });
             }
