@@ -26,7 +26,7 @@ namespace BrariVan.Application.Framework.AOM
         private static ClientSession _session = new ClientSession(_user);
         private static IExplorer _activeExplorer;
         private static IEditor _activeEditor;
-        private static ProductDeploymentValues _deploymentValues;
+        private static ProductDeploymentInfo _deploymentValues;
 
         /// <summary>
         /// True once the host has started the client.
@@ -89,13 +89,13 @@ namespace BrariVan.Application.Framework.AOM
             get { return _integration; }
         }
 
-        public static ProductDeploymentValues ProductDeploymentValues
+        public static ProductDeploymentInfo ProductDeploymentValues
         {
             get
             {
                 if (_deploymentValues == null)
                 {
-                    _deploymentValues = new ProductDeploymentValues();
+                    _deploymentValues = new ProductDeploymentInfo();
                 }
                 return _deploymentValues;
             }
@@ -486,9 +486,9 @@ namespace BrariVan.Application.Framework.AOM
     /// <summary>
     /// Folders of the installed product.
     /// </summary>
-    public sealed class ProductDeploymentValues
+    public sealed class ProductDeploymentInfo
     {
-        internal ProductDeploymentValues()
+        internal ProductDeploymentInfo()
         {
             CommonFilesFolder = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "BrariVan", "Common Files"));
         }

@@ -47,6 +47,13 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
+    /// Base of the client's explorers (the windows' own explorer class derives from it).
+    /// </summary>
+    public abstract class ApplicationExplorer
+    {
+    }
+
+    /// <summary>
     /// A main window of the client.
     /// </summary>
     public interface IApplicationConsole
@@ -92,7 +99,7 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// Base of a command bar.
+    /// Base of a command bar. A bar's items are found by key.
     /// </summary>
     public abstract class CommandBar
     {
@@ -102,6 +109,11 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         public string Name { get; private set; }
+
+        public virtual MenuBarItem this[string key]
+        {
+            get { return null; }
+        }
     }
 
     /// <summary>
@@ -152,19 +164,21 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// The main menu: top-level items such as "File", "Edit", "View", "Tools".
+    /// The main menu: top-level items such as "File", "Edit", "View", "Tools". It is also the base of its
+    /// items, which hold items in turn. Its Windows Forms menu strip is WindowsTag.
     /// </summary>
     public class MainMenuBar : CommandBar
     {
-        private readonly MenuBarItem _root;
+        private readonly List<MenuBarItem> _items = new List<MenuBarItem>();
+        private readonly MenuStrip _menuStrip;
 
         public MainMenuBar()
-            : base(CommandBarName.MainMenuBarName)
+            : this(CommandBarName.MainMenuBarName)
         {
-            _root = new MenuBarItem(null, CommandBarName.MainMenuBarName, 0, null, null);
+            _menuStrip = new MenuStrip { Name = CommandBarName.MainMenuBarName };
             foreach (string key in new[] { "File", "Edit", "View", "Tools", "Help" })
             {
-                MenuBarItem item = _root.Add(key, key, (Image)null);
+                MenuBarItem item = Add(key, key, (Image)null);
                 if (key == "File")
                 {
                     item.Add("File.New", "New", (Image)null);
@@ -172,24 +186,119 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        /// <summary>
-        /// The top-level items in order.
-        /// </summary>
-        public IList<MenuBarItem> Items
+        protected MainMenuBar(string name)
+            : base(name)
         {
-            get { return _root.Items; }
         }
 
-        public MenuBarItem this[string key]
+        /// <summary>
+        /// The Windows Forms object that shows this menu: the menu strip, or an item's menu item.
+        /// </summary>
+        public virtual object WindowsTag
         {
-            get { return _root[key]; }
+            get { return _menuStrip; }
+        }
+
+        /// <summary>
+        /// The items below this one, in order.
+        /// </summary>
+        public List<MenuBarItem> Items
+        {
+            get { return _items; }
+        }
+
+        public override MenuBarItem this[string key]
+        {
+            get { return _items.Find(item => item.Key == key); }
+        }
+
+        /// <summary>
+        /// Where the Windows Forms items of the child items go.
+        /// </summary>
+        protected virtual ToolStripItemCollection ChildToolStripItems
+        {
+            get { return _menuStrip.Items; }
+        }
+
+        public MenuBarItem Add(string key, string text, Image image)
+        {
+            return Insert(key, 0, text, image, -1);
+        }
+
+        public MenuBarItem Add(string key, string text, Icon icon)
+        {
+            return Add(key, text, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId)
+        {
+            return Add(key, metadataId, (Image)null);
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Image image)
+        {
+            return Insert(key, metadataId, LabelOf(metadataId), image, -1);
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Icon icon)
+        {
+            return Add(key, metadataId, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Image image, int index)
+        {
+            return Insert(key, metadataId, LabelOf(metadataId), image, index);
+        }
+
+        public MenuBarItem AddSeparator(string key)
+        {
+            return AddSeparator(key, -1);
+        }
+
+        public MenuBarItem AddSeparator(string key, int index)
+        {
+            MenuBarItem separator = Insert(key, 0, "-", null, index);
+            separator.IsSeparator = true;
+            return separator;
+        }
+
+        public void Remove(string key)
+        {
+            MenuBarItem item = this[key];
+            if (item != null)
+            {
+                _items.Remove(item);
+                ChildToolStripItems.Remove(item.MenuItem);
+            }
+        }
+
+        private MenuBarItem Insert(string key, int metadataId, string text, Image image, int index)
+        {
+            Remove(key);
+            var item = new MenuBarItem(this, key, metadataId, text, image);
+            if (index < 0 || index > _items.Count)
+            {
+                _items.Add(item);
+                ChildToolStripItems.Add(item.MenuItem);
+            }
+            else
+            {
+                _items.Insert(index, item);
+                ChildToolStripItems.Insert(Math.Min(index, ChildToolStripItems.Count), item.MenuItem);
+            }
+            return item;
+        }
+
+        private static string LabelOf(int metadataId)
+        {
+            return BrariVan.Core.Localization.Localization.GetDefaultLocalizer().GetLabelLocalized(metadataId);
         }
     }
 
     /// <summary>
     /// An item of the main menu. Its Windows Forms menu item is WindowsTag.
     /// </summary>
-    public class MenuBarItem
+    public class MenuBarItem : MainMenuBar
     {
         /// <summary>
         /// Creates the Windows Forms menu item of a new MenuBarItem; a host may replace it to create the
@@ -197,11 +306,11 @@ namespace BrariVan.Application.Framework.AOM
         /// </summary>
         public static Func<ToolStripMenuItem> CreateToolStripMenuItem = () => new ToolStripMenuItem();
 
-        private readonly List<MenuBarItem> _items = new List<MenuBarItem>();
         private readonly ToolStripMenuItem _menuItem;
         private readonly MenuItemCommandObserver _observer;
 
-        internal MenuBarItem(MenuBarItem parent, string key, int metadataId, string text, Image image)
+        internal MenuBarItem(MainMenuBar parent, string key, int metadataId, string text, Image image)
+            : base(key)
         {
             Parent = parent;
             Key = key;
@@ -214,30 +323,27 @@ namespace BrariVan.Application.Framework.AOM
             _observer = new MenuItemCommandObserver(this);
         }
 
-        public MenuBarItem Parent { get; private set; }
+        public MainMenuBar Parent { get; private set; }
 
         public string Key { get; private set; }
 
         public int MetadataId { get; private set; }
 
-        public bool IsSeparator { get; private set; }
+        public bool IsSeparator { get; internal set; }
 
-        /// <summary>
-        /// The Windows Forms menu item that shows this item.
-        /// </summary>
-        public object WindowsTag
+        internal ToolStripMenuItem MenuItem
         {
             get { return _menuItem; }
         }
 
-        public List<MenuBarItem> Items
+        public override object WindowsTag
         {
-            get { return _items; }
+            get { return _menuItem; }
         }
 
-        public MenuBarItem this[string key]
+        protected override ToolStripItemCollection ChildToolStripItems
         {
-            get { return _items.Find(item => item.Key == key); }
+            get { return _menuItem.DropDownItems; }
         }
 
         public string Text
@@ -280,58 +386,6 @@ namespace BrariVan.Application.Framework.AOM
 
         public event EventHandler<ItemEventArgs> Click;
 
-        public MenuBarItem Add(string key, string text, Image image)
-        {
-            return Insert(key, 0, text, image, -1);
-        }
-
-        public MenuBarItem Add(string key, string text, Icon icon)
-        {
-            return Add(key, text, icon == null ? null : icon.ToBitmap());
-        }
-
-        public MenuBarItem Add(string key, int metadataId, Icon icon)
-        {
-            return Add(key, metadataId, icon == null ? null : icon.ToBitmap());
-        }
-
-        public MenuBarItem Add(string key, int metadataId)
-        {
-            return Add(key, metadataId, (Image)null);
-        }
-
-        public MenuBarItem Add(string key, int metadataId, Image image)
-        {
-            return Insert(key, metadataId, LabelOf(metadataId), image, -1);
-        }
-
-        public MenuBarItem Add(string key, int metadataId, Image image, int index)
-        {
-            return Insert(key, metadataId, LabelOf(metadataId), image, index);
-        }
-
-        public MenuBarItem AddSeparator(string key)
-        {
-            return AddSeparator(key, -1);
-        }
-
-        public MenuBarItem AddSeparator(string key, int index)
-        {
-            MenuBarItem separator = Insert(key, 0, "-", null, index);
-            separator.IsSeparator = true;
-            return separator;
-        }
-
-        public void Remove(string key)
-        {
-            MenuBarItem item = this[key];
-            if (item != null)
-            {
-                _items.Remove(item);
-                _menuItem.DropDownItems.Remove(item._menuItem);
-            }
-        }
-
         /// <summary>
         /// Runs the item's Click handlers, as a click on its menu item does.
         /// </summary>
@@ -351,28 +405,6 @@ namespace BrariVan.Application.Framework.AOM
             {
                 handler(this, new ItemEventArgs(this));
             }
-        }
-
-        private MenuBarItem Insert(string key, int metadataId, string text, Image image, int index)
-        {
-            Remove(key);
-            var item = new MenuBarItem(this, key, metadataId, text, image);
-            if (index < 0 || index > _items.Count)
-            {
-                _items.Add(item);
-                _menuItem.DropDownItems.Add(item._menuItem);
-            }
-            else
-            {
-                _items.Insert(index, item);
-                _menuItem.DropDownItems.Insert(Math.Min(index, _menuItem.DropDownItems.Count), item._menuItem);
-            }
-            return item;
-        }
-
-        private static string LabelOf(int metadataId)
-        {
-            return BrariVan.Core.Localization.Localization.GetDefaultLocalizer().GetLabelLocalized(metadataId);
         }
     }
 
