@@ -84,10 +84,3 @@ namespace BrariVan.Core.BOM.Base
     {
     }
 }
-
-namespace BrariVan.Core.BOMHelpers
-{
-    internal static class NamespaceAnchor
-    {
-    }
-}
