@@ -304,7 +304,7 @@ namespace BrariVan.Application.Framework.AOM
         /// Creates the Windows Forms menu item of a new MenuBarItem; a host may replace it to create the
         /// client's own menu item type.
         /// </summary>
-        public static Func<ToolStripMenuItem> CreateToolStripMenuItem = () => new ToolStripMenuItem();
+        public static Func<ToolStripMenuItem> CreateToolStripMenuItem = () => new BrariVan.Application.Framework.WinForms.BrariVanToolStripMenuItem();
 
         private readonly ToolStripMenuItem _menuItem;
         private readonly MenuItemCommandObserver _observer;

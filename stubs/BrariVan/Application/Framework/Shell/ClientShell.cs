@@ -1,0 +1,268 @@
+// Stand-in for the client program's shell (BrariVan.Application.Framework.Shell): the main window, which lists
+// each visible module's navigation item, shows the chosen module's explorer with the main menu and a status
+// bar, and opens the administration console. A host program starts it; the add-in does not.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
+
+namespace BrariVan.Application.Framework.Shell
+{
+    /// <summary>
+    /// Starts the client with its add-ins and shows the main window.
+    /// </summary>
+    public static class ClientShell
+    {
+        /// <summary>
+        /// Loads the Administration add-in and the given add-ins, then opens the main window (not shown yet).
+        /// </summary>
+        public static MainWindow Start(params ApplicationAddIn[] addIns)
+        {
+            var all = new List<ApplicationAddIn> { AdministrationAddIn.Instance };
+            all.AddRange(addIns ?? new ApplicationAddIn[0]);
+            TDE.Start(all.ToArray());
+            return new MainWindow();
+        }
+
+        /// <summary>
+        /// Starts the client and runs its main window until it closes.
+        /// </summary>
+        public static void Run(params ApplicationAddIn[] addIns)
+        {
+            System.Windows.Forms.Application.EnableVisualStyles();
+            using (MainWindow window = Start(addIns))
+            {
+                System.Windows.Forms.Application.Run(window);
+            }
+            TDE.Exit();
+        }
+    }
+
+    /// <summary>
+    /// The client's main window.
+    /// </summary>
+    public class MainWindow : Form, IApplicationConsole
+    {
+        private static int _consoleCount;
+
+        private readonly CommandBarCollection _commandBars;
+        private readonly ListBox _navigationList = new ListBox();
+        private readonly Panel _navigationPanelHost = new Panel();
+        private readonly Panel _browseHost = new Panel();
+        private readonly StatusStrip _statusStrip = new StatusStrip();
+        private readonly ToolStripStatusLabel _statusLabel = new ToolStripStatusLabel();
+        private readonly Dictionary<ApplicationModule, IExplorer> _explorers = new Dictionary<ApplicationModule, IExplorer>();
+        private readonly List<ApplicationModule> _modules = new List<ApplicationModule>();
+
+        public MainWindow()
+        {
+            _consoleCount++;
+            Identifier = "Console" + _consoleCount;
+            Text = "Technician Client";
+            Size = new Size(1100, 750);
+            StartPosition = FormStartPosition.CenterScreen;
+            _commandBars = new CommandBarCollection(this, Identifier);
+            TDE.ActiveApplicationConsole = this;
+
+            var menuBar = (MainMenuBar)_commandBars[CommandBarName.MainMenuBarName];
+            var menuStrip = (MenuStrip)menuBar.WindowsTag;
+            MainMenuStrip = menuStrip;
+            MenuBarItem tools = menuBar["Tools"];
+            if (tools != null)
+            {
+                tools.Add("Tools.AdministrationConsole", "Administration Console", (Image)null).Click += (sender, e) => OpenAdministrationConsole();
+            }
+            MenuBarItem file = menuBar["File"];
+            if (file != null)
+            {
+                file.Add("File.Exit", "Exit", (Image)null).Click += (sender, e) => Close();
+            }
+
+            _navigationList.Dock = DockStyle.Top;
+            _navigationList.Height = 160;
+            _navigationList.Name = "navigationList";
+            _navigationList.SelectedIndexChanged += (sender, e) => ShowSelectedModule();
+            _navigationPanelHost.Dock = DockStyle.Fill;
+            var left = new Panel { Dock = DockStyle.Left, Width = 240 };
+            left.Controls.Add(_navigationPanelHost);
+            left.Controls.Add(_navigationList);
+            _browseHost.Dock = DockStyle.Fill;
+            _statusStrip.Items.Add(_statusLabel);
+
+            Controls.Add(_browseHost);
+            Controls.Add(new Splitter { Dock = DockStyle.Left });
+            Controls.Add(left);
+            Controls.Add(menuStrip);
+            Controls.Add(_statusStrip);
+
+            TDE.StatusChanged += TDE_StatusChanged;
+            AddModules();
+        }
+
+        public string Identifier { get; private set; }
+
+        public CommandBarCollection CommandBars
+        {
+            get { return _commandBars; }
+        }
+
+        /// <summary>
+        /// The modules listed in the navigation bar, in order.
+        /// </summary>
+        public IList<ApplicationModule> Modules
+        {
+            get { return _modules.AsReadOnly(); }
+        }
+
+        /// <summary>
+        /// The text of the status bar.
+        /// </summary>
+        public string StatusText
+        {
+            get { return _statusLabel.Text; }
+        }
+
+        /// <summary>
+        /// Shows the explorer of a module (creating it the first time).
+        /// </summary>
+        public IExplorer ShowModule(ApplicationModule module)
+        {
+            int index = _modules.IndexOf(module);
+            if (index < 0)
+            {
+                return null;
+            }
+            if (_navigationList.SelectedIndex != index)
+            {
+                _navigationList.SelectedIndex = index;
+            }
+            else
+            {
+                ShowSelectedModule();
+            }
+            IExplorer explorer;
+            _explorers.TryGetValue(module, out explorer);
+            return explorer;
+        }
+
+        /// <summary>
+        /// Opens the administration console.
+        /// </summary>
+        public AdministrationConsoleShell OpenAdministrationConsole()
+        {
+            var command = (DisplayAdministrationConsole)AdministrationAddIn.Instance.AdministrationModule.Commands["DisplayAdministrationConsole"];
+            command.Execute(this);
+            return command.LastError == null ? AdministrationConsoleShell.Open() : null;
+        }
+
+        private void AddModules()
+        {
+            var navigationBar = (MainNavigationBar)_commandBars[CommandBarName.MainNavigationBarName];
+            foreach (ApplicationModule module in TDE.Modules)
+            {
+                module.AddCommonMenuItems(_commandBars);
+                if (!module.IsVisible)
+                {
+                    continue;
+                }
+                NavigationBarItem item = module.CreateNavigationBarItem();
+                if (item == null)
+                {
+                    continue;
+                }
+                navigationBar.Add(item);
+                _modules.Add(module);
+                _navigationList.Items.Add(module.DisplayName);
+            }
+        }
+
+        private void ShowSelectedModule()
+        {
+            int index = _navigationList.SelectedIndex;
+            if (index < 0 || index >= _modules.Count)
+            {
+                return;
+            }
+            ApplicationModule module = _modules[index];
+            IExplorer explorer;
+            if (!_explorers.TryGetValue(module, out explorer))
+            {
+                explorer = module.CreateExplorer(_commandBars);
+                _explorers[module] = explorer;
+            }
+            var previous = TDE.ActiveExplorer as BrariVanApplicationExplorer;
+            if (previous != null && !ReferenceEquals(previous, explorer))
+            {
+                previous.Deactivate();
+            }
+            TDE.SetActiveExplorer(explorer);
+            var applicationExplorer = explorer as BrariVanApplicationExplorer;
+            if (applicationExplorer != null)
+            {
+                applicationExplorer.Activate();
+            }
+
+            _browseHost.Controls.Clear();
+            _navigationPanelHost.Controls.Clear();
+            if (explorer == null)
+            {
+                return;
+            }
+            if (explorer.BrowseControl != null)
+            {
+                explorer.BrowseControl.Dock = DockStyle.Fill;
+                _browseHost.Controls.Add(explorer.BrowseControl);
+            }
+            var navigationBar = (MainNavigationBar)_commandBars[CommandBarName.MainNavigationBarName];
+            UserControl navigationPanel = navigationBar.GetContainerControl(navigationBar[module.Name]);
+            if (navigationPanel != null)
+            {
+                navigationPanel.Dock = DockStyle.Fill;
+                _navigationPanelHost.Controls.Add(navigationPanel);
+            }
+        }
+
+        private void TDE_StatusChanged(object sender, StatusEventArgs e)
+        {
+            _statusLabel.Text = e.Text;
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.Cancel)
+            {
+                return;
+            }
+            foreach (IExplorer explorer in _explorers.Values)
+            {
+                var applicationExplorer = explorer as BrariVanApplicationExplorer;
+                if (applicationExplorer != null)
+                {
+                    applicationExplorer.Close();
+                }
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                TDE.StatusChanged -= TDE_StatusChanged;
+                foreach (IExplorer explorer in _explorers.Values)
+                {
+                    var disposable = explorer as IDisposable;
+                    if (disposable != null)
+                    {
+                        disposable.Dispose();
+                    }
+                }
+                _explorers.Clear();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
