@@ -500,13 +500,12 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// Keeps items (tool strip items, buttons, menu items) in step with a command's enabled state, and runs
-    /// the command when a bound tool strip item or button is clicked.
+    /// Keeps items (tool strip items, buttons, menu items) in step with a command's enabled and visible state.
+    /// Running the command is left to the items' own Click handlers, which the windows wire to the command.
     /// </summary>
     public class CommandObserver : IDisposable
     {
         private readonly List<object> _targets = new List<object>();
-        private readonly Dictionary<object, EventHandler> _clickHandlers = new Dictionary<object, EventHandler>();
         private readonly HashSet<object> _hidden = new HashSet<object>();
 
         public CommandObserver(ApplicationCommand command)
@@ -530,47 +529,17 @@ namespace BrariVan.Application.Framework.AOM
                 return;
             }
             _targets.Add(target);
-            var toolStripItem = target as ToolStripItem;
-            var control = target as Control;
-            if ((toolStripItem != null && !(toolStripItem is ToolStripDropDownItem && ((ToolStripDropDownItem)toolStripItem).HasDropDownItems)) || control != null)
-            {
-                EventHandler handler = (sender, e) => ExecuteCommand(sender);
-                _clickHandlers[target] = handler;
-                if (toolStripItem != null)
-                {
-                    toolStripItem.Click += handler;
-                }
-                else
-                {
-                    control.Click += handler;
-                }
-            }
             Update(target);
         }
 
         public void Remove(object target)
         {
-            if (!_targets.Remove(target))
-            {
-                return;
-            }
-            EventHandler handler;
-            if (_clickHandlers.TryGetValue(target, out handler))
-            {
-                _clickHandlers.Remove(target);
-                if (target is ToolStripItem)
-                {
-                    ((ToolStripItem)target).Click -= handler;
-                }
-                else if (target is Control)
-                {
-                    ((Control)target).Click -= handler;
-                }
-            }
+            _targets.Remove(target);
+            _hidden.Remove(target);
         }
 
         /// <summary>
-        /// Reads the command's enabled state again into every bound item.
+        /// Reads the command's state again into every bound item.
         /// </summary>
         public void UpdateState()
         {
@@ -626,20 +595,10 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        private void ExecuteCommand(object sender)
-        {
-            if (Command != null && Command.Enabled)
-            {
-                Command.Execute(sender);
-            }
-        }
-
         public void Dispose()
         {
-            foreach (object target in _targets.ToArray())
-            {
-                Remove(target);
-            }
+            _targets.Clear();
+            _hidden.Clear();
             if (Command != null)
             {
                 Command.EnabledChanged -= Command_EnabledChanged;

@@ -19,6 +19,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         private readonly AdministrationModuleEvents _events = new AdministrationModuleEvents();
         private BrariVan.Business.Administration.Administration _service;
+        private BrariVan.Core.Credential.Credentials _serviceCredentials;
 
         public AdministrationModule(ApplicationAddIn addIn)
             : base(ModuleKey, addIn)
@@ -41,8 +42,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         {
             get
             {
-                if (_service == null)
+                if (_service == null || !ReferenceEquals(_serviceCredentials, TDE.Credentials))
                 {
+                    _serviceCredentials = TDE.Credentials;
                     _service = BrariVan.Business.Administration.AdministrationFactory.GetInstance(TDE.Credentials);
                 }
                 return _service;
