@@ -160,14 +160,13 @@ namespace BrariVan.Business
                 {
                     continue;
                 }
-                int workOrderId = Records.GetInt(request, "WorkOrderId");
+                int workOrderId = request.WorkOrderId;
                 WorkOrder workOrder = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId);
                 object requestor = Records.GetValue(workOrder, "Requestor");
                 object requestorUser = Records.GetValue(requestor, "User");
-                object status = Records.GetValue(request, "Status");
                 DataRow row = table.NewRow();
                 row["ChangeRequestId"] = DataStore.IdOf(request);
-                row["ChangeRequestStatusId"] = status is Enum ? (object)System.Convert.ToInt32(status) : DBNull.Value;
+                row["ChangeRequestStatusId"] = (int)request.Status;
                 row["WOID"] = workOrderId;
                 row["WO_NUM"] = workOrderId;
                 row["TASK"] = HelpDeskViews.Text(Records.GetString(workOrder, "Summary"));
@@ -185,19 +184,17 @@ namespace BrariVan.Business
             return table;
         }
 
-        /// <summary>"Open" keeps requests not yet decided, "NeedInfo" those whose reviewers asked for information.</summary>
+        /// <summary>"$Open" keeps the requests still in work, "$NeedInfo" those whose reviewers asked for information.</summary>
         public static DataTable ViewRows(string tableName)
         {
             string name = tableName ?? string.Empty;
             if (name.EndsWith("$Open", StringComparison.OrdinalIgnoreCase))
             {
-                return RequestRows(null, r => !string.Equals(Records.GetString(r, "Status"), "Closed", StringComparison.OrdinalIgnoreCase)
-                    && !string.Equals(Records.GetString(r, "Status"), "Approved", StringComparison.OrdinalIgnoreCase)
-                    && !string.Equals(Records.GetString(r, "Status"), "Rejected", StringComparison.OrdinalIgnoreCase), null);
+                return RequestRows(null, r => r.Status == RequestForChangeStatusType.Active || r.Status == RequestForChangeStatusType.Draft, null);
             }
             if (name.EndsWith("$NeedInfo", StringComparison.OrdinalIgnoreCase))
             {
-                return RequestRows(null, r => Records.GetString(r, "Status") != null && Records.GetString(r, "Status").IndexOf("Info", StringComparison.OrdinalIgnoreCase) >= 0, null);
+                return RequestRows(null, r => r.Decisions.Any(d => d.Status == DecisionStatusType.RequestInformation), null);
             }
             return RequestRows(null, r => true, null);
         }

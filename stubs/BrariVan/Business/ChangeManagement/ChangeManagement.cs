@@ -9,6 +9,7 @@ using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.ChangeManagement;
 using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.BOM.Notification;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Search;
@@ -164,12 +165,8 @@ namespace BrariVan.Business.ChangeManagement
         public bool HasPendingRequestForChange(DBSession dbSession, int workOrderId)
         {
             RequestForChange request = RequestOf(dbSession, workOrderId);
-            if (request == null)
-            {
-                return false;
-            }
-            object closed = Records.GetValue(request, "IsClosed");
-            return !(closed is bool && (bool)closed);
+            return request != null && !request.IsDecided
+                && request.Status != RequestForChangeStatusType.Closed && request.Status != RequestForChangeStatusType.Cancelled;
         }
 
         public IList FindRequestForChangesByWorkOrderIdList(DBSession dbSession, IdCollection workOrderIds)
@@ -188,9 +185,22 @@ namespace BrariVan.Business.ChangeManagement
 
         // ---- decisions ----
 
+        /// <summary>The decision (from its request for change), or null.</summary>
         public Decision GetDecision(DBSession dbSession, int decisionId)
         {
-            return Records.Get<Decision>(dbSession, ChangeManagementKinds.Decision, decisionId);
+            foreach (RequestForChange request in Records.All<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange))
+            {
+                Decision decision = request.Decisions.FirstOrDefault(d => d.Id == decisionId);
+                if (decision != null)
+                {
+                    if (dbSession != null && dbSession.IsOpen)
+                    {
+                        dbSession.Track(ChangeManagementKinds.RequestForChange, request);
+                    }
+                    return decision;
+                }
+            }
+            return null;
         }
 
         public void ReassignDecisionReviewer(DBSession dbSession, int decisionId, User user)
@@ -200,12 +210,8 @@ namespace BrariVan.Business.ChangeManagement
             {
                 throw new InvalidOperationException("No decision " + decisionId + ".");
             }
-            if (!Records.SetValue(decision, "Reviewer", user))
-            {
-                object reviewer = Records.GetValue(decision, "Reviewer");
-                Records.SetValue(reviewer, "User", user);
-            }
-            Records.Persist(dbSession, ChangeManagementKinds.Decision, decision);
+            decision.DecisionReviewer = user;
+            SaveRequestOf(dbSession, decision);
         }
 
         /// <summary>Records the reviewer's answer to a request for more information on the decision.</summary>
@@ -216,19 +222,29 @@ namespace BrariVan.Business.ChangeManagement
             {
                 throw new InvalidOperationException("No decision " + decisionId + ".");
             }
-            Records.SetValue(decision, "Response", noteText);
-            Records.SetValue(decision, "RespondedBy", respondentName);
-            Records.SetValue(decision, "NeedsInformation", false);
-            Records.Persist(dbSession, ChangeManagementKinds.Decision, decision);
+            DecisionNote note = new DecisionNote();
+            note.Text = noteText;
+            note.CreatedBy = respondentName;
+            note.CreatedDate = DateTime.Now;
+            decision.Notes.Add(note);
+            if (decision.Status == DecisionStatusType.RequestInformation)
+            {
+                decision.Status = DecisionStatusType.RequestedInformation;
+            }
+            SaveRequestOf(dbSession, decision);
         }
 
-        /// <summary>Mails every reviewer of the request for change.</summary>
+        /// <summary>Mails every reviewer of the request for change who has not decided yet.</summary>
         public void SendReviewersManualEmail(DBSession dbSession, int requestForChangeId)
         {
-            foreach (Decision decision in Records.All<Decision>(dbSession, ChangeManagementKinds.Decision)
-                .Where(d => Records.GetInt(d, "RequestForChangeId") == requestForChangeId))
+            RequestForChange request = GetRequestForChange(dbSession, requestForChangeId);
+            if (request == null)
             {
-                SendReviewerManualEmail(dbSession, decision.Id);
+                return;
+            }
+            foreach (Decision decision in request.Decisions.Where(d => !d.IsDecided).ToList())
+            {
+                SendToReviewer(dbSession, request, decision);
             }
         }
 
@@ -236,16 +252,25 @@ namespace BrariVan.Business.ChangeManagement
         public void SendReviewerManualEmail(DBSession dbSession, int decisionId)
         {
             Decision decision = GetDecision(dbSession, decisionId);
-            if (decision == null)
+            if (decision != null)
             {
-                return;
+                SendToReviewer(dbSession, decision.RequestForChange, decision);
             }
-            object reviewer = Records.GetValue(decision, "Reviewer");
-            object user = Records.GetValue(reviewer, "User") ?? reviewer;
-            string recipient = Records.AddressOf(user) ?? Records.GetString(user, "FullName") ?? string.Empty;
-            Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient,
-                "Request for change " + Records.GetInt(decision, "RequestForChangeId"),
-                Records.GetString(decision, "Description") ?? string.Empty);
+        }
+
+        /// <summary>The message that asks the reviewer of the decision about the request for change.</summary>
+        public Message BuildManualNotificationMessageFromTemplate(DBSession dbSession, RequestForChange requestForChange, Decision decision)
+        {
+            Message message = new Message();
+            string address = decision == null ? null : Records.AddressOf(decision.DecisionReviewer);
+            if (!string.IsNullOrEmpty(address))
+            {
+                message.ToAddresses.Add(address);
+            }
+            int workOrderId = requestForChange == null ? 0 : requestForChange.WorkOrderId;
+            message.Subject = "Request for change for work order " + workOrderId;
+            message.Body = requestForChange == null ? string.Empty : (requestForChange.PolicyName ?? string.Empty);
+            return message;
         }
 
         // ---- search ----
@@ -262,7 +287,7 @@ namespace BrariVan.Business.ChangeManagement
 
         // ---- helpers ----
 
-        /// <summary>Raises a request for change for the work order under the policy (when it has none yet).</summary>
+        /// <summary>Raises a request for change for the work order under the policy (when it has none yet), with a decision per reviewer.</summary>
         internal static RequestForChange RaiseRequestForChange(DBSession dbSession, WorkOrder workOrder, ChangeManagementPolicy policy)
         {
             RequestForChange request = RequestOf(dbSession, workOrder.Id);
@@ -270,19 +295,45 @@ namespace BrariVan.Business.ChangeManagement
             {
                 return request;
             }
-            request = Records.Create<RequestForChange>();
-            Records.SetValue(request, "WorkOrderId", workOrder.Id);
-            Records.SetValue(request, "WorkOrder", workOrder);
-            Records.SetValue(request, "Policy", policy);
-            Records.SetValue(request, "PolicyId", DataStore.IdOf(policy));
+            request = new RequestForChange();
+            request.WorkOrderId = workOrder.Id;
+            request.PolicyName = policy.Name;
+            request.ApprovalWorkflow = policy.ApprovalWorkflow;
+            request.RequiredNumberOfApprovals = policy.RequiredNumberOfApprovals;
+            request.Status = RequestForChangeStatusType.Active;
+            Records.Persist(dbSession, ChangeManagementKinds.RequestForChange, request);
+            foreach (ChangeReviewer reviewer in policy.Reviewers)
+            {
+                Decision decision = new Decision();
+                decision.Id = Records.Store(dbSession).NextId(ChangeManagementKinds.Decision);
+                decision.RequestForChange = request;
+                decision.Status = DecisionStatusType.Undecided;
+                decision.DecisionReviewer = Records.All<User>(dbSession, Administration.AdministrationKinds.User)
+                    .FirstOrDefault(u => string.Equals(u.FullName, reviewer.FullName, StringComparison.OrdinalIgnoreCase));
+                request.Decisions.Add(decision);
+            }
             Records.Persist(dbSession, ChangeManagementKinds.RequestForChange, request);
             return request;
         }
 
         internal static RequestForChange RequestOf(DBSession dbSession, int workOrderId)
         {
-            return Records.All<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange)
-                .FirstOrDefault(r => Records.GetInt(r, "WorkOrderId") == workOrderId || DataStore.IdOf(Records.GetValue(r, "WorkOrder")) == workOrderId);
+            return Records.All<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange).FirstOrDefault(r => r.WorkOrderId == workOrderId);
+        }
+
+        private static void SaveRequestOf(DBSession dbSession, Decision decision)
+        {
+            if (decision.RequestForChange != null)
+            {
+                Records.Persist(dbSession, ChangeManagementKinds.RequestForChange, decision.RequestForChange);
+            }
+        }
+
+        private static void SendToReviewer(DBSession dbSession, RequestForChange request, Decision decision)
+        {
+            Message message = new ChangeManagement(null).BuildManualNotificationMessageFromTemplate(dbSession, request, decision);
+            string recipient = message.ToAddresses.Count > 0 ? message.ToAddresses.DelimitedAddresses() : (decision.DecisionReviewerFullName ?? string.Empty);
+            Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient, message.Subject, message.Body);
         }
 
         private static ChangeManagementPolicy MatchingPolicy(DBSession dbSession, WorkOrder workOrder)

@@ -84,10 +84,9 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(null));
             }
-            if (technician != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            if (technician != null && workOrder.AssignedTechnician == null)
             {
-                Technician assigned = DataStore.Current.Get(Administration.AdministrationKinds.Technician, technician.Id) as Technician;
-                Records.SetValue(workOrder, "AssignedTechnician", assigned);
+                workOrder.AssignedTechnician = technician;
             }
             if (Records.GetValue(workOrder, "OpenedDate") is DateTime && (DateTime)Records.GetValue(workOrder, "OpenedDate") == default(DateTime))
             {
@@ -166,6 +165,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
+            SendMessageNotes(dbSession, workOrder);
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
             if (isNew)
             {
@@ -206,12 +206,26 @@ namespace BrariVan.Business.HelpDesk
             // The templates' attachments are the work orders' own objects in this store: nothing to copy.
         }
 
+        /// <summary>Reloads the work order's notes from the stored record (notes that others added appear).</summary>
         public void RefreshWorkOrderNotes(DBSession dbSession, WorkOrder workOrder)
         {
             WorkOrder stored = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrder.Id);
-            if (stored != null && !ReferenceEquals(stored, workOrder))
+            if (stored == null)
             {
-                Records.SetValue(workOrder, "Notes", Records.GetValue(stored, "Notes"));
+                return;
+            }
+            foreach (WorkOrderNote note in stored.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
+                .Concat(stored.ResolutionNotes.Cast<WorkOrderNote>())
+                .Concat(stored.EmailMessageNotes.Cast<WorkOrderNote>()).ToList())
+            {
+                bool known = workOrder.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
+                    .Concat(workOrder.ResolutionNotes.Cast<WorkOrderNote>())
+                    .Concat(workOrder.EmailMessageNotes.Cast<WorkOrderNote>())
+                    .Any(n => ReferenceEquals(n, note));
+                if (!known)
+                {
+                    workOrder.AddNote(note);
+                }
             }
         }
 
@@ -606,13 +620,15 @@ namespace BrariVan.Business.HelpDesk
 
         // ---- billing ----
 
-        public double? GetTechnicianRate(DBSession dbSession, Technician technician)
+        /// <summary>The technician's hourly charge rate, or null when none is recorded.</summary>
+        public double? GetTechnicianRate(DBSession dbSession, TechnicianInfo technician)
         {
             if (technician == null)
             {
                 return null;
             }
-            object rate = Records.GetValue(technician, "Rate") ?? Records.GetValue(technician, "ChargeRate");
+            object stored = Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, technician.Id);
+            object rate = Records.GetValue(stored, "Rate") ?? Records.GetValue(stored, "ChargeRate");
             if (rate is double)
             {
                 return (double)rate;
@@ -621,13 +637,13 @@ namespace BrariVan.Business.HelpDesk
             {
                 return (double)(decimal)rate;
             }
-            return rate as double?;
+            return null;
         }
 
         /// <summary>Charges the work order's time at its technician's rate.</summary>
         public void CalculateBilling(DBSession dbSession, WorkOrder workOrder)
         {
-            double? rate = GetTechnicianRate(dbSession, Records.GetValue(workOrder, "AssignedTechnician") as Technician);
+            double? rate = GetTechnicianRate(dbSession, workOrder.AssignedTechnician);
             object minutes = Records.GetValue(workOrder, "TotalTime") ?? Records.GetValue(workOrder, "TimeSpent");
             if (rate.HasValue && minutes is int)
             {
@@ -855,9 +871,9 @@ namespace BrariVan.Business.HelpDesk
             return info == null ? null : Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, info.Id);
         }
 
-        public WorkOrderLifecyclePolicy GetWorkOrderLifecyclePolicy(DBSession dbSession, int policyId)
+        public WorkOrderLifecyclePolicy GetWorkOrderLifecyclePolicy(DBSession dbSession, int? policyId)
         {
-            return Records.Get<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, policyId);
+            return policyId.HasValue ? Records.Get<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, policyId.Value) : null;
         }
 
         public void PersistWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
@@ -955,27 +971,72 @@ namespace BrariVan.Business.HelpDesk
             return template;
         }
 
+        /// <summary>The message that a manual notification of the work order sends: the template of the note's recipient filled in.</summary>
+        public Message BuildManualNotificationMessageFromTemplate(DBSession dbSession, WorkOrder workOrder, EmailMessageWorkOrderNote note)
+        {
+            Template template = GetManualNotificationTemplate(dbSession, note == null ? RecipientType.Requestor : note.RecipientType);
+            Message message = new Message();
+            string recipient = note == null ? null : note.ToAddress;
+            if (string.IsNullOrEmpty(recipient) && note != null)
+            {
+                recipient = note.RecipientType == RecipientType.Technician || note.RecipientType == RecipientType.Assignee
+                    ? TechnicianAddress(dbSession, workOrder)
+                    : RequestorAddress(workOrder);
+            }
+            foreach (string address in (recipient ?? string.Empty).Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                message.ToAddresses.Add(address.Trim());
+            }
+            message.Subject = !string.IsNullOrEmpty(template.Subject) ? Fill(template.Subject, workOrder) : DefaultSubject(workOrder);
+            message.Body = !string.IsNullOrEmpty(template.Body) ? Fill(template.Body, workOrder) : (workOrder.Summary ?? string.Empty);
+            return message;
+        }
+
+        /// <summary>Whether the template's type, subtype and category belong together (each under the one before).</summary>
+        public bool IsValidTypeCombination(DBSession dbSession, WorkOrderTemplate template)
+        {
+            if (template == null)
+            {
+                return false;
+            }
+            WorkOrderTypeInfo[] chain = { template.Type, template.SubType, template.Category };
+            for (int i = 1; i < chain.Length; i++)
+            {
+                if (chain[i] == null)
+                {
+                    continue;
+                }
+                if (chain[i - 1] == null)
+                {
+                    return false;
+                }
+                WorkOrderType stored = Records.Get<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType, chain[i].Id);
+                if (stored == null || stored.Parent == null || stored.Parent.Id != chain[i - 1].Id)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         public void SendRequestorManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
             object requestor = Records.GetValue(workOrder, "Requestor");
             object user = Records.GetValue(requestor, "User") ?? requestor;
-            SendMail(dbSession, workOrder, Records.AddressOf(user) ?? Records.GetString(user, "FullName"));
+            SendMail(dbSession, workOrder, RequestorAddress(workOrder));
         }
 
         public void SendTechnicianManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
-            object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            SendMail(dbSession, workOrder, Records.AddressOf(technician) ?? Records.GetString(technician, "Name"));
+            SendMail(dbSession, workOrder, TechnicianAddress(dbSession, workOrder));
         }
 
         public void SendTechnicianManualTextMessage(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
-            object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            WorkOrderNote note = LastNote(workOrder);
-            Records.Store(dbSession).SendText(Records.Holder(dbSession),
-                Records.GetString(technician, "PagerEmail") ?? Records.AddressOf(technician) ?? Records.GetString(technician, "Name"),
-                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
-                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+            EmailMessageWorkOrderNote note = LastMessageNote(workOrder);
+            Records.Store(dbSession).SendText(Records.Holder(dbSession), TechnicianAddress(dbSession, workOrder),
+                note != null && !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder),
+                note != null && note.Text != null ? note.Text : (workOrder.Summary ?? string.Empty));
         }
 
         // ---- solutions and topics ----
@@ -1255,29 +1316,83 @@ namespace BrariVan.Business.HelpDesk
 
         private static void AddNote(WorkOrder workOrder, WorkOrderNote note)
         {
-            if (note == null)
+            if (note != null && note.Parent != workOrder)
             {
-                return;
-            }
-            System.Collections.IList notes = Records.GetValue(workOrder, "Notes") as System.Collections.IList;
-            if (notes != null && !notes.Contains(note))
-            {
-                notes.Add(note);
+                workOrder.AddNote(note);
             }
         }
 
-        private static WorkOrderNote LastNote(WorkOrder workOrder)
+        private static EmailMessageWorkOrderNote LastMessageNote(WorkOrder workOrder)
         {
-            System.Collections.IEnumerable notes = Records.GetValue(workOrder, "Notes") as System.Collections.IEnumerable;
-            return notes == null ? null : notes.OfType<WorkOrderNote>().LastOrDefault();
+            return workOrder.EmailMessageNotes.LastOrDefault();
         }
 
         private static void SendMail(DBSession dbSession, WorkOrder workOrder, string recipient)
         {
-            WorkOrderNote note = LastNote(workOrder);
+            EmailMessageWorkOrderNote note = LastMessageNote(workOrder);
             Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient ?? string.Empty,
-                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
-                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+                note != null && !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder),
+                note != null && note.Text != null ? note.Text : (workOrder.Summary ?? string.Empty));
+        }
+
+        /// <summary>Sends the work order's message notes that are set to go (state Set or Queued) and marks them sent.</summary>
+        private static void SendMessageNotes(DBSession dbSession, WorkOrder workOrder)
+        {
+            foreach (EmailMessageWorkOrderNote note in workOrder.EmailMessageNotes)
+            {
+                if (note.MessageNoteState != MessageNoteState.Set && note.MessageNoteState != MessageNoteState.Queued)
+                {
+                    continue;
+                }
+                string recipient = note.ToAddress;
+                if (string.IsNullOrEmpty(recipient))
+                {
+                    recipient = note.RecipientType == RecipientType.Technician || note.RecipientType == RecipientType.Assignee
+                        ? TechnicianAddress(dbSession, workOrder)
+                        : RequestorAddress(workOrder);
+                }
+                string subject = !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder);
+                DataStore store = Records.Store(dbSession);
+                if (note.IsTextMessage)
+                {
+                    store.SendText(Records.Holder(dbSession), recipient ?? string.Empty, subject, note.Text ?? string.Empty);
+                }
+                else
+                {
+                    store.SendMail(Records.Holder(dbSession), recipient ?? string.Empty, subject, note.Text ?? string.Empty);
+                }
+                note.MessageNoteState = MessageNoteState.Sent;
+                note.MessageSentDate = DateTime.Now;
+            }
+        }
+
+        private static string DefaultSubject(WorkOrder workOrder)
+        {
+            return string.IsNullOrEmpty(workOrder.Summary) ? "Work order " + workOrder.Id : "Work order " + workOrder.Id + ": " + workOrder.Summary;
+        }
+
+        /// <summary>Puts the work order's number and summary into a template text ("{0}", "{1}").</summary>
+        private static string Fill(string text, WorkOrder workOrder)
+        {
+            return text.Replace("{0}", workOrder.Id.ToString()).Replace("{1}", workOrder.Summary ?? string.Empty);
+        }
+
+        private static string RequestorAddress(WorkOrder workOrder)
+        {
+            object requestor = Records.GetValue(workOrder, "Requestor");
+            object user = Records.GetValue(requestor, "User");
+            return Records.AddressOf(user) ?? Records.AddressOf(requestor) ?? Records.GetString(user, "FullName") ?? Records.GetString(requestor, "Name");
+        }
+
+        private static string TechnicianAddress(DBSession dbSession, WorkOrder workOrder)
+        {
+            TechnicianInfo info = workOrder.AssignedTechnician;
+            if (info == null)
+            {
+                return null;
+            }
+            object technician = Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, info.Id);
+            return Records.AddressOf(technician) ?? info.Name;
         }
 
         private static WorkOrder CopyOf(WorkOrder source)

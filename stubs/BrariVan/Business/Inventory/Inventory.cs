@@ -26,9 +26,9 @@ namespace BrariVan.Business.Inventory
         {
         }
 
-        public Asset GetAsset(DBSession dbSession, int assetId)
+        public Asset GetAsset(DBSession dbSession, int? assetId)
         {
-            return Records.Get<Asset>(dbSession, InventoryKinds.Asset, assetId);
+            return assetId.HasValue ? Records.Get<Asset>(dbSession, InventoryKinds.Asset, assetId.Value) : null;
         }
 
         public AssetInfo GetAssetInfo(DBSession dbSession, int assetId)

@@ -104,6 +104,13 @@ namespace BrariVan.Core.DataAccess
             }
         }
 
+        /// <summary>A new session of the same user, whose work (and failures) do not touch this one.</summary>
+        public DBSession OpenChild()
+        {
+            EnsureOpen();
+            return new DBSession(Credentials);
+        }
+
         /// <summary>Connects the session (for a using block) and returns it.</summary>
         public DBSession Connect()
         {

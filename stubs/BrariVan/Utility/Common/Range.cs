@@ -17,6 +17,12 @@ namespace BrariVan.Utility.Common
 
         public T End { get; private set; }
 
+        /// <summary>Whether the value lies from Start to End (both included).</summary>
+        public bool Contains(T value)
+        {
+            return Start.CompareTo(value) <= 0 && value.CompareTo(End) <= 0;
+        }
+
         /// <summary>Whether the two ranges share a value (with inclusive, touching ends count).</summary>
         public bool Overlaps(Range<T> other, bool inclusive)
         {
