@@ -16,6 +16,7 @@ namespace BrariVan.Business.HelpDesk.WorkOrders { internal static class Namespac
 namespace BrariVan.Business.ChangeManagement.Cis { internal static class NamespaceMarker { } }
 namespace BrariVan.Business.ChangeManagement.Issues { internal static class NamespaceMarker { } }
 namespace BrariVan.Business.ChangeManagement.Inventories { internal static class NamespaceMarker { } }
+namespace BrariVan.Business.Administration.Security { internal static class NamespaceMarker { } }
 namespace BrariVan.Business.Administration.Events { internal static class NamespaceMarker { } }
 namespace BrariVan.Business.Administration.Workgroups { internal static class NamespaceMarker { } }
 namespace BrariVan.Business.Administration.WorkgroupMembers { internal static class NamespaceMarker { } }
