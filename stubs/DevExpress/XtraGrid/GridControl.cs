@@ -18,7 +18,6 @@ namespace DevExpress.XtraGrid
     {
         private readonly DataGridView _table;
         private object _dataSource;
-        private string _dataMember = string.Empty;
         private BaseView _mainView;
         private BaseView _focusedView;
         private int _initDepth;
@@ -40,6 +39,7 @@ namespace DevExpress.XtraGrid
             _table.CellClick += (sender, e) => OnClick(EventArgs.Empty);
             _table.KeyDown += (sender, e) => OnKeyDown(e);
             _table.MouseDown += (sender, e) => OnMouseDown(e);
+            _table.ColumnHeaderMouseClick += OnTableHeaderClick;
             Controls.Add(_table);
             MainView = new GridView();
         }
@@ -54,21 +54,6 @@ namespace DevExpress.XtraGrid
             set
             {
                 _dataSource = value;
-                if (_mainView != null)
-                {
-                    _mainView.OnDataSourceChanged();
-                }
-                ShowMainView();
-            }
-        }
-
-        /// <summary>The table of a DataSet data source to show.</summary>
-        public string DataMember
-        {
-            get { return _dataMember; }
-            set
-            {
-                _dataMember = value ?? string.Empty;
                 if (_mainView != null)
                 {
                     _mainView.OnDataSourceChanged();
@@ -131,12 +116,6 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>The main view, when it is a column view.</summary>
-        public ColumnView DefaultView
-        {
-            get { return _mainView as ColumnView; }
-        }
-
         protected override void OnContextMenuStripChanged(EventArgs e)
         {
             base.OnContextMenuStripChanged(e);
@@ -154,17 +133,6 @@ namespace DevExpress.XtraGrid
             {
                 ShowMainView();
             }
-        }
-
-        /// <summary>Shows the main view's current rows again.</summary>
-        public void RefreshDataSource()
-        {
-            ColumnView view = _mainView as ColumnView;
-            if (view != null)
-            {
-                view.RefreshData();
-            }
-            ShowMainView();
         }
 
         internal void OnViewSelectionChanged(ColumnView view, CollectionChangeAction action, int rowHandle)
@@ -275,6 +243,38 @@ namespace DevExpress.XtraGrid
             finally
             {
                 _syncDepth--;
+            }
+        }
+
+        /// <summary>
+        /// A left click on a header sorts by that column (again: the other way); a right click
+        /// groups by it, or ungroups when it already groups the rows.
+        /// </summary>
+        private void OnTableHeaderClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            ColumnView view = _mainView as ColumnView;
+            if (view == null || e.ColumnIndex < 0)
+            {
+                return;
+            }
+            IList<GridColumn> columns = view.VisibleColumns;
+            if (e.ColumnIndex >= columns.Count)
+            {
+                return;
+            }
+            GridColumn column = columns[e.ColumnIndex];
+            if (e.Button == MouseButtons.Left && column.OptionsColumn.AllowSort != DevExpress.Utils.DefaultBoolean.False)
+            {
+                column.SortOrder = column.SortOrder == DevExpress.Data.ColumnSortOrder.Ascending ? DevExpress.Data.ColumnSortOrder.Descending : DevExpress.Data.ColumnSortOrder.Ascending;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                GridView gridView = view as GridView;
+                if (gridView == null || !gridView.OptionsCustomization.AllowGroup)
+                {
+                    return;
+                }
+                column.GroupIndex = column.GroupIndex >= 0 ? -1 : gridView.GroupedColumns.Count;
             }
         }
 

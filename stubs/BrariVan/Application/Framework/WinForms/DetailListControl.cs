@@ -53,6 +53,12 @@ namespace BrariVan.Application.Framework.WinForms
         {
             Add(fieldName);
         }
+
+        /// <summary>Adds a field with the caption of its column.</summary>
+        public void AddField(string fieldName, string caption)
+        {
+            Add(fieldName);
+        }
     }
 
     public class DetailListControl : BrariVanPanel
@@ -118,6 +124,9 @@ namespace BrariVan.Application.Framework.WinForms
         public bool AlwaysShowActionDropDown { get; set; }
 
         public bool ShowSortHeader { get; set; }
+
+        /// <summary>Whether a space separates the info fields from the summary.</summary>
+        public bool ShowInfoSpacer { get; set; }
 
         public bool ShowInfoFieldHeaders { get; set; }
 
