@@ -398,7 +398,7 @@ namespace DevExpress.XtraTreeList
             }
             ShowNodes();
             TreeNode shown;
-            if (_shown.TryGetValue(_focusedNode, out shown))
+            if (_shown.TryGetValue(_focusedNode, out shown) && _view.IsHandleCreated)
             {
                 _view.LabelEdit = true;
                 shown.BeginEdit();
