@@ -96,30 +96,6 @@ namespace DevExpress.Data.Helpers
             return current;
         }
 
-        /// <summary>Sets the value of a field of a row (DataRow column or writable property).</summary>
-        public static void SetFieldValue(object row, string fieldName, object value)
-        {
-            if (row == null || string.IsNullOrEmpty(fieldName))
-            {
-                return;
-            }
-            DataRowView rowView = row as DataRowView;
-            DataRow dataRow = rowView != null ? rowView.Row : row as DataRow;
-            if (dataRow != null)
-            {
-                if (dataRow.Table.Columns.Contains(fieldName))
-                {
-                    dataRow[fieldName] = value ?? DBNull.Value;
-                }
-                return;
-            }
-            PropertyDescriptor property = TypeDescriptor.GetProperties(row).Find(fieldName, true);
-            if (property != null && !property.IsReadOnly)
-            {
-                property.SetValue(row, value);
-            }
-        }
-
         /// <summary>The DataRow behind a row, if it is one.</summary>
         public static DataRow GetDataRow(object row)
         {
