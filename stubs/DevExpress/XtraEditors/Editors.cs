@@ -173,11 +173,6 @@ namespace DevExpress.XtraEditors
         {
             get { return base.Focused || (_inner != null && _inner.ContainsFocus); }
         }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-        }
     }
 
     /// <summary>A single-line text editor hosting a TextBox; EditValue is the text.</summary>
