@@ -57,7 +57,11 @@ namespace DevExpress.XtraTab
         public XtraTabPage SelectedTabPage
         {
             get { return SelectedTab as XtraTabPage; }
-            set { SelectedTab = value; }
+            set
+            {
+                SelectedTab = value;
+                RaiseIfChanged();
+            }
         }
 
         /// <summary>The index of the selected page, or -1.</summary>
@@ -69,6 +73,7 @@ namespace DevExpress.XtraTab
                 if (value >= 0 && value < TabPages.Count)
                 {
                     SelectedIndex = value;
+                    RaiseIfChanged();
                 }
             }
         }
@@ -126,7 +131,9 @@ namespace DevExpress.XtraTab
 
         private void RaiseIfChanged()
         {
-            XtraTabPage current = SelectedTabPage;
+            // The first page added becomes the selected one, even where the Windows Forms
+            // TabControl sets that index only later.
+            XtraTabPage current = SelectedTabPage ?? (TabPages.Count > 0 && SelectedIndex <= 0 ? TabPages[0] as XtraTabPage : null);
             if (current == _lastSelected)
             {
                 return;
