@@ -478,6 +478,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 IReadOnlyCapable capable = control as IReadOnlyCapable;
                 TextBoxBase textBox = control as TextBoxBase;
+                BrariVanPanel panel = control as BrariVanPanel;
                 if (capable != null)
                 {
                     capable.ReadOnly = ReadOnly;
@@ -486,7 +487,12 @@ namespace BrariVan.Application.Framework.WinForms
                 {
                     textBox.ReadOnly = ReadOnly;
                 }
-                else if (!(control is BrariVanPanel))
+                else if (panel != null)
+                {
+                    panel.ReadOnly = ReadOnly;
+                    SetControlsReadOnly(panel);
+                }
+                else
                 {
                     SetControlsReadOnly(control);
                 }
