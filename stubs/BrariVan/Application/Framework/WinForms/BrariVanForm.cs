@@ -51,12 +51,6 @@ namespace BrariVan.Application.Framework.WinForms
             _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
         }
 
-        public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : this(editableObject, editableObjectChangeType)
-        {
-            ParentDBSession = parentDBSession;
-        }
-
         /// <summary>A window over an object of its opener's unit of work.</summary>
         public BrariVanForm(object editableObject, DBSession parentDBSession)
             : this()
@@ -198,7 +192,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>Whether the hooks of <see cref="OnLoad"/> have run.</summary>
         [Browsable(false)]
-        public bool IsLoaded
+        internal bool IsLoaded
         {
             get { return _isLoaded; }
         }
@@ -764,14 +758,6 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : base(editableObject, editableObjectChangeType, parentDBSession)
-        {
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-            MinimizeBox = false;
-            MaximizeBox = false;
-        }
     }
 
     /// <summary>
