@@ -200,7 +200,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _createEntityCommand = value;
                 _addButton.Visible = value != null && !ReadOnly;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -260,7 +260,7 @@ namespace BrariVan.Application.Framework.WinForms
             if (_addButton != null)
             {
                 _addButton.Visible = !readOnly && _createEntityCommand != null;
-                LayoutControls();
+                RequestLayout();
             }
         }
 

@@ -52,7 +52,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _label.Text = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -69,7 +69,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _hasPaddingForErrorIcon = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -98,7 +98,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _labelPosition = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -110,7 +110,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _fixedLabelSize = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -249,7 +249,7 @@ namespace BrariVan.Application.Framework.WinForms
             control.DoubleClick += OnEditorDoubleClick;
             control.Validating += OnEditorValidating;
             control.Validated += OnEditorValidated;
-            LayoutControls();
+            RequestLayout();
         }
 
         /// <summary>Raises <see cref="ValueChanged"/>.</summary>
@@ -265,7 +265,25 @@ namespace BrariVan.Application.Framework.WinForms
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
+            RequestLayout();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             LayoutControls();
+        }
+
+        /// <summary>
+        /// Lays the control out once it has a handle; before that (while it and its subclasses are
+        /// still being built) there is nothing on screen to place.
+        /// </summary>
+        protected void RequestLayout()
+        {
+            if (IsHandleCreated)
+            {
+                LayoutControls();
+            }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -681,7 +699,7 @@ namespace BrariVan.Application.Framework.WinForms
             bool show = _isAddOnTheFlyButtonEnabled && comboBox.CreateEntityCommand != null && !ReadOnly
                 && EntityCommandRunner.IsAuthorized(comboBox.AddOnTheFlySecurableOperation);
             addOnTheFlyButton.Visible = show;
-            LayoutControls();
+            RequestLayout();
         }
 
         private void OnComboSelectedIndexChanged(object sender, EventArgs e)

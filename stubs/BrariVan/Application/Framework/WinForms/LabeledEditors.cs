@@ -136,7 +136,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _pictureBox.Image = value;
                 _pictureBox.Visible = value != null;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -312,7 +312,7 @@ namespace BrariVan.Application.Framework.WinForms
             }
             _addOnTheFlyButton.Visible = _isAddOnTheFlyButtonEnabled && _lookUpEdit.CreateEntityCommand != null && !ReadOnly
                 && EntityCommandRunner.IsAuthorized(_lookUpEdit.AddOnTheFlySecurableOperation);
-            LayoutControls();
+            RequestLayout();
         }
 
         private void OnLookUpEditValueChanged(object sender, EventArgs e)

@@ -43,7 +43,7 @@ namespace BrariVan.Application.Framework.WinForms.Common
             {
                 _isNavigationEnabled = value;
                 _button.Visible = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
