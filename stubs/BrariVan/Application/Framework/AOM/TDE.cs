@@ -291,7 +291,8 @@ namespace BrariVan.Application.Framework.AOM
             _editors.Remove(editor);
             if (ReferenceEquals(_activeEditor, editor))
             {
-                _activeEditor = _editors.Count > 0 ? _editors[_editors.Count - 1] : null;
+                // The window that gets the focus next makes itself the active one.
+                _activeEditor = null;
             }
         }
 

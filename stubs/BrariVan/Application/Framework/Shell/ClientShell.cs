@@ -74,6 +74,7 @@ namespace BrariVan.Application.Framework.Shell
             if (tools != null)
             {
                 tools.Add("Tools.AdministrationConsole", "Administration Console", (Image)null).Click += (sender, e) => OpenAdministrationConsole();
+                tools.Add("Tools.ConfigurationWizard", "Configuration Wizard", (Image)null).Click += (sender, e) => OpenConfigurationWizard();
             }
             MenuBarItem file = menuBar["File"];
             if (file != null)
@@ -156,6 +157,24 @@ namespace BrariVan.Application.Framework.Shell
             var command = (DisplayAdministrationConsole)AdministrationAddIn.Instance.AdministrationModule.Commands["DisplayAdministrationConsole"];
             command.Execute(this);
             return command.LastError == null ? AdministrationConsoleShell.Open() : null;
+        }
+
+        /// <summary>
+        /// Opens the configuration wizard: the panels that the add-ins add when it loads, one after the other.
+        /// </summary>
+        public ConfigurationWizard OpenConfigurationWizard()
+        {
+            AdministrationAddIn.Instance.RaiseConfigurationWizardLoad();
+            var wizard = new ConfigurationWizard(AdministrationAddIn.Instance.ConfigurationWizardPanels);
+            wizard.Show(this);
+            return wizard;
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            TDE.ActiveApplicationConsole = this;
+            TDE.SetActiveEditor(null);
         }
 
         private void AddModules()
@@ -263,6 +282,84 @@ namespace BrariVan.Application.Framework.Shell
                 _explorers.Clear();
             }
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// Shows the configuration wizard's panels one at a time; Next saves the panel shown and moves on.
+    /// </summary>
+    public class ConfigurationWizard : Form
+    {
+        private readonly IList<IConfigurationPanel> _panels;
+        private readonly Panel _host = new Panel();
+        private readonly Button _nextButton = new Button();
+        private int _index = -1;
+
+        public ConfigurationWizard(IList<IConfigurationPanel> panels)
+        {
+            _panels = panels ?? new List<IConfigurationPanel>();
+            Text = "Configuration Wizard";
+            Size = new Size(700, 500);
+            StartPosition = FormStartPosition.CenterParent;
+            _host.Dock = DockStyle.Fill;
+            _nextButton.Text = "Next";
+            _nextButton.Name = "nextButton";
+            _nextButton.Click += (sender, e) => Next();
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
+            buttons.Controls.Add(_nextButton);
+            Controls.Add(_host);
+            Controls.Add(buttons);
+            Next();
+        }
+
+        /// <summary>
+        /// The panel shown now, or null when the wizard is through.
+        /// </summary>
+        public IConfigurationPanel CurrentPanel
+        {
+            get { return _index >= 0 && _index < _panels.Count ? _panels[_index] : null; }
+        }
+
+        /// <summary>
+        /// Saves the panel shown and shows the next one; closes the wizard after the last.
+        /// </summary>
+        public void Next()
+        {
+            IConfigurationPanel current = CurrentPanel;
+            if (current != null)
+            {
+                current.Save();
+            }
+            _index++;
+            _host.Controls.Clear();
+            IConfigurationPanel next = CurrentPanel;
+            if (next == null)
+            {
+                if (_index > 0 || _panels.Count == 0)
+                {
+                    BeginInvokeClose();
+                }
+                return;
+            }
+            var control = next as Control;
+            if (control != null)
+            {
+                control.Dock = DockStyle.Fill;
+                _host.Controls.Add(control);
+            }
+            _nextButton.Text = _index == _panels.Count - 1 ? "Finish" : "Next";
+        }
+
+        private void BeginInvokeClose()
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new MethodInvoker(Close));
+            }
+            else
+            {
+                Load += (sender, e) => BeginInvoke(new MethodInvoker(Close));
+            }
         }
     }
 }
