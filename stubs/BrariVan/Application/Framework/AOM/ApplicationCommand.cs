@@ -129,7 +129,7 @@ namespace BrariVan.Application.Framework.AOM
         /// <summary>
         /// The command's name: its CommandHandler attribute, else its type name.
         /// </summary>
-        public string Name
+        public virtual string Name
         {
             get
             {
@@ -394,6 +394,47 @@ namespace BrariVan.Application.Framework.AOM
         public bool Contains(string name)
         {
             return this[name] != null;
+        }
+    }
+
+    /// <summary>
+    /// A command that only has a name and a state: windows bind items to it so that the items follow one
+    /// enabled and visible state; the items' own handlers do the work.
+    /// </summary>
+    public class BasicCommand : ApplicationCommand
+    {
+        private readonly string _name;
+
+        public BasicCommand(string name)
+            : this(name, null)
+        {
+        }
+
+        public BasicCommand(string name, ApplicationModule module)
+            : base(module)
+        {
+            _name = name;
+        }
+
+        public override string Name
+        {
+            get { return _name; }
+        }
+
+        protected override ErrorCode ErrorCode
+        {
+            get { return CommandErrorCode.ExecutionFailed; }
+        }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+        }
+
+        public override object Clone()
+        {
+            var command = new BasicCommand(_name, Module);
+            CloneProperties(command);
+            return command;
         }
     }
 
