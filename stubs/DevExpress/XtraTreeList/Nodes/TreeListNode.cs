@@ -57,7 +57,7 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>The sibling after this node, or null.</summary>
-        public TreeListNode NextNode
+        internal TreeListNode NextNode
         {
             get
             {
@@ -94,6 +94,10 @@ namespace DevExpress.XtraTreeList.Nodes
                 }
                 _expanded = value;
                 Changed();
+                if (!value)
+                {
+                    TreeList.OnNodeCollapsed(this);
+                }
                 TreeList.RaiseAfterExpandOrCollapse(this, value);
             }
         }
@@ -146,16 +150,6 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             object value = TreeList.RaiseGetNodeDisplayValue(this, columnIndex, GetValue(columnIndex));
             return value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
-        }
-
-        public string GetDisplayText(TreeListColumn column)
-        {
-            return GetDisplayText(column == null ? -1 : column.AbsoluteIndex);
-        }
-
-        public string GetDisplayText(string fieldName)
-        {
-            return GetDisplayText(ResolveIndex(fieldName));
         }
 
         internal TreeListNodes OwnerNodes
@@ -225,11 +219,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode FirstNode
         {
             get { return _nodes.Count > 0 ? _nodes[0] : null; }
-        }
-
-        public TreeListNode LastNode
-        {
-            get { return _nodes.Count > 0 ? _nodes[_nodes.Count - 1] : null; }
         }
 
         public int IndexOf(TreeListNode node)
