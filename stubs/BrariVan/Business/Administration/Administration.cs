@@ -85,10 +85,21 @@ namespace BrariVan.Business.Administration
             return Records.Info<UserInfo>(Records.Get<User>(dbSession, AdministrationKinds.User, userId));
         }
 
+        /// <summary>The one user with that full name; ObjectNotFoundException when there is none, MultipleObjectsFoundException when there are several.</summary>
         public User GetUserByFullName(DBSession dbSession, string fullName)
         {
-            return Records.All<User>(dbSession, AdministrationKinds.User)
-                .FirstOrDefault(u => string.Equals(Records.GetString(u, "FullName"), fullName, StringComparison.OrdinalIgnoreCase));
+            List<User> users = Records.All<User>(dbSession, AdministrationKinds.User)
+                .Where(u => string.Equals(u.FullName, fullName, StringComparison.OrdinalIgnoreCase)).ToList();
+            if (users.Count == 0)
+            {
+                throw new ObjectNotFoundException("No user is named " + fullName + ".");
+            }
+            if (users.Count > 1)
+            {
+                throw new MultipleObjectsFoundException(users.Count + " users are named " + fullName + ".");
+            }
+            dbSession.Track(AdministrationKinds.User, users[0]);
+            return users[0];
         }
 
         public User Convert(DBSession dbSession, UserInfo info)

@@ -749,7 +749,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 DeleteWorkOrderType(dbSession, child);
             }
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderType, workOrderType.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderType, workOrderType.Id);
         }
 
         public WorkOrderType Convert(DBSession dbSession, WorkOrderTypeInfo info)
@@ -791,7 +791,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteIssueDescriptionWorkOrderNoteCategory(DBSession dbSession, IssueDescriptionWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public IssueDescriptionWorkOrderNoteCategory Convert(DBSession dbSession, IssueDescriptionWorkOrderNoteCategoryInfo info)
@@ -816,7 +816,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteResolutionWorkOrderNoteCategory(DBSession dbSession, ResolutionWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public ResolutionWorkOrderNoteCategory Convert(DBSession dbSession, ResolutionWorkOrderNoteCategoryInfo info)
@@ -841,7 +841,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteTechnicianWorkOrderNoteCategory(DBSession dbSession, TechnicianWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public TechnicianWorkOrderNoteCategory Convert(DBSession dbSession, TechnicianWorkOrderNoteCategoryInfo info)
@@ -903,7 +903,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteEmailRequestPolicy(DBSession dbSession, EmailRequestPolicy policy)
         {
-            Records.Delete(dbSession, HelpDeskKinds.EmailRequestPolicy, policy.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.EmailRequestPolicy, policy.Id);
         }
 
         /// <summary>Whether another policy of the same kind has the same name.</summary>
@@ -939,7 +939,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteEmailMonitorAddress(DBSession dbSession, EmailMonitorAddress address)
         {
-            Records.Delete(dbSession, HelpDeskKinds.EmailMonitorAddress, address.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.EmailMonitorAddress, address.Id);
         }
 
         public EmailMonitorAddress Convert(DBSession dbSession, EmailMonitorAddressInfo info)
@@ -1075,7 +1075,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteSolution(DBSession dbSession, Solution solution)
         {
-            Records.Delete(dbSession, HelpDeskKinds.Solution, solution.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.Solution, solution.Id);
         }
 
         public bool LockSolution(DBSession dbSession, Solution solution)
@@ -1088,11 +1088,17 @@ namespace BrariVan.Business.HelpDesk
             Records.Unlock(dbSession, HelpDeskKinds.Solution, solution);
         }
 
+        /// <summary>Sets the solution's state; refused (EntityLockError: kind, id, holder) while someone else holds the solution.</summary>
         public void SetSolutionState(DBSession dbSession, int solutionId, SolutionStateType state)
         {
             Solution solution = Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId);
             if (solution != null)
             {
+                string holder = Records.Store(dbSession).LockHolder(HelpDeskKinds.Solution, solutionId);
+                if (!IsFree(dbSession, HelpDeskKinds.Solution, solutionId, Records.Holder(dbSession)))
+                {
+                    throw new HelpDeskException(DataAccessErrorCode.EntityLockError, HelpDeskKinds.Solution, solutionId, holder);
+                }
                 Records.SetValue(solution, "State", state);
                 Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
             }
@@ -1108,7 +1114,10 @@ namespace BrariVan.Business.HelpDesk
             }
             IdCollection topicIds;
             IdCollection solutionIds;
-            EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds);
+            if (!EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds))
+            {
+                return false;
+            }
             foreach (int id in solutionIds)
             {
                 SetSolutionState(dbSession, id, state);
@@ -1290,6 +1299,16 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.ShowLock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
             }
+        }
+
+        /// <summary>Deletes the record unless someone else holds it (then a ProviderException says who).</summary>
+        private static void DeleteUnlessHeld(DBSession dbSession, string kind, int id)
+        {
+            if (!IsFree(dbSession, kind, id, Records.Holder(dbSession)))
+            {
+                throw new ProviderException(string.Format("The {0} {1} is locked by {2}.", kind, id, Records.Store(dbSession).LockHolder(kind, id)));
+            }
+            Records.Delete(dbSession, kind, id);
         }
 
         private static bool IsFree(DBSession dbSession, string kind, int id, string holder)
