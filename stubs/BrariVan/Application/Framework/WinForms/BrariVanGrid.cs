@@ -878,6 +878,37 @@ namespace BrariVan.Application.Framework.WinForms
 
         private void EnsureColumnsForTable(DataTable table)
         {
+            List<string> names = new List<string>();
+            foreach (DataColumn dataColumn in table.Columns)
+            {
+                names.Add(dataColumn.ColumnName);
+            }
+            EnsureColumns(names);
+        }
+
+        private void EnsureColumnsForObjects()
+        {
+            List<string> names = new List<string>();
+            foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(_objectList))
+            {
+                names.Add(property.Name);
+            }
+            foreach (FieldObject field in ActiveViewDefinition.DefaultFields)
+            {
+                if (!string.IsNullOrEmpty(field.FieldName) && !names.Contains(field.FieldName))
+                {
+                    names.Add(field.FieldName);
+                }
+            }
+            EnsureColumns(names);
+        }
+
+        /// <summary>
+        /// Makes a column per field: the view definition's default fields are shown (in their order)
+        /// when it names any, else every field that is not hidden (nor a hidden key).
+        /// </summary>
+        private void EnsureColumns(IList<string> fieldNames)
+        {
             ViewDefinition definition = ActiveViewDefinition;
             HashSet<string> hidden = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (FieldObject field in definition.HiddenFields)
@@ -891,26 +922,27 @@ namespace BrariVan.Application.Framework.WinForms
                     hidden.Add(field.FieldName ?? string.Empty);
                 }
             }
-            foreach (DataColumn dataColumn in table.Columns)
-            {
-                GridColumn column = _view.Columns[dataColumn.ColumnName];
-                if (column == null)
-                {
-                    column = new BrariVanGridColumn { FieldName = dataColumn.ColumnName, Caption = dataColumn.ColumnName };
-                    _view.Columns.Add(column);
-                }
-                column.Visible = !hidden.Contains(dataColumn.ColumnName);
-            }
-        }
-
-        private void EnsureColumnsForObjects()
-        {
-            ViewDefinition definition = ActiveViewDefinition;
+            List<string> defaults = new List<string>();
             foreach (FieldObject field in definition.DefaultFields)
             {
-                if (!string.IsNullOrEmpty(field.FieldName) && _view.Columns[field.FieldName] == null)
+                if (!string.IsNullOrEmpty(field.FieldName))
                 {
-                    _view.Columns.Add(new BrariVanGridColumn { FieldName = field.FieldName, Caption = field.FieldName, Visible = true });
+                    defaults.Add(field.FieldName);
+                }
+            }
+            foreach (string name in fieldNames)
+            {
+                GridColumn column = _view.Columns[name];
+                if (column == null)
+                {
+                    column = new BrariVanGridColumn { FieldName = name, Caption = name };
+                    _view.Columns.Add(column);
+                }
+                int defaultIndex = defaults.FindIndex(d => string.Equals(d, name, StringComparison.OrdinalIgnoreCase));
+                column.Visible = defaults.Count > 0 ? defaultIndex >= 0 && !hidden.Contains(name) : !hidden.Contains(name);
+                if (defaults.Count > 0 && defaultIndex >= 0)
+                {
+                    column.VisibleIndex = defaultIndex;
                 }
             }
         }
