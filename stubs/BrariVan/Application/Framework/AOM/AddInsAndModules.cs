@@ -73,6 +73,7 @@ namespace BrariVan.Application.Framework.AOM
                 return;
             }
             _loaded = true;
+            _modules.Clear();
             LoadModules();
             InitializeCore();
         }
