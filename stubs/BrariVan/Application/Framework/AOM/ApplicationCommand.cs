@@ -279,7 +279,7 @@ namespace BrariVan.Application.Framework.AOM
             {
                 LastError = ex;
                 args.Cancel = true;
-                TDE.ShowErrorDialog(ex, ErrorCode ?? CommandErrorCode.ExecutionFailed, Name);
+                TDE.ShowErrorDialog(ex, ErrorCode ?? CommandErrorCode.ExecutionFailed, ex.Message);
                 return;
             }
             EventHandler<CommandExecutionEventArgs> executed = Executed;
