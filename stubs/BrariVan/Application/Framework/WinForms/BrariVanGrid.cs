@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
+using BrariVan.Application.Framework.WinForms.Common;
 using BrariVan.Core.BOM;
 using BrariVan.Core.Credential;
 using BrariVan.Core.DataAccess;
@@ -240,34 +241,6 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>What a grid's preview pane renders: a source object, or HTML.</summary>
-    public class ReportRendererBase
-    {
-        private object _source;
-
-        public event EventHandler Rendered;
-
-        /// <summary>The object whose report is shown.</summary>
-        public object Source
-        {
-            get { return _source; }
-            set
-            {
-                _source = value;
-                OnRendered();
-            }
-        }
-
-        protected void OnRendered()
-        {
-            EventHandler handler = Rendered;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
-    }
-
     /// <summary>Renders HTML (or a page by address) in a grid's preview pane.</summary>
     public class HtmlRenderer
     {
@@ -341,28 +314,49 @@ namespace BrariVan.Application.Framework.WinForms
         public GridViewInfo View;
     }
 
-    /// <summary>
-    /// Where grids get their rows: the server stand-in sets <see cref="RowProvider"/> (a table whose
-    /// rows are BrariVanDataRows) and <see cref="ViewProvider"/> (the named views of a table).
-    /// Without them a grid shows its fields with no rows.
-    /// </summary>
+    /// <summary>Where grids get their rows: the server's views (GridViewData), as BrariVanDataRows.</summary>
     internal static class GridDataSource
     {
-        internal static Func<GridDataRequest, DataTable> RowProvider;
-
-        internal static Func<string, IList<GridViewInfo>> ViewProvider;
-
         internal static DataTable GetRows(GridDataRequest request)
         {
-            Func<GridDataRequest, DataTable> provider = RowProvider;
-            DataTable table = provider != null ? provider(request) : null;
-            return table ?? CreateTable(request.ViewDefinition);
-        }
-
-        internal static IList<GridViewInfo> GetViews(string tableName)
-        {
-            Func<string, IList<GridViewInfo>> provider = ViewProvider;
-            return (provider != null ? provider(tableName) : null) ?? new List<GridViewInfo>();
+            ViewDefinition definition = request.ViewDefinition;
+            string viewName = request.View == null ? null : "System" + request.View.Caption;
+            DataTable found = definition == null || string.IsNullOrEmpty(definition.TableName)
+                ? null
+                : GridViewData.GetRows(definition.TableName, viewName);
+            DataTable table = CreateTable(definition);
+            if (found == null)
+            {
+                return table;
+            }
+            foreach (DataColumn column in found.Columns)
+            {
+                if (table.Columns.Contains(column.ColumnName))
+                {
+                    table.Columns[column.ColumnName].DataType = column.DataType;
+                }
+                else
+                {
+                    table.Columns.Add(column.ColumnName, column.DataType);
+                }
+            }
+            foreach (DataRow row in found.Rows)
+            {
+                DataRow copy = table.NewRow();
+                foreach (DataColumn column in found.Columns)
+                {
+                    copy[column.ColumnName] = row[column];
+                }
+                table.Rows.Add(copy);
+            }
+            if (definition.MaxRows > 0)
+            {
+                while (table.Rows.Count > definition.MaxRows)
+                {
+                    table.Rows.RemoveAt(table.Rows.Count - 1);
+                }
+            }
+            return table;
         }
 
         /// <summary>An empty table with the view definition's fields, whose rows are BrariVanDataRows.</summary>
@@ -409,7 +403,7 @@ namespace BrariVan.Application.Framework.WinForms
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
         private readonly GridViewBar _viewBar;
-        private readonly ReportRendererBase _renderer = new ReportRendererBase();
+        private readonly ReportRenderer _renderer = new ReportRenderer();
         private readonly HtmlRenderer _htmlRenderer = new HtmlRenderer();
         private ViewDefinition _ownViewDefinition;
         private Credentials _credentials;
@@ -490,7 +484,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [Browsable(false)]
-        public ReportRendererBase Renderer
+        public ReportRenderer Renderer
         {
             get { return _renderer; }
         }
@@ -629,7 +623,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _credentials = credentials;
             _objectList = null;
-            List<GridViewInfo> views = new List<GridViewInfo>(GridDataSource.GetViews(ActiveViewDefinition.TableName));
+            List<GridViewInfo> views = new List<GridViewInfo>();
             if (!string.IsNullOrEmpty(StartUpViewName) && !views.Exists(v => "System" + v.Caption == StartUpViewName))
             {
                 string caption = StartUpViewName.StartsWith("System", StringComparison.Ordinal) ? StartUpViewName.Substring(6) : StartUpViewName;
