@@ -12,7 +12,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     /// </summary>
     /// <LastReviewedDate>05/03/2012</LastReviewedDate>
     /// <keywords>lifecyclepolicy,AOM</keywords>
-    [CommandHandler(CommandName.OpenLifecyclePolicy)]
+    [CommandHandler(HelpDeskAddInCommandName.OpenLifecyclePolicy)]
     public sealed class OpenLifecyclePolicyCommand : ComboBoxOpenEntityCommand<int, WorkOrderLifecyclePolicy>
     {
         #region Properties

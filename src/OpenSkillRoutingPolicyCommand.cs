@@ -12,7 +12,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     /// </summary>
     /// <LastReviewedDate>05/03/2012</LastReviewedDate>
     /// <keywords>routingpolicy, AOM</keywords>
-    [CommandHandler(CommandName.OpenSkillRoutingPolicy)]
+    [CommandHandler(HelpDeskAddInCommandName.OpenSkillRoutingPolicy)]
     public sealed class OpenSkillRoutingPolicyCommand : ComboBoxOpenEntityCommand<int, SkillRoutingPolicy>
     {
         #region Properties

@@ -14,7 +14,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     ///<summary>This command promotes an assignment into a new incident.</summary>
     ///<LastReviewedDate>05/03/2012</LastReviewedDate>
     ///<keywords>assignments,AOM</keywords>
-    [CommandHandler(CommandName.PromoteAssignment)]
+    [CommandHandler(HelpDeskAddInCommandName.PromoteAssignment)]
     public sealed class PromoteAssignmentCommand : WorkOrderCommand
     {
         #region Constants

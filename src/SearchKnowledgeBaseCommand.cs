@@ -14,7 +14,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     ///</summary>
     /// <LastReviewedDate>05/03/2012</LastReviewedDate>
     /// <keywords>search,AOM</keywords>
-    [CommandHandler( CommandName.SearchKnowledgeBase )]
+    [CommandHandler( HelpDeskAddInCommandName.SearchKnowledgeBase )]
     public sealed class SearchKnowledgeBaseCommand : SearchCommand
     {
         protected override ErrorCode ErrorCode

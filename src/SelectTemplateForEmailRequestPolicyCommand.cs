@@ -13,7 +13,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     ///</summary>
     /// <LastReviewedDate>05/03/2012</LastReviewedDate>
     /// <keywords>emailrequestpolicy,AOM</keywords>
-    [CommandHandler( CommandName.SelectTemplateForEmailRequestPolicy )]
+    [CommandHandler( HelpDeskAddInCommandName.SelectTemplateForEmailRequestPolicy )]
     public sealed class SelectTemplateForEmailRequestPolicyCommand : WorkOrderCommand
     {
         #region Properties

@@ -12,7 +12,6 @@ using BrariVan.Core.DataAccess;
 using BrariVan.Core.Security;
 using BrariVan.Utility.Common.Logging;
 using BrariVan.Framework.ErrorHandling;
-using BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Controls;
 using BrariVan.Utility.Common;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk

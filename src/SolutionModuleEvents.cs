@@ -7,7 +7,6 @@ using BrariVan.Core.Credential;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.Security;
 using BrariVan.Framework.ErrorHandling;
-using BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Menus;
 using BrariVan.Business.Administration.Events;
 using BrariVan.Application.TechnicianClient.AddIn.Administration.Menus;
 using BrariVan.Business.HelpDesk;

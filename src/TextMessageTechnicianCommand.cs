@@ -10,7 +10,6 @@ using BrariVan.Core.BOM;
 using BrariVan.Utility.Common.Logging;
 using BrariVan.Application.Framework.WinForms.Controls;
 using BrariVan.Application.Framework.AOM;
-using BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Forms;
 using BrariVan.Utility.Common;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Framework.ErrorHandling.Exceptions;

@@ -8,7 +8,6 @@ using BrariVan.Application.Framework.WinForms.Grid;
 using BrariVan.Core.BOM;
 using BrariVan.Application.Framework.WinForms.Controls;
 using BrariVan.Application.Framework.AOM;
-using BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Forms;
 using BrariVan.Utility.Common;
 using BrariVan.Framework.ErrorHandling;
 using BrariVan.Framework.ErrorHandling.Exceptions;
