@@ -82,7 +82,7 @@ namespace BrariVan.Business
                 row["WorkOrderStatusName"] = Text(status == null ? null : status.Name);
                 row["WorkOrderStatusId"] = status == null ? (object)DBNull.Value : status.Id;
                 row["WorkOrderSystemStatusId"] = status == null ? (object)DBNull.Value : (int)status.SystemStatus;
-                row["WorkOrderTypeId"] = type == null ? (object)DBNull.Value : DataStore.IdOf(type);
+                row["WorkOrderTypeId"] = (int)(assignment != null ? WorkOrderTypeId.Assignment : WorkOrderTypeId.Incident);
                 row["WorkOrderTypeName"] = Text(Records.GetString(type, "Name"));
                 row["PolicyComponentId"] = Records.GetInt(workOrder, "PolicyId");
                 row["AssetTypeId"] = DBNull.Value;
@@ -200,44 +200,153 @@ namespace BrariVan.Business
         }
     }
 
-    /// <summary>The base data views: one row per stored record with its id and its plain values.</summary>
+    /// <summary>
+    /// The base data views of the administration console: one row per stored record, with the key column the
+    /// console names and the record's plain values.
+    /// </summary>
     internal static class BaseDataViews
     {
-        private static readonly Dictionary<string, string> KindByTable = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
-        {
-            { "PRIORITY", Administration.AdministrationKinds.Priority },
-            { "SLADEF", HelpDeskKinds.ServiceLevelAgreement },
-            { "EmailMonitorAddress", HelpDeskKinds.EmailMonitorAddress },
-            { "WorkOrderStatus", HelpDeskKinds.WorkOrderStatus },
-            { "TaskNoteCategory", HelpDeskKinds.WorkOrderNoteCategory },
-            { "Solutions", HelpDeskKinds.Solution },
-            { "vWorkOrderSchedules", HelpDeskKinds.WorkOrderSchedule },
-            { "ServiceLevelAgreementPolicies", HelpDeskKinds.LifecyclePolicy },
-            { "PolicyComponent", ChangeManagementKinds.Policy }
-        };
-
         public static DataTable ViewRows(string tableName)
         {
+            string name = tableName ?? string.Empty;
+            switch (name.ToUpperInvariant())
+            {
+                case "PRIORITY":
+                    return Rows(name, "Priority_Id", DataStore.Current.All(Administration.AdministrationKinds.Priority), null);
+                case "WORKORDERSTATUS":
+                    return Rows(name, "WorkOrderStatusId", DataStore.Current.All(HelpDeskKinds.WorkOrderStatus), null);
+                case "EMAILMONITORADDRESS":
+                    return Rows(name, "EmailMonitorAddressId", DataStore.Current.All(HelpDeskKinds.EmailMonitorAddress), null);
+                case "SLADEF":
+                    return Rows(name, "SLAKEY", DataStore.Current.All(HelpDeskKinds.ServiceLevelAgreement), (record, row) => row["SLAID"] = DataStore.IdOf(record), "SLAID");
+                case "TASKNOTECATEGORY":
+                    return Rows(name, "TaskNoteCategoryId", DataStore.Current.All(HelpDeskKinds.WorkOrderNoteCategory), (record, row) =>
+                    {
+                        row["TaskNoteTypeId"] = record is IssueDescriptionWorkOrderNoteCategory ? 0 : record is ResolutionWorkOrderNoteCategory ? 1 : 2;
+                        row["TaskNoteCategoryDescr"] = Records.GetString(record, "Name") ?? string.Empty;
+                        row["TaskNoteCategoryDescr_SRKey"] = Records.GetString(record, "Name") ?? string.Empty;
+                    }, "TaskNoteTypeId", "TaskNoteCategoryDescr", "TaskNoteCategoryDescr_SRKey");
+                case "POLICYCOMPONENT":
+                    List<object> policies = new List<object>();
+                    policies.AddRange(DataStore.Current.All(HelpDeskKinds.LifecyclePolicy));
+                    policies.AddRange(DataStore.Current.All(HelpDeskKinds.SkillRoutingPolicy));
+                    policies.AddRange(DataStore.Current.All(HelpDeskKinds.EmailRequestPolicy));
+                    policies.AddRange(DataStore.Current.All(ChangeManagementKinds.Policy));
+                    return Rows(name, null, policies, (record, row) =>
+                    {
+                        row["PolicyComponentId"] = PolicyComponentId(record);
+                        row["PolicyComponentTypeId"] = PolicyComponentTypeId(record);
+                        row["ParentPolicyComponentId"] = DBNull.Value;
+                        row["SLAKEY"] = DBNull.Value;
+                        row["IsDeleted"] = 0;
+                        row["Context"] = DBNull.Value;
+                    }, "PolicyComponentId", "PolicyComponentTypeId", "ParentPolicyComponentId", "SLAKEY", "IsDeleted", "Context");
+                case "VWORKORDERTEMPLATE":
+                    return TemplateRows();
+                case "VWORKORDERSCHEDULES":
+                    return Rows(name, "ID", DataStore.Current.All(HelpDeskKinds.WorkOrderSchedule), null);
+                case "SOLUTIONS":
+                    return Rows(name, "ID", DataStore.Current.All(HelpDeskKinds.Solution), null);
+            }
+            for (int number = 1; number <= 8; number++)
+            {
+                if (string.Equals(name, "USERLOOKUP" + number, StringComparison.OrdinalIgnoreCase)
+                    || string.Equals(name, "TASKLOOKUP" + number, StringComparison.OrdinalIgnoreCase))
+                {
+                    return Rows(name, "ID", DataStore.Current.All(Administration.AdministrationKinds.UserLookup(number)), null);
+                }
+            }
+            return Rows(name, "ID", new List<object>(), null);
+        }
+
+        /// <summary>Policies of every kind share the PolicyComponent view; the kind's number tells them apart (3 lifecycle, 4 skill routing, 5 email request, 6 change management).</summary>
+        private static int PolicyComponentTypeId(object policy)
+        {
+            if (policy is WorkOrderLifecyclePolicy)
+            {
+                return 3;
+            }
+            if (policy is SkillRoutingPolicy)
+            {
+                return 4;
+            }
+            if (policy is EmailRequestPolicy)
+            {
+                return 5;
+            }
+            return 6;
+        }
+
+        private static int PolicyComponentId(object policy)
+        {
+            return DataStore.IdOf(policy);
+        }
+
+        private static DataTable TemplateRows()
+        {
+            DataTable table = new DataTable("vWorkOrderTemplate");
+            table.Columns.Add("WOID", typeof(int));
+            table.Columns.Add("WorkOrderTemplateName", typeof(string));
+            table.Columns.Add("TYPE", typeof(string));
+            table.Columns.Add("WOTYPE2", typeof(string));
+            table.Columns.Add("WOTYPE3", typeof(string));
+            table.Columns.Add("PRIORITY", typeof(string));
+            table.Columns.Add("TASK", typeof(string));
+            table.Columns.Add("PARENTWOID", typeof(int));
+            table.Columns.Add("AssignmentNumber", typeof(int));
+            table.Columns.Add("WorkOrderStatusId", typeof(int));
+            table.Columns.Add("COMPFLAG", typeof(bool));
+            table.Columns.Add("SessionId", typeof(string));
+            table.Columns.Add("AssignmentCount", typeof(int));
+            table.Columns.Add("WorkOrderTypeId", typeof(int));
+            table.Columns.Add("HasAssignments", typeof(bool));
+            List<WorkOrderTemplate> templates = DataStore.Current.All(HelpDeskKinds.WorkOrder).OfType<WorkOrderTemplate>().ToList();
+            foreach (WorkOrderTemplate template in templates)
+            {
+                AssignmentTemplate assignment = template as AssignmentTemplate;
+                int children = templates.OfType<AssignmentTemplate>().Count(a => a.ParentIncidentId == template.Id);
+                DataRow row = table.NewRow();
+                row["WOID"] = template.Id;
+                row["WorkOrderTemplateName"] = HelpDeskViews.Text(template.TemplateName);
+                row["TYPE"] = HelpDeskViews.Text(template.Type == null ? null : template.Type.Name);
+                row["WOTYPE2"] = HelpDeskViews.Text(template.SubType == null ? null : template.SubType.Name);
+                row["WOTYPE3"] = HelpDeskViews.Text(template.Category == null ? null : template.Category.Name);
+                row["PRIORITY"] = HelpDeskViews.Text(template.Priority == null ? null : template.Priority.Name);
+                row["TASK"] = HelpDeskViews.Text(template.Summary);
+                row["PARENTWOID"] = assignment != null ? (object)assignment.ParentIncidentId : DBNull.Value;
+                row["AssignmentNumber"] = DBNull.Value;
+                row["WorkOrderStatusId"] = template.Status == null ? (object)DBNull.Value : template.Status.Id;
+                row["COMPFLAG"] = template.IsClosed;
+                row["SessionId"] = DBNull.Value;
+                row["AssignmentCount"] = children;
+                row["WorkOrderTypeId"] = (int)(assignment != null ? WorkOrderTypeId.Assignment : WorkOrderTypeId.Incident);
+                row["HasAssignments"] = children > 0;
+                table.Rows.Add(row);
+            }
+            return table;
+        }
+
+        /// <summary>One row per record: the key column (when named) holds its id, then every plain value it has.</summary>
+        private static DataTable Rows(string tableName, string keyColumn, IEnumerable<object> records, Action<object, DataRow> fill, params string[] filledColumns)
+        {
             DataTable table = new DataTable(tableName);
-            table.Columns.Add("ID", typeof(int));
-            string kind;
-            List<object> records;
-            if (string.Equals(tableName, "vWorkOrderTemplate", StringComparison.OrdinalIgnoreCase))
+            if (keyColumn != null)
             {
-                records = Records.All<WorkOrder>(null, HelpDeskKinds.WorkOrder).Where(w => w is IncidentTemplate || w is AssignmentTemplate).Cast<object>().ToList();
+                table.Columns.Add(keyColumn, typeof(int));
             }
-            else if (KindByTable.TryGetValue(tableName ?? string.Empty, out kind))
+            foreach (string column in filledColumns)
             {
-                records = DataStore.Current.All(kind);
+                table.Columns.Add(column, typeof(object));
             }
-            else
-            {
-                records = new List<object>();
-            }
-            foreach (object record in records)
+            List<object> list = records.ToList();
+            List<DataRow> rows = new List<DataRow>();
+            foreach (object record in list)
             {
                 DataRow row = table.NewRow();
-                row["ID"] = DataStore.IdOf(record);
+                if (keyColumn != null)
+                {
+                    row[keyColumn] = DataStore.IdOf(record);
+                }
                 foreach (PropertyInfo property in record.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
                     Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
@@ -253,9 +362,14 @@ namespace BrariVan.Business
                     object value = property.GetValue(record, null);
                     row[property.Name] = value == null ? DBNull.Value : (type.IsEnum ? value.ToString() : value);
                 }
+                if (fill != null)
+                {
+                    fill(record, row);
+                }
                 table.Rows.Add(row);
             }
             return table;
         }
+
     }
 }

@@ -107,6 +107,88 @@ namespace BrariVan.Business.Administration
             return info == null ? null : Records.Get<User>(dbSession, AdministrationKinds.User, info.Id);
         }
 
+        // ---- user lookup values (deleted by name from the administration console) ----
+
+        public UserLookup1 GetUserLookup1(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup1>(dbSession, AdministrationKinds.UserLookup(1), id);
+        }
+
+        public void DeleteUserLookup1(DBSession dbSession, UserLookup1 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(1), value.Id);
+        }
+
+        public UserLookup2 GetUserLookup2(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup2>(dbSession, AdministrationKinds.UserLookup(2), id);
+        }
+
+        public void DeleteUserLookup2(DBSession dbSession, UserLookup2 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(2), value.Id);
+        }
+
+        public UserLookup3 GetUserLookup3(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup3>(dbSession, AdministrationKinds.UserLookup(3), id);
+        }
+
+        public void DeleteUserLookup3(DBSession dbSession, UserLookup3 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(3), value.Id);
+        }
+
+        public UserLookup4 GetUserLookup4(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup4>(dbSession, AdministrationKinds.UserLookup(4), id);
+        }
+
+        public void DeleteUserLookup4(DBSession dbSession, UserLookup4 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(4), value.Id);
+        }
+
+        public UserLookup5 GetUserLookup5(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup5>(dbSession, AdministrationKinds.UserLookup(5), id);
+        }
+
+        public void DeleteUserLookup5(DBSession dbSession, UserLookup5 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(5), value.Id);
+        }
+
+        public UserLookup6 GetUserLookup6(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup6>(dbSession, AdministrationKinds.UserLookup(6), id);
+        }
+
+        public void DeleteUserLookup6(DBSession dbSession, UserLookup6 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(6), value.Id);
+        }
+
+        public UserLookup7 GetUserLookup7(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup7>(dbSession, AdministrationKinds.UserLookup(7), id);
+        }
+
+        public void DeleteUserLookup7(DBSession dbSession, UserLookup7 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(7), value.Id);
+        }
+
+        public UserLookup8 GetUserLookup8(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup8>(dbSession, AdministrationKinds.UserLookup(8), id);
+        }
+
+        public void DeleteUserLookup8(DBSession dbSession, UserLookup8 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(8), value.Id);
+        }
+
         // ---- priorities ----
 
         public PriorityInfoCollection GetAllPriorityInfos(DBSession dbSession)

@@ -52,6 +52,11 @@ namespace BrariVan.Business.ChangeManagement
             return Records.Get<ChangeManagementPolicy>(dbSession, ChangeManagementKinds.Policy, policyId);
         }
 
+        public void DeleteChangeManagementPolicy(DBSession dbSession, ChangeManagementPolicy policy)
+        {
+            Records.Delete(dbSession, ChangeManagementKinds.Policy, policy.Id);
+        }
+
         public void PersistChangeManagementPolicy(DBSession dbSession, ChangeManagementPolicy policy)
         {
             Records.Persist(dbSession, ChangeManagementKinds.Policy, policy);

@@ -1099,7 +1099,7 @@ namespace BrariVan.Business.HelpDesk
                 {
                     throw new HelpDeskException(DataAccessErrorCode.EntityLockError, HelpDeskKinds.Solution, solutionId, holder);
                 }
-                Records.SetValue(solution, "State", state);
+                solution.IsPrivate = state == SolutionStateType.Private;
                 Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
             }
         }
@@ -1224,6 +1224,54 @@ namespace BrariVan.Business.HelpDesk
         public DataSet GetKnowledgeBaseSearchResults(KnowledgeBaseSearchHandler handler)
         {
             return handler.ResultsAsDataSet();
+        }
+
+        // ---- base data that the administration console deletes (by name, through the factory) ----
+
+        public Priority GetPriority(DBSession dbSession, int id)
+        {
+            return Records.Get<Priority>(dbSession, Administration.AdministrationKinds.Priority, id);
+        }
+
+        public void DeletePriority(DBSession dbSession, Priority priority)
+        {
+            DeleteUnlessHeld(dbSession, Administration.AdministrationKinds.Priority, priority.Id);
+        }
+
+        public WorkOrderStatus GetWorkOrderStatus(DBSession dbSession, int id)
+        {
+            return Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, id);
+        }
+
+        /// <summary>Deletes a status; the statuses of a fresh installation (system owned) stay.</summary>
+        public void DeleteWorkOrderStatus(DBSession dbSession, WorkOrderStatus status)
+        {
+            WorkOrderStatus stored = GetWorkOrderStatus(dbSession, status.Id);
+            if (stored != null && stored.IsSystemOwned)
+            {
+                throw new ProviderException("The status " + stored.Name + " belongs to the system and cannot be deleted.");
+            }
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderStatus, status.Id);
+        }
+
+        public ServiceLevelAgreement GetServiceLevelAgreement(DBSession dbSession, int id)
+        {
+            return Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, id);
+        }
+
+        public void DeleteServiceLevelAgreement(DBSession dbSession, ServiceLevelAgreement sla)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.ServiceLevelAgreement, sla.Id);
+        }
+
+        public void DeleteSkillRoutingPolicy(DBSession dbSession, SkillRoutingPolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.SkillRoutingPolicy, policy.Id);
+        }
+
+        public void DeleteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.LifecyclePolicy, policy.Id);
         }
 
         // ---- searches ----
@@ -1488,15 +1536,15 @@ namespace BrariVan.Business.HelpDesk
         {
             DataTable table = new DataTable("Solutions");
             table.Columns.Add("ID", typeof(int));
-            table.Columns.Add("TITLE", typeof(string));
-            table.Columns.Add("STATE", typeof(string));
+            table.Columns.Add("Summary", typeof(string));
+            table.Columns.Add("Topic", typeof(string));
+            table.Columns.Add("IsPrivate", typeof(bool));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
-                string title = Records.GetString(solution, "Title") ?? Records.GetString(solution, "Name") ?? string.Empty;
-                string text = title + " " + (Records.GetString(solution, "Description") ?? string.Empty);
+                string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    table.Rows.Add(solution.Id, title, Records.GetString(solution, "State"));
+                    table.Rows.Add(solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name, solution.IsPrivate);
                 }
             }
             return table;

@@ -15,6 +15,24 @@ namespace BrariVan.Core.DataAccess
     {
         public static DataTable GetRows(string tableName, string viewName)
         {
+            return GetRows(tableName, viewName, null);
+        }
+
+        /// <summary>As above, keeping only the rows that the view definition's filter (a DataColumn expression such as "PolicyComponentTypeId = 5 And IsDeleted = 0") accepts.</summary>
+        public static DataTable GetRows(string tableName, string viewName, string filter)
+        {
+            DataTable rows = AllRows(tableName, viewName);
+            if (string.IsNullOrEmpty(filter))
+            {
+                return rows;
+            }
+            DataView view = new DataView(rows);
+            view.RowFilter = filter;
+            return view.ToTable(rows.TableName);
+        }
+
+        private static DataTable AllRows(string tableName, string viewName)
+        {
             string table = tableName ?? string.Empty;
             if (table.StartsWith(HelpDeskViews.WorkOrdersTable, StringComparison.OrdinalIgnoreCase))
             {
