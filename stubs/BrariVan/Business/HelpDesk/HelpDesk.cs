@@ -166,7 +166,9 @@ namespace BrariVan.Business.HelpDesk
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
             SendMessageNotes(dbSession, workOrder);
+            WorkOrder before = isNew ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            LogChanges(dbSession, before, workOrder);
             if (isNew)
             {
                 Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -654,9 +656,10 @@ namespace BrariVan.Business.HelpDesk
 
         // ---- history, preview, asset ----
 
+        /// <summary>The work order's history: what each save changed, oldest first.</summary>
         public AutoLogEntryCollection GetAllWorkOrderAutoLogEntries(DBSession dbSession, int workOrderId)
         {
-            return Records.Collect<AutoLogEntryCollection>(Records.All<object>(dbSession, HelpDeskKinds.AutoLogEntry).Where(e => Records.GetInt(e, "WorkOrderId") == workOrderId));
+            return Records.Collect<AutoLogEntryCollection>(Records.All<AutoLogEntry>(dbSession, AutoLogKind(workOrderId)));
         }
 
         /// <summary>A plain HTML summary of a stored work order.</summary>
@@ -1387,6 +1390,48 @@ namespace BrariVan.Business.HelpDesk
             {
                 workOrder.AddNote(note);
             }
+        }
+
+        private static string AutoLogKind(int workOrderId)
+        {
+            return HelpDeskKinds.AutoLogEntry + "#" + workOrderId;
+        }
+
+        /// <summary>Adds a history entry for each summary field that the save changed (one "Created" entry for a new work order).</summary>
+        private static void LogChanges(DBSession dbSession, WorkOrder before, WorkOrder after)
+        {
+            Dictionary<string, string> old = before == null ? null : SummaryFields(before);
+            Dictionary<string, string> now = SummaryFields(after);
+            List<KeyValuePair<string, string>> changes = new List<KeyValuePair<string, string>>();
+            if (old == null)
+            {
+                changes.Add(new KeyValuePair<string, string>("Created", after.Summary ?? string.Empty));
+            }
+            else
+            {
+                changes.AddRange(now.Where(pair => !string.Equals(pair.Value, old[pair.Key], StringComparison.Ordinal)));
+            }
+            foreach (KeyValuePair<string, string> change in changes)
+            {
+                AutoLogEntry entry = new AutoLogEntry();
+                entry.ItemName = change.Key;
+                entry.Value = change.Value;
+                entry.Date = DateTime.Now;
+                entry.UserName = Records.Holder(dbSession);
+                Records.Persist(dbSession, AutoLogKind(after.Id), entry);
+            }
+        }
+
+        private static Dictionary<string, string> SummaryFields(WorkOrder workOrder)
+        {
+            return new Dictionary<string, string>
+            {
+                { "Summary", workOrder.Summary },
+                { "Status", workOrder.Status == null ? null : workOrder.Status.Name },
+                { "Priority", workOrder.Priority == null ? null : workOrder.Priority.Name },
+                { "Type", workOrder.Type == null ? null : workOrder.Type.Name },
+                { "AssignedTechnician", workOrder.AssignedTechnician == null ? null : workOrder.AssignedTechnician.Name }
+            };
         }
 
         private static EmailMessageWorkOrderNote LastMessageNote(WorkOrder workOrder)
