@@ -5,6 +5,7 @@ using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.DataAccess;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
@@ -86,6 +87,64 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             ValidatorManager.RegisterCustomValidator(this, emailMonitorAddressTextBox, AddressNotUniqueErrorMessageId, emailMonitorAddressValidator_Validating);
             // Display name validation.
             ValidatorManager.RegisterCustomValidator(this, displayNameTextBox, DisplayNameNotUniqueErrorMessageId, displayNameValidator_Validating);
+        }
+
+        /// <summary>
+        /// Fails when another monitored address already uses the e-mail address (trimmed, in any
+        /// case). An empty address is left to the required check.
+        /// </summary>
+        private void emailMonitorAddressValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string address = emailMonitorAddressTextBox.Text.Trim();
+            if (address.Length == 0)
+            {
+                return;
+            }
+
+            foreach (EmailMonitorAddressInfo emailMonitorAddressInfo in AdministrationAddIn.Instance.DataCache.EmailMonitorAddressInfos)
+            {
+                if (IsOtherAddress(emailMonitorAddressInfo) && IsSameText(emailMonitorAddressInfo.EmailAddress, address))
+                {
+                    e.ValidationStatus = ControlValidationStatus.DuplicateError;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fails when another monitored address already has the display name (trimmed, in any
+        /// case). An empty display name is left to the required check.
+        /// </summary>
+        private void displayNameValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string displayName = displayNameTextBox.Text.Trim();
+            if (displayName.Length == 0)
+            {
+                return;
+            }
+
+            foreach (EmailMonitorAddressInfo emailMonitorAddressInfo in AdministrationAddIn.Instance.DataCache.EmailMonitorAddressInfos)
+            {
+                if (IsOtherAddress(emailMonitorAddressInfo) && IsSameText(emailMonitorAddressInfo.Name, displayName))
+                {
+                    e.ValidationStatus = ControlValidationStatus.DuplicateError;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The address being edited is stored under its own id, so it never counts as its own
+        /// duplicate.
+        /// </summary>
+        private bool IsOtherAddress(EmailMonitorAddressInfo emailMonitorAddressInfo)
+        {
+            return emailMonitorAddressInfo.Id != EmailMonitorAddress.Id;
+        }
+
+        private static bool IsSameText(string storedText, string enteredText)
+        {
+            return storedText != null && string.Equals(storedText.Trim(), enteredText, StringComparison.OrdinalIgnoreCase);
         }
 
         /// <summary>

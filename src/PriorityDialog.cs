@@ -59,6 +59,32 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             ValidatorManager.RegisterCustomValidator(this, descriptionTextBox, PriorityDescNotUniqueErrorMessageId, new CustomValidator.ValidatingEventHandler(descriptionValidator_Validating));
         }
 
+        /// <summary>
+        /// The description is the priority's name and must be unique: the check fails when another
+        /// stored priority already has it (trimmed, in any case). An empty description passes here
+        /// and is left to the required check.
+        /// </summary>
+        private void descriptionValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string description = descriptionTextBox.Text.Trim();
+            if (description.Length == 0)
+            {
+                return;
+            }
+
+            foreach (PriorityInfo priorityInfo in AdministrationAddIn.Instance.DataCache.PriorityInfos)
+            {
+                // The priority being edited is stored under its own id, so it never counts as
+                // its own duplicate.
+                if (priorityInfo.Id != _priority.Id &&
+                    string.Equals(priorityInfo.Name == null ? null : priorityInfo.Name.Trim(), description, StringComparison.OrdinalIgnoreCase))
+                {
+                    e.ValidationStatus = ControlValidationStatus.DuplicateError;
+                    return;
+                }
+            }
+        }
+
         private void dialogButtonBar1_AcceptButtonClick(object sender, EventArgs e)
         {
             SaveAndClose();

@@ -8,6 +8,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
     using BrariVan.Application.Framework.AOM;
     using BrariVan.Application.Framework.WinForms;
+    using BrariVan.Application.TechnicianClient.AddIn.Administration;
     using BrariVan.Core.BOM.Common;
     using BrariVan.Core.BOM.HelpDesk;
     using BrariVan.Core.DataAccess;
@@ -328,6 +329,29 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 e.ValidationStatus = ControlValidationStatus.ErrorProviderError;
             }
+        }
+
+        /// <summary>
+        /// Whether another stored service level agreement already has the name (in any case).
+        /// The agreement being edited is stored under its own id, so it never counts as its own
+        /// duplicate; an empty name is left to the required check.
+        /// </summary>
+        bool IsDuplicateName(string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return false;
+            }
+
+            foreach (ServiceLevelAgreementInfo slaInfo in AdministrationAddIn.Instance.DataCache.ServiceLevelAgreements)
+            {
+                if (slaInfo.Id != _sla.Id && slaInfo.IdentifierName != null &&
+                    string.Equals(slaInfo.IdentifierName.Trim(), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    return true;
+                }
+            }
+            return false;
         }
         #region Dispose method the form
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Security;
@@ -132,6 +133,42 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 descriptionTextBox,
                 WorkOrderStatusDescNotUniqueErrorMessageId,
                 descriptionValidator_Validating);
+        }
+
+        #endregion
+
+        #region Validation
+
+        /// <summary>
+        /// The description is the status's name and must be unique: the check fails when another
+        /// stored status already has it (trimmed, in any case). A system-owned status shows its
+        /// localized name and cannot be edited, so it is not checked; an empty description is left
+        /// to the required check.
+        /// </summary>
+        private void descriptionValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            if (_workOrderStatus.IsSystemOwned)
+            {
+                return;
+            }
+
+            string description = descriptionTextBox.Text.Trim();
+            if (description.Length == 0)
+            {
+                return;
+            }
+
+            foreach (WorkOrderStatusInfo workOrderStatusInfo in AdministrationAddIn.Instance.DataCache.WorkOrderStatusInfos)
+            {
+                // The status being edited is stored under its own id, so it never counts as its
+                // own duplicate.
+                if (workOrderStatusInfo.Id != _workOrderStatus.Id &&
+                    string.Equals(workOrderStatusInfo.Name == null ? null : workOrderStatusInfo.Name.Trim(), description, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    e.ValidationStatus = ControlValidationStatus.DuplicateError;
+                    return;
+                }
+            }
         }
 
         #endregion

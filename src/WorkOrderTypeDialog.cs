@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Framework.ErrorHandling;
 
@@ -74,6 +75,37 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             // Registered after binding so the check runs against the bound name; a failure shows
             // message 2052 because the name must be unique.
             ValidatorManager.RegisterCustomValidator(this, workOrderTypeTextBox, WorkOrderTypeNameNotUniqueErrorMessageId, workOrderTypeValidator_Validating);
+        }
+
+        /// <summary>
+        /// The name must be unique among the entries at the same level: the refinements of the
+        /// parent, or the top-level types when there is no parent. The check fails when another
+        /// entry there already has the name (trimmed, in any case); an empty name is left to the
+        /// required check.
+        /// </summary>
+        private void workOrderTypeValidator_Validating(object sender, ValidatingCancelEventArgs e)
+        {
+            string name = workOrderTypeTextBox.Text.Trim();
+            if (name.Length == 0)
+            {
+                return;
+            }
+
+            WorkOrderTypeCollection siblings = _parentWorkOrderType != null
+                ? _parentWorkOrderType.Refinements
+                : AdministrationAddIn.Instance.DataCache.WorkOrderTypes;
+
+            foreach (WorkOrderType sibling in siblings)
+            {
+                // The entry being edited may be listed among its siblings already (by reference or
+                // under its stored id); it never counts as its own duplicate.
+                if (!ReferenceEquals(sibling, _workOrderType) && !sibling.Equals(_workOrderType) &&
+                    string.Equals(sibling.Name == null ? null : sibling.Name.Trim(), name, StringComparison.OrdinalIgnoreCase))
+                {
+                    e.ValidationStatus = ControlValidationStatus.DuplicateError;
+                    return;
+                }
+            }
         }
 
         private void dialogButtonBar_AcceptButtonClick(object sender, EventArgs e)
