@@ -511,7 +511,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             // type value.
             int rowHandle = WorkOrderGrid.ActiveView.GetRowHandleByValue("WOID", workOrderId);
             int workOrderType = (int)WorkOrderGrid.GetRowCellValue(rowHandle, AssignToIncidentCommand.WorkOrderTypeIdColumnName);
-            bool isIncident = (workOrderType == (int)WorkOrderTypeId.Incident);
+            bool isIncident = (workOrderType == UiConstants.IncidentWorkOrderTypeId);
             return isIncident;
         }
         private bool IsAssignment(int workOrderId)

@@ -3,6 +3,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.Licensing;
 using BrariVan.Core.BOM;
+using Notification = BrariVan.Core.BOM.Notification;
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 {
     /// <summary>

@@ -95,7 +95,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             WorkOrderId = workOrderId;
             InitializeComponent();
 
-            HelpContextId = (int)HelpTopic.CopyWorkOrderDialog;
+            HelpContextId = HelpContextIDs.CopyWorkOrderDialog;
         }
 
         protected override void PostBindFormToData()

@@ -331,17 +331,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 // that order.
                 this.ChangeParentReferenceForMenuItem("OpenWorkOrder", "File");
 
-                RegisterMenuItem(fileMenu, "File.OpenWorkOrder", (int)HelpDeskFileMenuCommandIds.WorkOrderOpen, Resources.Open_16x16, "OpenWorkOrder", new EventHandler<ItemEventArgs>(this.openWorkOrderMenuItem_Click), Keys.Control | Keys.O,1);
+                RegisterMenuItem(fileMenu, "File.OpenWorkOrder", HelpDeskMenuBarKeys.OpenWorkOrderId, Resources.Open_16x16, "OpenWorkOrder", new EventHandler<ItemEventArgs>(this.openWorkOrderMenuItem_Click), Keys.Control | Keys.O,1);
                 
                 fileMenu.AddSeparator("PrintWorkOrderSeparator",2);
                 //Remove File.PrintMenu item from menu and call the helper method off the base class to put this on the top of the menu
                 this.ChangeParentReferenceForMenuItem("PrintWorkOrder", "File");
-                RegisterMenuItem(fileMenu, "File.PrintDefault", (int)HelpDeskFileMenuCommandIds.PrintDefaultWorkOrder, Resources.print, "PrintWorkOrder", new EventHandler<ItemEventArgs>(this.printWorkOrderMenuItem_Click), Keys.Control | Keys.P,3);
+                RegisterMenuItem(fileMenu, "File.PrintDefault", HelpDeskMenuBarKeys.PrintDefaultId, Resources.print, "PrintWorkOrder", new EventHandler<ItemEventArgs>(this.printWorkOrderMenuItem_Click), Keys.Control | Keys.P,3);
                 
                 // Reports follow the print item at position 3, so this stays one past it.
                 const int columnReportsFileMenuIndex = 4;
 
-                RegisterMenuItem(fileMenu, "File.PrintReport", (int)HelpDeskFileMenuCommandIds.SelectReport, Resources.printerreport_16, "SelectReport", new EventHandler<ItemEventArgs>(this.selectReportMenuItem_Click), Keys.None,columnReportsFileMenuIndex);
+                RegisterMenuItem(fileMenu, "File.PrintReport", HelpDeskMenuBarKeys.PrintReportId, Resources.printerreport_16, "SelectReport", new EventHandler<ItemEventArgs>(this.selectReportMenuItem_Click), Keys.None,columnReportsFileMenuIndex);
             }
             else
             {
@@ -370,27 +370,27 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 // Position -1 appends, so the Edit items appear in the order they are registered,
                 // with separators placed between the groups.
-                RegisterMenuItem(editMenu, "Edit.CopyWorkOrder", (int)HelpDeskEditMenuCommandIds.WorkOrderCopy, Resources.workorder_copy, "CopyWorkOrder", new EventHandler<ItemEventArgs>(this.copyWorkOrderMenuItem_Click), Keys.Control | Keys.C, -1);
+                RegisterMenuItem(editMenu, "Edit.CopyWorkOrder", HelpDeskMenuBarKeys.CopyWorkOrderId, Resources.workorder_copy, "CopyWorkOrder", new EventHandler<ItemEventArgs>(this.copyWorkOrderMenuItem_Click), Keys.Control | Keys.C, -1);
 
                 editMenu.AddSeparator("DeleteWorkOrderSeparator");
-                RegisterMenuItem(editMenu, "Edit.DeleteWorkOrder", (int)HelpDeskEditMenuCommandIds.WorkOrderDelete, Resources.delete, "DeleteWorkOrder",new EventHandler<ItemEventArgs> (this.HelpDeskEditMenu_DeleteWorkOrderClicked), Keys.Delete, -1);
+                RegisterMenuItem(editMenu, "Edit.DeleteWorkOrder", HelpDeskMenuBarKeys.DeleteWorkOrderId, Resources.delete, "DeleteWorkOrder",new EventHandler<ItemEventArgs> (this.HelpDeskEditMenu_DeleteWorkOrderClicked), Keys.Delete, -1);
 
-                RegisterMenuItem(editMenu, "Edit.AssignToIncident", (int)HelpDeskEditMenuCommandIds.AssignToIncident, Resources.assigntoincident_16_16x16, "AssignToIncident",new EventHandler<ItemEventArgs>( this.assignToIncidentMenuItem_Click), Keys.Shift | Keys.Control | Keys.A, -1);
-                RegisterMenuItem(editMenu, "Edit.PromoteAssignment", (int)HelpDeskEditMenuCommandIds.PromoteAssignment, Resources.PromoteAssignment_16x16, "PromoteAssignment",new EventHandler<ItemEventArgs>( this.promoteAssignmentMenuItem_Click), Keys.Alt | Keys.Control | Keys.P, -1);
+                RegisterMenuItem(editMenu, "Edit.AssignToIncident", HelpDeskMenuBarKeys.AssignToIncidentId, Resources.assigntoincident_16_16x16, "AssignToIncident",new EventHandler<ItemEventArgs>( this.assignToIncidentMenuItem_Click), Keys.Shift | Keys.Control | Keys.A, -1);
+                RegisterMenuItem(editMenu, "Edit.PromoteAssignment", HelpDeskMenuBarKeys.PromoteAssignmentId, Resources.PromoteAssignment_16x16, "PromoteAssignment",new EventHandler<ItemEventArgs>( this.promoteAssignmentMenuItem_Click), Keys.Alt | Keys.Control | Keys.P, -1);
 
                 editMenu.AddSeparator("EmailRequestorSeparator");
-                RegisterMenuItem(editMenu, "Edit.EmailRequestor", (int)HelpDeskEditMenuCommandIds.EmailRequestor, Resources.emailuser_16x16, "EmailRequestor",new EventHandler<ItemEventArgs> (this.emailRequestorMenuItem_Click), Keys.Shift | Keys.Control | Keys.M, -1);
+                RegisterMenuItem(editMenu, "Edit.EmailRequestor", HelpDeskMenuBarKeys.EmailRequestorId, Resources.emailuser_16x16, "EmailRequestor",new EventHandler<ItemEventArgs> (this.emailRequestorMenuItem_Click), Keys.Shift | Keys.Control | Keys.M, -1);
                 // Added without a command, since its entries are the cloned notification items
                 // attached in SetupNotifyTechnicianDropDown.
-                editMenu.Add("Edit.NotifyTechnician", (int)HelpDeskEditMenuCommandIds.NotifyTechnician, Resources.emailtechnician_16_16x16);
+                editMenu.Add("Edit.NotifyTechnician", HelpDeskMenuBarKeys.NotifyTechnicianId, Resources.emailtechnician_16_16x16);
 
 
                 editMenu.AddSeparator("ChangePropertySeparator");
-                RegisterMenuItem(editMenu, "Edit.ChangeTechnician", (int)HelpDeskEditMenuCommandIds.AssignTechnician, Resources.changetechnician_16_16x16, "AssignTechnician",new EventHandler<ItemEventArgs> (this.changeTechnicianMenuItem_Click), Keys.None, -1);
-                RegisterMenuItem(editMenu, "Edit.ChangeStatus", (int)HelpDeskEditMenuCommandIds.ChangeWorkOrderStatus, Resources.changestatus_16_16x16, "ChangeWorkOrderStatus",new EventHandler<ItemEventArgs> (this.changeWorkOrderStatusMenuItem_Click), Keys.None, -1);
+                RegisterMenuItem(editMenu, "Edit.ChangeTechnician", HelpDeskMenuBarKeys.ChangeTechnicianId, Resources.changetechnician_16_16x16, "AssignTechnician",new EventHandler<ItemEventArgs> (this.changeTechnicianMenuItem_Click), Keys.None, -1);
+                RegisterMenuItem(editMenu, "Edit.ChangeStatus", HelpDeskMenuBarKeys.ChangeStatusId, Resources.changestatus_16_16x16, "ChangeWorkOrderStatus",new EventHandler<ItemEventArgs> (this.changeWorkOrderStatusMenuItem_Click), Keys.None, -1);
 
                 editMenu.AddSeparator("FindWorkOrderSeparator");
-                RegisterMenuItem(editMenu, "Edit.GoToWorkOrder", (int)HelpDeskEditMenuCommandIds.GoToWorkOrder, Resources.GoToWorkOrder, "GoToWorkOrder",new EventHandler<ItemEventArgs> (this.goToWorkOrderMenuItem_Click), Keys.Control | Keys.G, -1);
+                RegisterMenuItem(editMenu, "Edit.GoToWorkOrder", HelpDeskMenuBarKeys.GoToWorkOrderId, Resources.GoToWorkOrder, "GoToWorkOrder",new EventHandler<ItemEventArgs> (this.goToWorkOrderMenuItem_Click), Keys.Control | Keys.G, -1);
             }
             else
             {
@@ -438,7 +438,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 	
 
 	            viewMenu.AddSeparator("ViewToolbarsSeparator");
-	            _toolbarsMenuItem = viewMenu.Add("View.Toolbars", (int)HelpDeskViewMenuCommandIds.ViewToolbars);
+	            _toolbarsMenuItem = viewMenu.Add("View.Toolbars", 534);
 	            _toolbarManager.BuildViewToolbarsMenu((BrariVanToolStripMenuItem)_toolbarsMenuItem.WindowsTag);
                 ((BrariVanToolStripMenuItem)viewMenu.WindowsTag).DropDownOpening+=new EventHandler(ViewMenu_DropDownOpening);
                 BrariVanForm parentForm = this.CommandBars.ParentForm as BrariVanForm;
@@ -465,7 +465,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             if (doAdd)
             {
                 toolsMenu.AddSeparator("SearchSeparator");
-                RegisterMenuItem(toolsMenu, "Tools.Search", (int)HelpDeskToolsMenuCommandIds.ToolsSearch, Resources.search_16x16, "SearchWorkOrders",new EventHandler<ItemEventArgs> (this.searchWorkOrdersMenuItem_Click), Keys.Control | Keys.F, -1);
+                RegisterMenuItem(toolsMenu, "Tools.Search", HelpDeskMenuBarKeys.SearchWorkOrdersId, Resources.search_16x16, "SearchWorkOrders",new EventHandler<ItemEventArgs> (this.searchWorkOrdersMenuItem_Click), Keys.Control | Keys.F, -1);
             }
             else
             {

@@ -47,7 +47,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
                     // Lets the search dialog add a new entry on the fly only for users allowed to
                     // add work orders.
                     dialog.AddOnTheFlySecurableOperation = HelpDeskSecurableOperations.AddWorkOrder;
-					dialog.HelpContextId = HelpContextId.InsertSolutionDialog;
+					dialog.HelpContextId = HelpContextIDs.InsertSolutionDialog;
 
                     // Display the dialog.
                     DialogResult result = dialog.ShowDialog();

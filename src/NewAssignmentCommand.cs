@@ -109,7 +109,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                     // The grid row must carry these two column names; a null type id would throw.
                     int workOrderTypeId = (int) dr[WorkOrderTypeIdColumnName];
-                    isIncident = workOrderTypeId == (int) WorkOrderTypes.Incident;
+                    isIncident = workOrderTypeId == UiConstants.IncidentWorkOrderTypeId;
 
                     // A null system status in the row leaves the work order counted as open.
                     if (!dr.IsNull(WorkOrderSystemStatusIdColumnName))

@@ -11,6 +11,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     using BrariVan.Core.BOM;
     using BrariVan.Core.BOM.HelpDesk;
     using BrariVan.Core.BOM.ChangeManagement;
+    using BrariVan.Core.BOM.Notification;
     using BrariVan.Core.DataAccess;
     using BrariVan.Core.Security;
     using BrariVan.Utility.Common;
