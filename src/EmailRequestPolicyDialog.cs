@@ -12,6 +12,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Business.Administration;
+using BrariVan.Business.HelpDesk;
 
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk

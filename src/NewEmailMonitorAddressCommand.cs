@@ -6,6 +6,7 @@ using BrariVan.Framework.ErrorHandling;
 using BrariVan.Core.DataAccess;
 using BrariVan.Core.Security;
 using BrariVan.Business.Administration;
+using BrariVan.Business.HelpDesk;
 using BrariVan.Core.Licensing;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Core.BOM.Administration;

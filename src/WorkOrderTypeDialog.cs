@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Framework.ErrorHandling;
