@@ -67,6 +67,7 @@ namespace BrariVan.Core.DataAccess
         private readonly Dictionary<object, string> _attached = new Dictionary<object, string>(ReferenceComparer.Instance);
         private int _connections;
         private DBTransaction _transaction;
+        private int _transactionDepth;
         private int _autoLogActivity;
 
         private DBSession(Credentials credentials)
@@ -144,34 +145,43 @@ namespace BrariVan.Core.DataAccess
             IsOpen = false;
         }
 
+        /// <summary>Opens a transaction; inside an open one it nests (only the outermost commit ends it).</summary>
         public void BeginTransaction()
         {
             EnsureOpen();
-            if (_transaction != null)
+            if (_transaction == null)
             {
-                throw new InvalidOperationException("A transaction is already open on this session.");
+                _transaction = new DBTransaction(this);
+                _transactionDepth = 0;
             }
-            _transaction = new DBTransaction(this);
+            _transactionDepth++;
         }
 
+        /// <summary>Keeps the transaction's writes (after saving what the session tracks) and ends it.</summary>
         public void CommitTransaction()
         {
             if (_transaction == null)
             {
                 throw new InvalidOperationException("No transaction is open on this session.");
             }
+            if (--_transactionDepth > 0)
+            {
+                return;
+            }
             SaveChanges();
             _transaction = null;
         }
 
+        /// <summary>Undoes the transaction's writes and ends it (nested levels included); without one it does nothing.</summary>
         public void RollbackTransaction()
         {
             if (_transaction == null)
             {
-                throw new InvalidOperationException("No transaction is open on this session.");
+                return;
             }
             DBTransaction transaction = _transaction;
             _transaction = null;
+            _transactionDepth = 0;
             transaction.Undo();
         }
 
