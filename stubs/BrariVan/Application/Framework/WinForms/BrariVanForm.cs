@@ -51,12 +51,6 @@ namespace BrariVan.Application.Framework.WinForms
             _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
         }
 
-        public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : this(editableObject, editableObjectChangeType)
-        {
-            ParentDBSession = parentDBSession;
-        }
-
         /// <summary>A window over an object of its opener's unit of work.</summary>
         public BrariVanForm(object editableObject, DBSession parentDBSession)
             : this()
@@ -198,7 +192,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>Whether the hooks of <see cref="OnLoad"/> have run.</summary>
         [Browsable(false)]
-        public bool IsLoaded
+        internal bool IsLoaded
         {
             get { return _isLoaded; }
         }
@@ -478,6 +472,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 IReadOnlyCapable capable = control as IReadOnlyCapable;
                 TextBoxBase textBox = control as TextBoxBase;
+                BrariVanPanel panel = control as BrariVanPanel;
                 if (capable != null)
                 {
                     capable.ReadOnly = ReadOnly;
@@ -486,7 +481,12 @@ namespace BrariVan.Application.Framework.WinForms
                 {
                     textBox.ReadOnly = ReadOnly;
                 }
-                else if (!(control is BrariVanPanel))
+                else if (panel != null)
+                {
+                    panel.ReadOnly = ReadOnly;
+                    SetControlsReadOnly(panel);
+                }
+                else
                 {
                     SetControlsReadOnly(control);
                 }
@@ -758,14 +758,6 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : base(editableObject, editableObjectChangeType, parentDBSession)
-        {
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-            MinimizeBox = false;
-            MaximizeBox = false;
-        }
     }
 
     /// <summary>
@@ -796,6 +788,13 @@ namespace BrariVan.Application.Framework.WinForms
         {
             get { return Text; }
             set { Text = value; }
+        }
+
+        /// <summary>Whether the window shows its record read only (IEditor's view of <see cref="BrariVanForm.ReadOnly"/>).</summary>
+        [Browsable(false)]
+        public bool IsReadOnly
+        {
+            get { return ReadOnly; }
         }
 
         /// <summary>The label that marks a read only window's caption.</summary>
