@@ -31,6 +31,7 @@ namespace BrariVan.Business
             table.Columns.Add("REQUEST_FULLNAME", typeof(string));
             table.Columns.Add("USERID", typeof(int));
             table.Columns.Add("RESPONS", typeof(string));
+            table.Columns.Add("RESPONS_ID", typeof(int));
             table.Columns.Add("PRIORITY", typeof(string));
             table.Columns.Add("TYPE", typeof(string));
             table.Columns.Add("STATUS", typeof(string));
@@ -75,6 +76,7 @@ namespace BrariVan.Business
                 row["REQUEST_FULLNAME"] = Text(requestorName);
                 row["USERID"] = requestorUser != null ? (object)DataStore.IdOf(requestorUser) : DBNull.Value;
                 row["RESPONS"] = Text(Records.GetString(technician, "Name"));
+                row["RESPONS_ID"] = technician == null ? (object)DBNull.Value : DataStore.IdOf(technician);
                 row["PRIORITY"] = Text(Records.GetString(Records.GetValue(workOrder, "Priority"), "Name"));
                 row["TYPE"] = Text(Records.GetString(type, "Name"));
                 row["STATUS"] = Text(status == null ? null : status.Name);

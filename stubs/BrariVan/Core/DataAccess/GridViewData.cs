@@ -18,6 +18,25 @@ namespace BrariVan.Core.DataAccess
             return GetRows(tableName, viewName, null);
         }
 
+        /// <summary>
+        /// As below, for the signed-in user: a view whose name says "My" keeps the work orders assigned to that
+        /// user's technician.
+        /// </summary>
+        public static DataTable GetRows(string tableName, string viewName, string filter, BrariVan.Core.Credential.Credentials credentials)
+        {
+            DataTable rows = GetRows(tableName, viewName, filter);
+            string name = viewName ?? string.Empty;
+            if (credentials == null || !rows.Columns.Contains("RESPONS_ID")
+                || !(name.StartsWith("SystemMy", StringComparison.OrdinalIgnoreCase) || name.IndexOf(" My ", StringComparison.OrdinalIgnoreCase) >= 0 || name.StartsWith("My ", StringComparison.OrdinalIgnoreCase)))
+            {
+                return rows;
+            }
+            int technicianId = ServerSeed.TechnicianIdOf(credentials);
+            DataView view = new DataView(rows);
+            view.RowFilter = "RESPONS_ID = " + technicianId;
+            return view.ToTable(rows.TableName);
+        }
+
         /// <summary>As above, keeping only the rows that the view definition's filter (a DataColumn expression such as "PolicyComponentTypeId = 5 And IsDeleted = 0") accepts.</summary>
         public static DataTable GetRows(string tableName, string viewName, string filter)
         {
