@@ -1577,19 +1577,28 @@ namespace BrariVan.Business.HelpDesk
             return found;
         }
 
+        /// <summary>
+        /// Solutions whose summary or description contains the text: key SOLUTIONID, and ViewSolutionUrl, a page
+        /// (a data: URI) that shows the solution, since no self service site is installed.
+        /// </summary>
         private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
         {
             DataTable table = new DataTable("Solutions");
+            table.Columns.Add("SOLUTIONID", typeof(int));
             table.Columns.Add("ID", typeof(int));
             table.Columns.Add("Summary", typeof(string));
             table.Columns.Add("Topic", typeof(string));
             table.Columns.Add("IsPrivate", typeof(bool));
+            table.Columns.Add("ViewSolutionUrl", typeof(string));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
                 string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    table.Rows.Add(solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name, solution.IsPrivate);
+                    string page = "<html><body><h1>" + System.Net.WebUtility.HtmlEncode(solution.Summary ?? string.Empty) + "</h1><p>"
+                        + System.Net.WebUtility.HtmlEncode(solution.Description ?? string.Empty) + "</p></body></html>";
+                    table.Rows.Add(solution.Id, solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name,
+                        solution.IsPrivate, "data:text/html," + Uri.EscapeDataString(page));
                 }
             }
             return table;
