@@ -248,7 +248,7 @@ namespace BrariVan.Business
                 case "VWORKORDERSCHEDULES":
                     return Rows(name, "ID", DataStore.Current.All(HelpDeskKinds.WorkOrderSchedule), null);
                 case "SOLUTIONS":
-                    return Rows(name, "ID", DataStore.Current.All(HelpDeskKinds.Solution), null);
+                    return HelpDesk.HelpDesk.SolutionRows(null, null);
             }
             for (int number = 1; number <= 8; number++)
             {

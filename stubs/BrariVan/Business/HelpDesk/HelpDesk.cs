@@ -1581,7 +1581,7 @@ namespace BrariVan.Business.HelpDesk
         /// Solutions whose summary or description contains the text: key SOLUTIONID, and ViewSolutionUrl, a page
         /// (a data: URI) that shows the solution, since no self service site is installed.
         /// </summary>
-        private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
+        internal static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
         {
             DataTable table = new DataTable("Solutions");
             table.Columns.Add("SOLUTIONID", typeof(int));
