@@ -1328,7 +1328,9 @@ namespace BrariVan.Business.HelpDesk
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderInfo info = Records.Info<WorkOrderInfo>(workOrder);
+            WorkOrderInfo info = workOrder is Assignment ? Records.Info<AssignmentInfo>(workOrder)
+                : workOrder is Incident ? Records.Info<IncidentInfo>(workOrder)
+                : Records.Info<WorkOrderInfo>(workOrder);
             if (info != null)
             {
                 Records.SetValue(info, "LockedBy", Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id));
