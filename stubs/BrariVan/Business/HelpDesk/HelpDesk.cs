@@ -166,7 +166,9 @@ namespace BrariVan.Business.HelpDesk
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
             SendMessageNotes(dbSession, workOrder);
+            WorkOrder before = isNew ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            LogChanges(dbSession, before, workOrder);
             if (isNew)
             {
                 Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -654,9 +656,10 @@ namespace BrariVan.Business.HelpDesk
 
         // ---- history, preview, asset ----
 
+        /// <summary>The work order's history: what each save changed, oldest first.</summary>
         public AutoLogEntryCollection GetAllWorkOrderAutoLogEntries(DBSession dbSession, int workOrderId)
         {
-            return Records.Collect<AutoLogEntryCollection>(Records.All<object>(dbSession, HelpDeskKinds.AutoLogEntry).Where(e => Records.GetInt(e, "WorkOrderId") == workOrderId));
+            return Records.Collect<AutoLogEntryCollection>(Records.All<AutoLogEntry>(dbSession, AutoLogKind(workOrderId)));
         }
 
         /// <summary>A plain HTML summary of a stored work order.</summary>
@@ -1099,7 +1102,7 @@ namespace BrariVan.Business.HelpDesk
                 {
                     throw new HelpDeskException(DataAccessErrorCode.EntityLockError, HelpDeskKinds.Solution, solutionId, holder);
                 }
-                Records.SetValue(solution, "State", state);
+                solution.IsPrivate = state == SolutionStateType.Private;
                 Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
             }
         }
@@ -1226,6 +1229,54 @@ namespace BrariVan.Business.HelpDesk
             return handler.ResultsAsDataSet();
         }
 
+        // ---- base data that the administration console deletes (by name, through the factory) ----
+
+        public Priority GetPriority(DBSession dbSession, int id)
+        {
+            return Records.Get<Priority>(dbSession, Administration.AdministrationKinds.Priority, id);
+        }
+
+        public void DeletePriority(DBSession dbSession, Priority priority)
+        {
+            DeleteUnlessHeld(dbSession, Administration.AdministrationKinds.Priority, priority.Id);
+        }
+
+        public WorkOrderStatus GetWorkOrderStatus(DBSession dbSession, int id)
+        {
+            return Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, id);
+        }
+
+        /// <summary>Deletes a status; the statuses of a fresh installation (system owned) stay.</summary>
+        public void DeleteWorkOrderStatus(DBSession dbSession, WorkOrderStatus status)
+        {
+            WorkOrderStatus stored = GetWorkOrderStatus(dbSession, status.Id);
+            if (stored != null && stored.IsSystemOwned)
+            {
+                throw new ProviderException("The status " + stored.Name + " belongs to the system and cannot be deleted.");
+            }
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderStatus, status.Id);
+        }
+
+        public ServiceLevelAgreement GetServiceLevelAgreement(DBSession dbSession, int id)
+        {
+            return Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, id);
+        }
+
+        public void DeleteServiceLevelAgreement(DBSession dbSession, ServiceLevelAgreement sla)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.ServiceLevelAgreement, sla.Id);
+        }
+
+        public void DeleteSkillRoutingPolicy(DBSession dbSession, SkillRoutingPolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.SkillRoutingPolicy, policy.Id);
+        }
+
+        public void DeleteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.LifecyclePolicy, policy.Id);
+        }
+
         // ---- searches ----
 
         public SearchHandler SearchHelpDesk(DBSession dbSession, string searchCriteria)
@@ -1277,7 +1328,9 @@ namespace BrariVan.Business.HelpDesk
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderInfo info = Records.Info<WorkOrderInfo>(workOrder);
+            WorkOrderInfo info = workOrder is Assignment ? Records.Info<AssignmentInfo>(workOrder)
+                : workOrder is Incident ? Records.Info<IncidentInfo>(workOrder)
+                : Records.Info<WorkOrderInfo>(workOrder);
             if (info != null)
             {
                 Records.SetValue(info, "LockedBy", Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id));
@@ -1339,6 +1392,48 @@ namespace BrariVan.Business.HelpDesk
             {
                 workOrder.AddNote(note);
             }
+        }
+
+        private static string AutoLogKind(int workOrderId)
+        {
+            return HelpDeskKinds.AutoLogEntry + "#" + workOrderId;
+        }
+
+        /// <summary>Adds a history entry for each summary field that the save changed (one "Created" entry for a new work order).</summary>
+        private static void LogChanges(DBSession dbSession, WorkOrder before, WorkOrder after)
+        {
+            Dictionary<string, string> old = before == null ? null : SummaryFields(before);
+            Dictionary<string, string> now = SummaryFields(after);
+            List<KeyValuePair<string, string>> changes = new List<KeyValuePair<string, string>>();
+            if (old == null)
+            {
+                changes.Add(new KeyValuePair<string, string>("Created", after.Summary ?? string.Empty));
+            }
+            else
+            {
+                changes.AddRange(now.Where(pair => !string.Equals(pair.Value, old[pair.Key], StringComparison.Ordinal)));
+            }
+            foreach (KeyValuePair<string, string> change in changes)
+            {
+                AutoLogEntry entry = new AutoLogEntry();
+                entry.ItemName = change.Key;
+                entry.Value = change.Value;
+                entry.Date = DateTime.Now;
+                entry.UserName = Records.Holder(dbSession);
+                Records.Persist(dbSession, AutoLogKind(after.Id), entry);
+            }
+        }
+
+        private static Dictionary<string, string> SummaryFields(WorkOrder workOrder)
+        {
+            return new Dictionary<string, string>
+            {
+                { "Summary", workOrder.Summary },
+                { "Status", workOrder.Status == null ? null : workOrder.Status.Name },
+                { "Priority", workOrder.Priority == null ? null : workOrder.Priority.Name },
+                { "Type", workOrder.Type == null ? null : workOrder.Type.Name },
+                { "AssignedTechnician", workOrder.AssignedTechnician == null ? null : workOrder.AssignedTechnician.Name }
+            };
         }
 
         private static EmailMessageWorkOrderNote LastMessageNote(WorkOrder workOrder)
@@ -1484,19 +1579,28 @@ namespace BrariVan.Business.HelpDesk
             return found;
         }
 
-        private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
+        /// <summary>
+        /// Solutions whose summary or description contains the text: key SOLUTIONID, and ViewSolutionUrl, a page
+        /// (a data: URI) that shows the solution, since no self service site is installed.
+        /// </summary>
+        internal static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
         {
             DataTable table = new DataTable("Solutions");
+            table.Columns.Add("SOLUTIONID", typeof(int));
             table.Columns.Add("ID", typeof(int));
-            table.Columns.Add("TITLE", typeof(string));
-            table.Columns.Add("STATE", typeof(string));
+            table.Columns.Add("Summary", typeof(string));
+            table.Columns.Add("Topic", typeof(string));
+            table.Columns.Add("IsPrivate", typeof(bool));
+            table.Columns.Add("ViewSolutionUrl", typeof(string));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
-                string title = Records.GetString(solution, "Title") ?? Records.GetString(solution, "Name") ?? string.Empty;
-                string text = title + " " + (Records.GetString(solution, "Description") ?? string.Empty);
+                string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    table.Rows.Add(solution.Id, title, Records.GetString(solution, "State"));
+                    string page = "<html><body><h1>" + System.Net.WebUtility.HtmlEncode(solution.Summary ?? string.Empty) + "</h1><p>"
+                        + System.Net.WebUtility.HtmlEncode(solution.Description ?? string.Empty) + "</p></body></html>";
+                    table.Rows.Add(solution.Id, solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name,
+                        solution.IsPrivate, "data:text/html," + Uri.EscapeDataString(page));
                 }
             }
             return table;
