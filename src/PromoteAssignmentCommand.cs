@@ -256,10 +256,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             //user has the right to promote...
             EnsureUserIsAuthorizedToModifyOrDeleteSelectedWorkOrders( ref selectedWorkOrderIds,
                                                                       InsufficientRightsToPromoteAssignmentDialogMessageMetadataId,
-                                                                      HelpDeskWorkFlowErrorCode.AttemptToPromoteAssignmentWithInsufficientRights,
+                                                                      UiConstants.InsufficientRightsToModifyDialogCaptionMetadataId,
                                                                       //Next 2 params are not applicable so they are hardcoded
-                                                                      displayFuturePrivilegeLostNotice: true,
-                                                                      mustCheckAccessPrivilege: false );
+                                                                      checkModifyRights: true,
+                                                                      checkDeleteRights: false );
 
             //User does not have sufficient rights to promote the assignment
             if( selectedWorkOrderIds.Count < 2 )
