@@ -221,7 +221,7 @@ namespace BrariVan.Core.DataAccess
         }
 
         /// <summary>Tracks an object that the session hands out for a record of the given kind.</summary>
-        public void Track(string kind, object record)
+        internal void Track(string kind, object record)
         {
             if (record != null)
             {
@@ -288,7 +288,7 @@ namespace BrariVan.Core.DataAccess
         /// Stores a copy of the record (so that later changes to the object reach the store only when saved again);
         /// a rollback of the open transaction puts back what was there. The session tracks the object.
         /// </summary>
-        public void Put(string kind, int id, object record)
+        internal void Put(string kind, int id, object record)
         {
             EnsureOpen();
             DataStore store = Store;
@@ -307,13 +307,13 @@ namespace BrariVan.Core.DataAccess
             Track(kind, record);
         }
 
-        public void Put<T>(int id, T record)
+        internal void Put<T>(int id, T record)
         {
             Put(DataStore.KindOf(typeof(T)), id, record);
         }
 
         /// <summary>Removes a record; a rollback of the open transaction puts it back.</summary>
-        public object Remove(string kind, int id)
+        internal object Remove(string kind, int id)
         {
             EnsureOpen();
             DataStore store = Store;
@@ -332,7 +332,7 @@ namespace BrariVan.Core.DataAccess
             return previous;
         }
 
-        public object Remove<T>(int id)
+        internal object Remove<T>(int id)
         {
             return Remove(DataStore.KindOf(typeof(T)), id);
         }
