@@ -252,16 +252,15 @@ namespace BrariVan.Business.HelpDesk
             return true;
         }
 
+        /// <summary>What the signed-in user may do with the work order (everything, while it exists).</summary>
         public WorkOrderPermission GetWorkOrderPermission(DBSession dbSession, int workOrderId)
         {
-            WorkOrderPermission permission = Records.Create<WorkOrderPermission>();
-            Records.SetValue(permission, "WorkOrderId", workOrderId);
-            Records.SetValue(permission, "Id", workOrderId);
-            bool exists = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId) != null;
-            foreach (string name in new[] { "CanView", "CanModify", "CanDelete", "CanAdd", "View", "Modify", "Delete" })
-            {
-                Records.SetValue(permission, name, exists);
-            }
+            bool exists = Records.Store(dbSession).Contains(HelpDeskKinds.WorkOrder, workOrderId);
+            WorkOrderPermission permission = new WorkOrderPermission();
+            permission.Id = workOrderId;
+            permission.CanBeViewed = exists;
+            permission.CanBeModified = exists;
+            permission.CanBeDeleted = exists;
             return permission;
         }
 
