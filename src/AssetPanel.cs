@@ -9,6 +9,7 @@ using ValueUtility = BrariVan.Utility.Common.ValueUtility;
 using Logging = BrariVan.Utility.Common.Logging.Log;
 using BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Properties;
 using BrariVan.Application.Framework.AOM;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.AOM.Integration;
 using BrariVan.Core.DataAccess;
 

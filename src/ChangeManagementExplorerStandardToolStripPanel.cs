@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using BrariVan.Application.Framework.AOM;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Business.HelpDesk;

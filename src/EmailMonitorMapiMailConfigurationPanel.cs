@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using BrariVan.Application.Framework.AOM;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.ServiceManagement;
 using BrariVan.Framework.ErrorHandling;

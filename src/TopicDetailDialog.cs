@@ -4,6 +4,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Business.HelpDesk;
 using BrariVan.Core.BOM.HelpDesk;
+using static BrariVan.Application.Framework.AOM.TDE;
 
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk

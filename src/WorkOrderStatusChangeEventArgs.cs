@@ -1,6 +1,7 @@
 using System;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Core.BOM.HelpDesk;
+using static BrariVan.Application.Framework.AOM.TDE;
 using BrariVan.Business.HelpDesk;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
