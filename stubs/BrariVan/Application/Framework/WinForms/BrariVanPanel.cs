@@ -174,6 +174,15 @@ namespace BrariVan.Application.Framework.WinForms
             _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
         }
 
+        /// <summary>
+        /// The metadata id that SetMetadataId gave the component; 0 when it has none.
+        /// </summary>
+        protected int GetMetadataId(object component)
+        {
+            Metadata metadata = _metadataIds[component];
+            return metadata == null ? 0 : metadata.Id;
+        }
+
         protected virtual void PreApplyMetadata()
         {
         }
