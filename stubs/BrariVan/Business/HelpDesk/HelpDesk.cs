@@ -252,16 +252,15 @@ namespace BrariVan.Business.HelpDesk
             return true;
         }
 
+        /// <summary>What the signed-in user may do with the work order (everything, while it exists).</summary>
         public WorkOrderPermission GetWorkOrderPermission(DBSession dbSession, int workOrderId)
         {
-            WorkOrderPermission permission = Records.Create<WorkOrderPermission>();
-            Records.SetValue(permission, "WorkOrderId", workOrderId);
-            Records.SetValue(permission, "Id", workOrderId);
-            bool exists = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId) != null;
-            foreach (string name in new[] { "CanView", "CanModify", "CanDelete", "CanAdd", "View", "Modify", "Delete" })
-            {
-                Records.SetValue(permission, name, exists);
-            }
+            bool exists = Records.Store(dbSession).Contains(HelpDeskKinds.WorkOrder, workOrderId);
+            WorkOrderPermission permission = new WorkOrderPermission();
+            permission.Id = workOrderId;
+            permission.CanBeViewed = exists;
+            permission.CanBeModified = exists;
+            permission.CanBeDeleted = exists;
             return permission;
         }
 
@@ -1328,7 +1327,9 @@ namespace BrariVan.Business.HelpDesk
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderInfo info = Records.Info<WorkOrderInfo>(workOrder);
+            WorkOrderInfo info = workOrder is Assignment ? Records.Info<AssignmentInfo>(workOrder)
+                : workOrder is Incident ? Records.Info<IncidentInfo>(workOrder)
+                : Records.Info<WorkOrderInfo>(workOrder);
             if (info != null)
             {
                 Records.SetValue(info, "LockedBy", Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id));
@@ -1577,19 +1578,28 @@ namespace BrariVan.Business.HelpDesk
             return found;
         }
 
-        private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
+        /// <summary>
+        /// Solutions whose summary or description contains the text: key SOLUTIONID, and ViewSolutionUrl, a page
+        /// (a data: URI) that shows the solution, since no self service site is installed.
+        /// </summary>
+        internal static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
         {
             DataTable table = new DataTable("Solutions");
+            table.Columns.Add("SOLUTIONID", typeof(int));
             table.Columns.Add("ID", typeof(int));
             table.Columns.Add("Summary", typeof(string));
             table.Columns.Add("Topic", typeof(string));
             table.Columns.Add("IsPrivate", typeof(bool));
+            table.Columns.Add("ViewSolutionUrl", typeof(string));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
                 string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    table.Rows.Add(solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name, solution.IsPrivate);
+                    string page = "<html><body><h1>" + System.Net.WebUtility.HtmlEncode(solution.Summary ?? string.Empty) + "</h1><p>"
+                        + System.Net.WebUtility.HtmlEncode(solution.Description ?? string.Empty) + "</p></body></html>";
+                    table.Rows.Add(solution.Id, solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name,
+                        solution.IsPrivate, "data:text/html," + Uri.EscapeDataString(page));
                 }
             }
             return table;
