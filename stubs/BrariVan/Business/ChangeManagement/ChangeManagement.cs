@@ -343,28 +343,7 @@ namespace BrariVan.Business.ChangeManagement
 
         private static ChangeManagementPolicy MatchingPolicy(DBSession dbSession, WorkOrder workOrder)
         {
-            foreach (ChangeManagementPolicy policy in Records.All<ChangeManagementPolicy>(dbSession, ChangeManagementKinds.Policy))
-            {
-                object enabled = Records.GetValue(policy, "IsEnabled");
-                if (enabled is bool && !(bool)enabled)
-                {
-                    continue;
-                }
-                bool matches = true;
-                foreach (string name in new[] { "Type", "Priority", "Location", "Department" })
-                {
-                    object wanted = Records.GetValue(policy, name);
-                    if (wanted != null && DataStore.IdOf(wanted) != DataStore.IdOf(Records.GetValue(workOrder, name)))
-                    {
-                        matches = false;
-                    }
-                }
-                if (matches)
-                {
-                    return policy;
-                }
-            }
-            return null;
+            return PolicyMatching.FirstMatch(Records.All<ChangeManagementPolicy>(dbSession, ChangeManagementKinds.Policy), workOrder);
         }
     }
 

@@ -601,21 +601,35 @@ namespace BrariVan.Business.HelpDesk
             Records.SetValue(workOrder, "DepartmentNumberId", departmentNumberInfo == null ? (object)null : departmentNumberInfo.Id);
         }
 
+        /// <summary>
+        /// Applies the lifecycle policy that the work order meets: its id, and the due and expected completion
+        /// dates its times to resolution give (counted from now).
+        /// </summary>
         public void ExecuteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
+            WorkOrderLifecyclePolicy policy = PolicyMatching.FirstMatch(Records.All<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy), workOrder);
+            workOrder.PolicyId = policy == null ? (int?)null : policy.Id;
             if (policy != null)
             {
-                Records.SetValue(workOrder, "PolicyId", policy.Id);
+                DateTime now = DateTime.Now;
+                if (policy.RequiredTimeToResolution > TimeSpan.Zero)
+                {
+                    workOrder.PolicyDueDate = now + policy.RequiredTimeToResolution;
+                }
+                if (policy.ExpectedTimeToResolution > TimeSpan.Zero)
+                {
+                    workOrder.ExpectedCompletionDate = now + policy.ExpectedTimeToResolution;
+                }
             }
         }
 
+        /// <summary>Assigns the technician of the matching skill routing policy when that is not the user's choice to make.</summary>
         public void ExecuteSkillRoutingPolicy(DBSession dbSession, WorkOrder workOrder)
         {
-            SkillRoutingPolicy policy = MatchingPolicy<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy, workOrder);
-            if (policy != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            ApplySkillRouting(dbSession, workOrder);
+            if (workOrder.SkillRoutingTechnician != null && workOrder.CanSkillRoutingAutoApply)
             {
-                Records.SetValue(workOrder, "AssignedTechnician", Records.GetValue(policy, "Technician"));
+                workOrder.ApplySkillRoutingTechnician();
             }
         }
 
@@ -1380,8 +1394,7 @@ namespace BrariVan.Business.HelpDesk
             workOrder.Status = status;
             if (StatusIsClosed(status))
             {
-                Records.SetValue(workOrder, "CompletedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
-                Records.SetValue(workOrder, "ClosedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
+                workOrder.EnteredCompletionDate = dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted;
             }
         }
 
@@ -1518,37 +1531,24 @@ namespace BrariVan.Business.HelpDesk
             return copy;
         }
 
+        /// <summary>Notes on the work order which lifecycle and skill routing policies it now meets.</summary>
         private static void ApplyPolicies(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
-            Records.SetValue(workOrder, "PolicyId", policy == null ? 0 : policy.Id);
+            WorkOrderLifecyclePolicy policy = PolicyMatching.FirstMatch(Records.All<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy), workOrder);
+            workOrder.PolicyId = policy == null ? (int?)null : policy.Id;
+            ApplySkillRouting(dbSession, workOrder);
         }
 
-        /// <summary>The first enabled policy whose criteria the work order meets (a criterion left empty matches everything).</summary>
-        private static T MatchingPolicy<T>(DBSession dbSession, string kind, WorkOrder workOrder) where T : class
+        private static void ApplySkillRouting(DBSession dbSession, WorkOrder workOrder)
         {
-            foreach (T policy in Records.All<T>(dbSession, kind))
+            SkillRoutingPolicy routing = PolicyMatching.FirstMatch(Records.All<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy), workOrder);
+            workOrder.SkillRoutingPolicyName = routing == null ? null : routing.Name;
+            TechnicianInfo technician = null;
+            if (routing != null && routing.TechnicianId.HasValue)
             {
-                object enabled = Records.GetValue(policy, "IsEnabled") ?? Records.GetValue(policy, "Enabled");
-                if (enabled is bool && !(bool)enabled)
-                {
-                    continue;
-                }
-                bool matches = true;
-                foreach (string name in new[] { "Type", "Priority", "Location", "Department" })
-                {
-                    object wanted = Records.GetValue(policy, name);
-                    if (wanted != null && DataStore.IdOf(wanted) != DataStore.IdOf(Records.GetValue(workOrder, name)))
-                    {
-                        matches = false;
-                    }
-                }
-                if (matches)
-                {
-                    return policy;
-                }
+                technician = Records.Info<TechnicianInfo>(Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, routing.TechnicianId.Value));
             }
-            return null;
+            workOrder.SkillRoutingTechnician = technician;
         }
 
         private static IEnumerable<RulesPolicy> PoliciesLike(DBSession dbSession, RulesPolicy policy)
@@ -1562,7 +1562,7 @@ namespace BrariVan.Business.HelpDesk
         private static string CriteriaOf(object policy)
         {
             System.Text.StringBuilder key = new System.Text.StringBuilder();
-            foreach (string name in new[] { "Type", "Priority", "Location", "Department", "User", "ToAddress", "Subject" })
+            foreach (string name in new[] { "User", "Department", "Location", "Type", "SubType", "Category", "Priority", "ToAddress", "Subject", "Requestor", "RequestorDepartment" })
             {
                 object value = Records.GetValue(policy, name);
                 key.Append(name).Append('=').Append(value == null ? string.Empty : (DataStore.IdOf(value) != 0 ? DataStore.IdOf(value).ToString() : value.ToString())).Append(';');
