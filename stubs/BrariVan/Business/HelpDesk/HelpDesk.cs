@@ -274,14 +274,16 @@ namespace BrariVan.Business.HelpDesk
             return Records.Collect<WorkOrderPermissionCollection>(permissions);
         }
 
+        /// <summary>The incidents that the given assignments belong to.</summary>
         public IdCollection GetParentIncidents(DBSession dbSession, IdCollection workOrderIds)
         {
-            IdCollection parents = Records.Create<IdCollection>();
+            IdCollection parents = new IdCollection();
             foreach (int id in workOrderIds)
             {
-                if (FindAssignmentsOf(dbSession, id).Count > 0 && !parents.Contains(id))
+                Assignment assignment = Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, id) as Assignment;
+                if (assignment != null && !parents.Contains(assignment.ParentIncidentId))
                 {
-                    parents.Add(id);
+                    parents.Add(assignment.ParentIncidentId);
                 }
             }
             return parents;
