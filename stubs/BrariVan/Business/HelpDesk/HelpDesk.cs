@@ -418,16 +418,6 @@ namespace BrariVan.Business.HelpDesk
             return incident;
         }
 
-        public IdCollection GetWorkOrderIdsOfTemplate(DBSession dbSession, int templateId)
-        {
-            IdCollection ids = Records.Create<IdCollection>();
-            foreach (Assignment assignment in FindAssignmentsOf(dbSession, templateId))
-            {
-                ids.Add(assignment.Id);
-            }
-            return ids;
-        }
-
         // ---- status changes ----
 
         public WorkOrderStatus GetOpenWorkOrderStatus(DBSession dbSession)
