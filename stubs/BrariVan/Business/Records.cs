@@ -191,6 +191,25 @@ namespace BrariVan.Business
             return (T)Activator.CreateInstance(typeof(T), true);
         }
 
+        /// <summary>
+        /// Copies every value of a business object (its collections included) onto another of a related kind, except
+        /// the named ones; other objects get their common properties copied.
+        /// </summary>
+        public static void CopyAllValues(object source, object target, params string[] except)
+        {
+            MethodInfo copy = null;
+            for (Type t = source.GetType(); t != null && copy == null; t = t.BaseType)
+            {
+                copy = t.GetMethod("CopyValuesTo", InstanceMembers | BindingFlags.DeclaredOnly);
+            }
+            if (copy != null && copy.GetParameters()[0].ParameterType.IsInstanceOfType(target))
+            {
+                copy.Invoke(source, new object[] { target, except });
+                return;
+            }
+            CopyProperties(source, target);
+        }
+
         /// <summary>Copies every property that both objects have with the same name and a compatible type.</summary>
         public static void CopyProperties(object source, object target)
         {

@@ -165,10 +165,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
-            SendMessageNotes(dbSession, workOrder);
-            WorkOrder before = isNew ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
-            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
-            LogChanges(dbSession, before, workOrder);
+            SaveWorkOrder(dbSession, workOrder);
             if (isNew)
             {
                 Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -340,7 +337,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 WorkOrder copy = CopyOf(source);
                 Records.SetValue(copy, "Status", GetOpenWorkOrderStatus(dbSession));
-                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, copy);
+                SaveWorkOrder(dbSession, copy);
                 copiedWorkOrderIds.Add(copy.Id);
                 if (copyAssignments)
                 {
@@ -348,7 +345,7 @@ namespace BrariVan.Business.HelpDesk
                     {
                         Assignment assignmentCopy = (Assignment)CopyOf(assignment);
                         Records.SetValue(assignmentCopy, "ParentIncidentId", copy.Id);
-                        Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignmentCopy);
+                        SaveWorkOrder(dbSession, assignmentCopy);
                     }
                 }
             }
@@ -397,9 +394,9 @@ namespace BrariVan.Business.HelpDesk
         /// <summary>Turns an incident into an assignment of another incident: the same record, now a child.</summary>
         public Assignment ConvertIncidentToAssignment(DBSession dbSession, Incident incident, Incident parentIncident)
         {
-            Assignment assignment = Records.Create<Assignment>();
-            Records.CopyProperties(incident, assignment);
-            Records.SetValue(assignment, "ParentIncidentId", parentIncident.Id);
+            Assignment assignment = new Assignment();
+            Records.CopyAllValues(incident, assignment, "PendingAssignments", "WasLocked", "WasAlreadyLockedBySelf", "LockedBy");
+            assignment.ParentIncidentId = parentIncident.Id;
             foreach (Assignment child in FindAssignmentsOf(dbSession, incident.Id))
             {
                 Records.SetValue(child, "ParentIncidentId", parentIncident.Id);
@@ -412,8 +409,8 @@ namespace BrariVan.Business.HelpDesk
         /// <summary>Turns an assignment into an incident of its own (the same record, without a parent).</summary>
         public Incident CreateIncidentFromAssignment(DBSession dbSession, Assignment assignment)
         {
-            Incident incident = Records.Create<Incident>();
-            Records.CopyProperties(assignment, incident);
+            Incident incident = new Incident();
+            Records.CopyAllValues(assignment, incident, "ParentIncidentId", "WasLocked", "WasAlreadyLockedBySelf", "LockedBy");
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, incident);
             return incident;
         }
@@ -457,7 +454,7 @@ namespace BrariVan.Business.HelpDesk
             }
             SetStatus(workOrder, newWorkOrderStatus, dateCompleted);
             AddNote(workOrder, workOrderNote);
-            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            SaveWorkOrder(dbSession, workOrder);
         }
 
         public void CloseIncident(DBSession dbSession, Incident incident, WorkOrderStatus newWorkOrderStatus, DateTime dateCompleted, Technician technician, WorkOrderNote workOrderNote)
@@ -465,7 +462,7 @@ namespace BrariVan.Business.HelpDesk
             foreach (Assignment assignment in FindAssignmentsOf(dbSession, incident.Id).Where(a => !IsClosed(a)))
             {
                 SetStatus(assignment, newWorkOrderStatus, dateCompleted);
-                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignment);
+                SaveWorkOrder(dbSession, assignment);
             }
             ChangeWorkOrderStatus(dbSession, incident, technician, newWorkOrderStatus, workOrderNote, dateCompleted);
         }
@@ -1396,6 +1393,15 @@ namespace BrariVan.Business.HelpDesk
             {
                 workOrder.AddNote(note);
             }
+        }
+
+        /// <summary>Stores the work order: sends its message notes that are set to go and records what changed in its history.</summary>
+        private static void SaveWorkOrder(DBSession dbSession, WorkOrder workOrder)
+        {
+            SendMessageNotes(dbSession, workOrder);
+            WorkOrder before = workOrder.Id <= 0 ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            LogChanges(dbSession, before, workOrder);
         }
 
         private static string AutoLogKind(int workOrderId)
