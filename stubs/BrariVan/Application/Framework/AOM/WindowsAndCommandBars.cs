@@ -22,6 +22,11 @@ namespace BrariVan.Application.Framework.AOM
     {
         string Identifier { get; }
 
+        /// <summary>
+        /// Whether the editor only shows its entity (the user may not change it).
+        /// </summary>
+        bool IsReadOnly { get; }
+
         void Activate();
 
         void Close();
