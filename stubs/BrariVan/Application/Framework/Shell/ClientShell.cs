@@ -44,7 +44,7 @@ namespace BrariVan.Application.Framework.Shell
     /// <summary>
     /// The client's main window.
     /// </summary>
-    public class MainWindow : Form, IApplicationConsole
+    public class MainWindow : BrariVanForm, IApplicationConsole
     {
         private static int _consoleCount;
 
@@ -104,6 +104,14 @@ namespace BrariVan.Application.Framework.Shell
         }
 
         public string Identifier { get; private set; }
+
+        /// <summary>
+        /// The main window has nothing of its own to save.
+        /// </summary>
+        public override bool ShouldPromptToSave(bool shouldAlwaysPromptToSaveNew)
+        {
+            return false;
+        }
 
         public CommandBarCollection CommandBars
         {
@@ -288,7 +296,7 @@ namespace BrariVan.Application.Framework.Shell
     /// <summary>
     /// Shows the configuration wizard's panels one at a time; Next saves the panel shown and moves on.
     /// </summary>
-    public class ConfigurationWizard : Form
+    public class ConfigurationWizard : BrariVanForm
     {
         private readonly IList<IConfigurationPanel> _panels;
         private readonly Panel _host = new Panel();
@@ -310,6 +318,11 @@ namespace BrariVan.Application.Framework.Shell
             Controls.Add(_host);
             Controls.Add(buttons);
             Next();
+        }
+
+        public override bool ShouldPromptToSave(bool shouldAlwaysPromptToSaveNew)
+        {
+            return false;
         }
 
         /// <summary>

@@ -5,10 +5,11 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 {
-    public class AdministrationConsoleShell : Form
+    public class AdministrationConsoleShell : BrariVanForm
     {
         private static AdministrationConsoleShell _openConsole;
 
@@ -127,6 +128,34 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             }
         }
 
+        /// <summary>
+        /// Whether the panel shown has changes that Save has not written.
+        /// </summary>
+        public bool IsActivePanelDirty
+        {
+            get
+            {
+                var panel = _activePanel as BrariVanPanel;
+                return panel != null && panel.IsDirty;
+            }
+        }
+
+        public override bool ShouldPromptToSave(bool shouldAlwaysPromptToSaveNew)
+        {
+            return IsActivePanelDirty;
+        }
+
+        public override bool Save()
+        {
+            SaveActivePanel();
+            return !IsActivePanelDirty;
+        }
+
+        protected override void Cancel()
+        {
+            CancelActivePanel();
+        }
+
         internal void BuildTree()
         {
             _tree.BeginUpdate();
@@ -178,6 +207,18 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         private void ShowDescriptor(ConfigurationPanelDescriptor descriptor)
         {
+            if (IsActivePanelDirty)
+            {
+                DialogResult answer = TDE.ShowDialog("Do you want to save your changes?", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                if (answer == DialogResult.Yes)
+                {
+                    SaveActivePanel();
+                }
+                else
+                {
+                    CancelActivePanel();
+                }
+            }
             IConfigurationPanel panel;
             try
             {
