@@ -29,10 +29,33 @@ namespace DevExpress.XtraEditors
             _inner.Dock = DockStyle.Fill;
             Controls.Add(_inner);
             Size = new Size(100, _inner.PreferredSize.Height > 0 ? _inner.PreferredSize.Height : 20);
+            DataBindings.CollectionChanged += OnDataBindingsChanged;
         }
 
         /// <summary>Raised when EditValue changes.</summary>
         public event EventHandler EditValueChanged;
+
+        /// <summary>
+        /// A null EditValue is written to an object's property as null (to a data row as DBNull),
+        /// which Mono's Binding does not do by itself for nullable properties.
+        /// </summary>
+        private static void OnDataBindingsChanged(object sender, System.ComponentModel.CollectionChangeEventArgs e)
+        {
+            Binding binding = e.Element as Binding;
+            if (e.Action != System.ComponentModel.CollectionChangeAction.Add || binding == null)
+            {
+                return;
+            }
+            object source = binding.DataSource;
+            while (source is BindingSource)
+            {
+                source = ((BindingSource)source).DataSource;
+            }
+            if (!(source is System.Data.DataTable || source is System.Data.DataView || source is System.Data.DataSet))
+            {
+                binding.DataSourceNullValue = null;
+            }
+        }
 
         /// <summary>The editor's settings.</summary>
         public RepositoryItem Properties
@@ -150,11 +173,6 @@ namespace DevExpress.XtraEditors
         {
             get { return base.Focused || (_inner != null && _inner.ContainsFocus); }
         }
-
-        protected override void OnEnabledChanged(EventArgs e)
-        {
-            base.OnEnabledChanged(e);
-        }
     }
 
     /// <summary>A single-line text editor hosting a TextBox; EditValue is the text.</summary>
@@ -173,6 +191,15 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateRepositoryItem()
         {
             return new RepositoryItemTextEdit();
+        }
+
+        /// <summary>Empties the value, unless Properties.AllowNullInput forbids a null value.</summary>
+        public void Clear()
+        {
+            if (Properties.AllowNullInput != DefaultBoolean.False)
+            {
+                EditValue = null;
+            }
         }
 
         protected override void UpdateInner()
@@ -607,9 +634,6 @@ namespace DevExpress.XtraEditors
             RefreshInner();
         }
 
-        /// <summary>Raised when the chosen item changes.</summary>
-        public event EventHandler SelectedIndexChanged;
-
         public new RepositoryItemComboBox Properties
         {
             get { return (RepositoryItemComboBox)base.Properties; }
@@ -620,13 +644,6 @@ namespace DevExpress.XtraEditors
         {
             get { return Properties.Items.IndexOf(EditValue); }
             set { EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value] : null; }
-        }
-
-        /// <summary>The chosen item.</summary>
-        public object SelectedItem
-        {
-            get { return SelectedIndex >= 0 ? EditValue : null; }
-            set { EditValue = value; }
         }
 
         private ComboBox Combo
@@ -670,16 +687,6 @@ namespace DevExpress.XtraEditors
             finally
             {
                 combo.EndUpdate();
-            }
-        }
-
-        protected override void OnEditValueChanged(EventArgs e)
-        {
-            base.OnEditValueChanged(e);
-            EventHandler handler = SelectedIndexChanged;
-            if (handler != null)
-            {
-                handler(this, e);
             }
         }
 

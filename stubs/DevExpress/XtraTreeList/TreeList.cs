@@ -205,6 +205,23 @@ namespace DevExpress.XtraTreeList
             FocusedNode = node;
         }
 
+        /// <summary>Whether nodes can be dropped on the tree; also set on the TreeView that shows it.</summary>
+        public override bool AllowDrop
+        {
+            get { return base.AllowDrop; }
+            set
+            {
+                base.AllowDrop = value;
+                _view.AllowDrop = value;
+            }
+        }
+
+        protected override void OnContextMenuStripChanged(EventArgs e)
+        {
+            base.OnContextMenuStripChanged(e);
+            _view.ContextMenuStrip = ContextMenuStrip;
+        }
+
         /// <summary>Adds a node with the given column values under <paramref name="parentNode"/> (null: a root node).</summary>
         public TreeListNode AppendNode(object[] nodeData, TreeListNode parentNode)
         {
@@ -381,7 +398,7 @@ namespace DevExpress.XtraTreeList
             }
             ShowNodes();
             TreeNode shown;
-            if (_shown.TryGetValue(_focusedNode, out shown))
+            if (_shown.TryGetValue(_focusedNode, out shown) && _view.IsHandleCreated)
             {
                 _view.LabelEdit = true;
                 shown.BeginEdit();
@@ -391,11 +408,12 @@ namespace DevExpress.XtraTreeList
         internal object RaiseGetNodeDisplayValue(TreeListNode node, int columnIndex, object value)
         {
             GetNodeDisplayValueEventHandler handler = GetNodeDisplayValue;
-            if (handler == null)
+            TreeListColumn column = _columns[columnIndex];
+            if (handler == null || column == null)
             {
                 return value;
             }
-            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(_columns[columnIndex], node, value);
+            GetNodeDisplayValueEventArgs e = new GetNodeDisplayValueEventArgs(column, node, value);
             handler(this, e);
             return e.Value;
         }
@@ -410,6 +428,15 @@ namespace DevExpress.XtraTreeList
             BeforeCollapseEventArgs e = new BeforeCollapseEventArgs(node);
             handler(this, e);
             return e.CanCollapse;
+        }
+
+        /// <summary>A node collapsed over the focused node takes the focus, so the focus stays on a shown node.</summary>
+        internal void OnNodeCollapsed(TreeListNode node)
+        {
+            if (_focusedNode != null && _focusedNode != node && IsSelfOrDescendant(_focusedNode, node))
+            {
+                FocusedNode = node;
+            }
         }
 
         internal void RaiseAfterExpandOrCollapse(TreeListNode node, bool expanded)

@@ -85,15 +85,108 @@ namespace BrariVan.Business.Administration
             return Records.Info<UserInfo>(Records.Get<User>(dbSession, AdministrationKinds.User, userId));
         }
 
+        /// <summary>The one user with that full name; ObjectNotFoundException when there is none, MultipleObjectsFoundException when there are several.</summary>
         public User GetUserByFullName(DBSession dbSession, string fullName)
         {
-            return Records.All<User>(dbSession, AdministrationKinds.User)
-                .FirstOrDefault(u => string.Equals(Records.GetString(u, "FullName"), fullName, StringComparison.OrdinalIgnoreCase));
+            List<User> users = Records.All<User>(dbSession, AdministrationKinds.User)
+                .Where(u => string.Equals(u.FullName, fullName, StringComparison.OrdinalIgnoreCase)).ToList();
+            if (users.Count == 0)
+            {
+                throw new ObjectNotFoundException("No user is named " + fullName + ".");
+            }
+            if (users.Count > 1)
+            {
+                throw new MultipleObjectsFoundException(users.Count + " users are named " + fullName + ".");
+            }
+            dbSession.Track(AdministrationKinds.User, users[0]);
+            return users[0];
         }
 
         public User Convert(DBSession dbSession, UserInfo info)
         {
             return info == null ? null : Records.Get<User>(dbSession, AdministrationKinds.User, info.Id);
+        }
+
+        // ---- user lookup values (deleted by name from the administration console) ----
+
+        public UserLookup1 GetUserLookup1(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup1>(dbSession, AdministrationKinds.UserLookup(1), id);
+        }
+
+        public void DeleteUserLookup1(DBSession dbSession, UserLookup1 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(1), value.Id);
+        }
+
+        public UserLookup2 GetUserLookup2(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup2>(dbSession, AdministrationKinds.UserLookup(2), id);
+        }
+
+        public void DeleteUserLookup2(DBSession dbSession, UserLookup2 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(2), value.Id);
+        }
+
+        public UserLookup3 GetUserLookup3(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup3>(dbSession, AdministrationKinds.UserLookup(3), id);
+        }
+
+        public void DeleteUserLookup3(DBSession dbSession, UserLookup3 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(3), value.Id);
+        }
+
+        public UserLookup4 GetUserLookup4(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup4>(dbSession, AdministrationKinds.UserLookup(4), id);
+        }
+
+        public void DeleteUserLookup4(DBSession dbSession, UserLookup4 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(4), value.Id);
+        }
+
+        public UserLookup5 GetUserLookup5(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup5>(dbSession, AdministrationKinds.UserLookup(5), id);
+        }
+
+        public void DeleteUserLookup5(DBSession dbSession, UserLookup5 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(5), value.Id);
+        }
+
+        public UserLookup6 GetUserLookup6(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup6>(dbSession, AdministrationKinds.UserLookup(6), id);
+        }
+
+        public void DeleteUserLookup6(DBSession dbSession, UserLookup6 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(6), value.Id);
+        }
+
+        public UserLookup7 GetUserLookup7(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup7>(dbSession, AdministrationKinds.UserLookup(7), id);
+        }
+
+        public void DeleteUserLookup7(DBSession dbSession, UserLookup7 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(7), value.Id);
+        }
+
+        public UserLookup8 GetUserLookup8(DBSession dbSession, int id)
+        {
+            return Records.Get<UserLookup8>(dbSession, AdministrationKinds.UserLookup(8), id);
+        }
+
+        public void DeleteUserLookup8(DBSession dbSession, UserLookup8 value)
+        {
+            Records.Delete(dbSession, AdministrationKinds.UserLookup(8), value.Id);
         }
 
         // ---- priorities ----

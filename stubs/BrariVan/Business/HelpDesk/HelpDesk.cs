@@ -84,10 +84,9 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(null));
             }
-            if (technician != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            if (technician != null && workOrder.AssignedTechnician == null)
             {
-                Technician assigned = DataStore.Current.Get(Administration.AdministrationKinds.Technician, technician.Id) as Technician;
-                Records.SetValue(workOrder, "AssignedTechnician", assigned);
+                workOrder.AssignedTechnician = technician;
             }
             if (Records.GetValue(workOrder, "OpenedDate") is DateTime && (DateTime)Records.GetValue(workOrder, "OpenedDate") == default(DateTime))
             {
@@ -166,7 +165,10 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
+            SendMessageNotes(dbSession, workOrder);
+            WorkOrder before = isNew ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            LogChanges(dbSession, before, workOrder);
             if (isNew)
             {
                 Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -206,12 +208,26 @@ namespace BrariVan.Business.HelpDesk
             // The templates' attachments are the work orders' own objects in this store: nothing to copy.
         }
 
+        /// <summary>Reloads the work order's notes from the stored record (notes that others added appear).</summary>
         public void RefreshWorkOrderNotes(DBSession dbSession, WorkOrder workOrder)
         {
             WorkOrder stored = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrder.Id);
-            if (stored != null && !ReferenceEquals(stored, workOrder))
+            if (stored == null)
             {
-                Records.SetValue(workOrder, "Notes", Records.GetValue(stored, "Notes"));
+                return;
+            }
+            foreach (WorkOrderNote note in stored.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
+                .Concat(stored.ResolutionNotes.Cast<WorkOrderNote>())
+                .Concat(stored.EmailMessageNotes.Cast<WorkOrderNote>()).ToList())
+            {
+                bool known = workOrder.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
+                    .Concat(workOrder.ResolutionNotes.Cast<WorkOrderNote>())
+                    .Concat(workOrder.EmailMessageNotes.Cast<WorkOrderNote>())
+                    .Any(n => ReferenceEquals(n, note));
+                if (!known)
+                {
+                    workOrder.AddNote(note);
+                }
             }
         }
 
@@ -236,16 +252,15 @@ namespace BrariVan.Business.HelpDesk
             return true;
         }
 
+        /// <summary>What the signed-in user may do with the work order (everything, while it exists).</summary>
         public WorkOrderPermission GetWorkOrderPermission(DBSession dbSession, int workOrderId)
         {
-            WorkOrderPermission permission = Records.Create<WorkOrderPermission>();
-            Records.SetValue(permission, "WorkOrderId", workOrderId);
-            Records.SetValue(permission, "Id", workOrderId);
-            bool exists = Records.Get<WorkOrder>(dbSession, HelpDeskKinds.WorkOrder, workOrderId) != null;
-            foreach (string name in new[] { "CanView", "CanModify", "CanDelete", "CanAdd", "View", "Modify", "Delete" })
-            {
-                Records.SetValue(permission, name, exists);
-            }
+            bool exists = Records.Store(dbSession).Contains(HelpDeskKinds.WorkOrder, workOrderId);
+            WorkOrderPermission permission = new WorkOrderPermission();
+            permission.Id = workOrderId;
+            permission.CanBeViewed = exists;
+            permission.CanBeModified = exists;
+            permission.CanBeDeleted = exists;
             return permission;
         }
 
@@ -606,13 +621,15 @@ namespace BrariVan.Business.HelpDesk
 
         // ---- billing ----
 
-        public double? GetTechnicianRate(DBSession dbSession, Technician technician)
+        /// <summary>The technician's hourly charge rate, or null when none is recorded.</summary>
+        public double? GetTechnicianRate(DBSession dbSession, TechnicianInfo technician)
         {
             if (technician == null)
             {
                 return null;
             }
-            object rate = Records.GetValue(technician, "Rate") ?? Records.GetValue(technician, "ChargeRate");
+            object stored = Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, technician.Id);
+            object rate = Records.GetValue(stored, "Rate") ?? Records.GetValue(stored, "ChargeRate");
             if (rate is double)
             {
                 return (double)rate;
@@ -621,13 +638,13 @@ namespace BrariVan.Business.HelpDesk
             {
                 return (double)(decimal)rate;
             }
-            return rate as double?;
+            return null;
         }
 
         /// <summary>Charges the work order's time at its technician's rate.</summary>
         public void CalculateBilling(DBSession dbSession, WorkOrder workOrder)
         {
-            double? rate = GetTechnicianRate(dbSession, Records.GetValue(workOrder, "AssignedTechnician") as Technician);
+            double? rate = GetTechnicianRate(dbSession, workOrder.AssignedTechnician);
             object minutes = Records.GetValue(workOrder, "TotalTime") ?? Records.GetValue(workOrder, "TimeSpent");
             if (rate.HasValue && minutes is int)
             {
@@ -638,9 +655,10 @@ namespace BrariVan.Business.HelpDesk
 
         // ---- history, preview, asset ----
 
+        /// <summary>The work order's history: what each save changed, oldest first.</summary>
         public AutoLogEntryCollection GetAllWorkOrderAutoLogEntries(DBSession dbSession, int workOrderId)
         {
-            return Records.Collect<AutoLogEntryCollection>(Records.All<object>(dbSession, HelpDeskKinds.AutoLogEntry).Where(e => Records.GetInt(e, "WorkOrderId") == workOrderId));
+            return Records.Collect<AutoLogEntryCollection>(Records.All<AutoLogEntry>(dbSession, AutoLogKind(workOrderId)));
         }
 
         /// <summary>A plain HTML summary of a stored work order.</summary>
@@ -733,7 +751,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 DeleteWorkOrderType(dbSession, child);
             }
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderType, workOrderType.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderType, workOrderType.Id);
         }
 
         public WorkOrderType Convert(DBSession dbSession, WorkOrderTypeInfo info)
@@ -775,7 +793,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteIssueDescriptionWorkOrderNoteCategory(DBSession dbSession, IssueDescriptionWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public IssueDescriptionWorkOrderNoteCategory Convert(DBSession dbSession, IssueDescriptionWorkOrderNoteCategoryInfo info)
@@ -800,7 +818,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteResolutionWorkOrderNoteCategory(DBSession dbSession, ResolutionWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public ResolutionWorkOrderNoteCategory Convert(DBSession dbSession, ResolutionWorkOrderNoteCategoryInfo info)
@@ -825,7 +843,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteTechnicianWorkOrderNoteCategory(DBSession dbSession, TechnicianWorkOrderNoteCategory category)
         {
-            Records.Delete(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderNoteCategory, category.Id);
         }
 
         public TechnicianWorkOrderNoteCategory Convert(DBSession dbSession, TechnicianWorkOrderNoteCategoryInfo info)
@@ -855,9 +873,9 @@ namespace BrariVan.Business.HelpDesk
             return info == null ? null : Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, info.Id);
         }
 
-        public WorkOrderLifecyclePolicy GetWorkOrderLifecyclePolicy(DBSession dbSession, int policyId)
+        public WorkOrderLifecyclePolicy GetWorkOrderLifecyclePolicy(DBSession dbSession, int? policyId)
         {
-            return Records.Get<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, policyId);
+            return policyId.HasValue ? Records.Get<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, policyId.Value) : null;
         }
 
         public void PersistWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
@@ -887,7 +905,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteEmailRequestPolicy(DBSession dbSession, EmailRequestPolicy policy)
         {
-            Records.Delete(dbSession, HelpDeskKinds.EmailRequestPolicy, policy.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.EmailRequestPolicy, policy.Id);
         }
 
         /// <summary>Whether another policy of the same kind has the same name.</summary>
@@ -923,7 +941,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteEmailMonitorAddress(DBSession dbSession, EmailMonitorAddress address)
         {
-            Records.Delete(dbSession, HelpDeskKinds.EmailMonitorAddress, address.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.EmailMonitorAddress, address.Id);
         }
 
         public EmailMonitorAddress Convert(DBSession dbSession, EmailMonitorAddressInfo info)
@@ -955,27 +973,72 @@ namespace BrariVan.Business.HelpDesk
             return template;
         }
 
+        /// <summary>The message that a manual notification of the work order sends: the template of the note's recipient filled in.</summary>
+        public Message BuildManualNotificationMessageFromTemplate(DBSession dbSession, WorkOrder workOrder, EmailMessageWorkOrderNote note)
+        {
+            Template template = GetManualNotificationTemplate(dbSession, note == null ? RecipientType.Requestor : note.RecipientType);
+            Message message = new Message();
+            string recipient = note == null ? null : note.ToAddress;
+            if (string.IsNullOrEmpty(recipient) && note != null)
+            {
+                recipient = note.RecipientType == RecipientType.Technician || note.RecipientType == RecipientType.Assignee
+                    ? TechnicianAddress(dbSession, workOrder)
+                    : RequestorAddress(workOrder);
+            }
+            foreach (string address in (recipient ?? string.Empty).Split(new[] { ';', ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                message.ToAddresses.Add(address.Trim());
+            }
+            message.Subject = !string.IsNullOrEmpty(template.Subject) ? Fill(template.Subject, workOrder) : DefaultSubject(workOrder);
+            message.Body = !string.IsNullOrEmpty(template.Body) ? Fill(template.Body, workOrder) : (workOrder.Summary ?? string.Empty);
+            return message;
+        }
+
+        /// <summary>Whether the template's type, subtype and category belong together (each under the one before).</summary>
+        public bool IsValidTypeCombination(DBSession dbSession, WorkOrderTemplate template)
+        {
+            if (template == null)
+            {
+                return false;
+            }
+            WorkOrderTypeInfo[] chain = { template.Type, template.SubType, template.Category };
+            for (int i = 1; i < chain.Length; i++)
+            {
+                if (chain[i] == null)
+                {
+                    continue;
+                }
+                if (chain[i - 1] == null)
+                {
+                    return false;
+                }
+                WorkOrderType stored = Records.Get<WorkOrderType>(dbSession, HelpDeskKinds.WorkOrderType, chain[i].Id);
+                if (stored == null || stored.Parent == null || stored.Parent.Id != chain[i - 1].Id)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         public void SendRequestorManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
             object requestor = Records.GetValue(workOrder, "Requestor");
             object user = Records.GetValue(requestor, "User") ?? requestor;
-            SendMail(dbSession, workOrder, Records.AddressOf(user) ?? Records.GetString(user, "FullName"));
+            SendMail(dbSession, workOrder, RequestorAddress(workOrder));
         }
 
         public void SendTechnicianManualEmail(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
-            object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            SendMail(dbSession, workOrder, Records.AddressOf(technician) ?? Records.GetString(technician, "Name"));
+            SendMail(dbSession, workOrder, TechnicianAddress(dbSession, workOrder));
         }
 
         public void SendTechnicianManualTextMessage(DBSession dbSession, WorkOrder workOrder, RequestForChange ownerRfc)
         {
-            object technician = Records.GetValue(workOrder, "AssignedTechnician");
-            WorkOrderNote note = LastNote(workOrder);
-            Records.Store(dbSession).SendText(Records.Holder(dbSession),
-                Records.GetString(technician, "PagerEmail") ?? Records.AddressOf(technician) ?? Records.GetString(technician, "Name"),
-                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
-                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+            EmailMessageWorkOrderNote note = LastMessageNote(workOrder);
+            Records.Store(dbSession).SendText(Records.Holder(dbSession), TechnicianAddress(dbSession, workOrder),
+                note != null && !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder),
+                note != null && note.Text != null ? note.Text : (workOrder.Summary ?? string.Empty));
         }
 
         // ---- solutions and topics ----
@@ -1014,7 +1077,7 @@ namespace BrariVan.Business.HelpDesk
 
         public void DeleteSolution(DBSession dbSession, Solution solution)
         {
-            Records.Delete(dbSession, HelpDeskKinds.Solution, solution.Id);
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.Solution, solution.Id);
         }
 
         public bool LockSolution(DBSession dbSession, Solution solution)
@@ -1027,12 +1090,18 @@ namespace BrariVan.Business.HelpDesk
             Records.Unlock(dbSession, HelpDeskKinds.Solution, solution);
         }
 
+        /// <summary>Sets the solution's state; refused (EntityLockError: kind, id, holder) while someone else holds the solution.</summary>
         public void SetSolutionState(DBSession dbSession, int solutionId, SolutionStateType state)
         {
             Solution solution = Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId);
             if (solution != null)
             {
-                Records.SetValue(solution, "State", state);
+                string holder = Records.Store(dbSession).LockHolder(HelpDeskKinds.Solution, solutionId);
+                if (!IsFree(dbSession, HelpDeskKinds.Solution, solutionId, Records.Holder(dbSession)))
+                {
+                    throw new HelpDeskException(DataAccessErrorCode.EntityLockError, HelpDeskKinds.Solution, solutionId, holder);
+                }
+                solution.IsPrivate = state == SolutionStateType.Private;
                 Records.Persist(dbSession, HelpDeskKinds.Solution, solution);
             }
         }
@@ -1047,7 +1116,10 @@ namespace BrariVan.Business.HelpDesk
             }
             IdCollection topicIds;
             IdCollection solutionIds;
-            EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds);
+            if (!EnumerateTopicsChildren(dbSession, topic, out topicIds, out solutionIds))
+            {
+                return false;
+            }
             foreach (int id in solutionIds)
             {
                 SetSolutionState(dbSession, id, state);
@@ -1156,6 +1228,54 @@ namespace BrariVan.Business.HelpDesk
             return handler.ResultsAsDataSet();
         }
 
+        // ---- base data that the administration console deletes (by name, through the factory) ----
+
+        public Priority GetPriority(DBSession dbSession, int id)
+        {
+            return Records.Get<Priority>(dbSession, Administration.AdministrationKinds.Priority, id);
+        }
+
+        public void DeletePriority(DBSession dbSession, Priority priority)
+        {
+            DeleteUnlessHeld(dbSession, Administration.AdministrationKinds.Priority, priority.Id);
+        }
+
+        public WorkOrderStatus GetWorkOrderStatus(DBSession dbSession, int id)
+        {
+            return Records.Get<WorkOrderStatus>(dbSession, HelpDeskKinds.WorkOrderStatus, id);
+        }
+
+        /// <summary>Deletes a status; the statuses of a fresh installation (system owned) stay.</summary>
+        public void DeleteWorkOrderStatus(DBSession dbSession, WorkOrderStatus status)
+        {
+            WorkOrderStatus stored = GetWorkOrderStatus(dbSession, status.Id);
+            if (stored != null && stored.IsSystemOwned)
+            {
+                throw new ProviderException("The status " + stored.Name + " belongs to the system and cannot be deleted.");
+            }
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.WorkOrderStatus, status.Id);
+        }
+
+        public ServiceLevelAgreement GetServiceLevelAgreement(DBSession dbSession, int id)
+        {
+            return Records.Get<ServiceLevelAgreement>(dbSession, HelpDeskKinds.ServiceLevelAgreement, id);
+        }
+
+        public void DeleteServiceLevelAgreement(DBSession dbSession, ServiceLevelAgreement sla)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.ServiceLevelAgreement, sla.Id);
+        }
+
+        public void DeleteSkillRoutingPolicy(DBSession dbSession, SkillRoutingPolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.SkillRoutingPolicy, policy.Id);
+        }
+
+        public void DeleteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrderLifecyclePolicy policy)
+        {
+            DeleteUnlessHeld(dbSession, HelpDeskKinds.LifecyclePolicy, policy.Id);
+        }
+
         // ---- searches ----
 
         public SearchHandler SearchHelpDesk(DBSession dbSession, string searchCriteria)
@@ -1207,7 +1327,9 @@ namespace BrariVan.Business.HelpDesk
 
         private static WorkOrderInfo WorkOrderInfoOf(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderInfo info = Records.Info<WorkOrderInfo>(workOrder);
+            WorkOrderInfo info = workOrder is Assignment ? Records.Info<AssignmentInfo>(workOrder)
+                : workOrder is Incident ? Records.Info<IncidentInfo>(workOrder)
+                : Records.Info<WorkOrderInfo>(workOrder);
             if (info != null)
             {
                 Records.SetValue(info, "LockedBy", Records.Store(dbSession).LockHolder(HelpDeskKinds.WorkOrder, workOrder.Id));
@@ -1229,6 +1351,16 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.ShowLock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
             }
+        }
+
+        /// <summary>Deletes the record unless someone else holds it (then a ProviderException says who).</summary>
+        private static void DeleteUnlessHeld(DBSession dbSession, string kind, int id)
+        {
+            if (!IsFree(dbSession, kind, id, Records.Holder(dbSession)))
+            {
+                throw new ProviderException(string.Format("The {0} {1} is locked by {2}.", kind, id, Records.Store(dbSession).LockHolder(kind, id)));
+            }
+            Records.Delete(dbSession, kind, id);
         }
 
         private static bool IsFree(DBSession dbSession, string kind, int id, string holder)
@@ -1255,29 +1387,125 @@ namespace BrariVan.Business.HelpDesk
 
         private static void AddNote(WorkOrder workOrder, WorkOrderNote note)
         {
-            if (note == null)
+            if (note != null && note.Parent != workOrder)
             {
-                return;
-            }
-            System.Collections.IList notes = Records.GetValue(workOrder, "Notes") as System.Collections.IList;
-            if (notes != null && !notes.Contains(note))
-            {
-                notes.Add(note);
+                workOrder.AddNote(note);
             }
         }
 
-        private static WorkOrderNote LastNote(WorkOrder workOrder)
+        private static string AutoLogKind(int workOrderId)
         {
-            System.Collections.IEnumerable notes = Records.GetValue(workOrder, "Notes") as System.Collections.IEnumerable;
-            return notes == null ? null : notes.OfType<WorkOrderNote>().LastOrDefault();
+            return HelpDeskKinds.AutoLogEntry + "#" + workOrderId;
+        }
+
+        /// <summary>Adds a history entry for each summary field that the save changed (one "Created" entry for a new work order).</summary>
+        private static void LogChanges(DBSession dbSession, WorkOrder before, WorkOrder after)
+        {
+            Dictionary<string, string> old = before == null ? null : SummaryFields(before);
+            Dictionary<string, string> now = SummaryFields(after);
+            List<KeyValuePair<string, string>> changes = new List<KeyValuePair<string, string>>();
+            if (old == null)
+            {
+                changes.Add(new KeyValuePair<string, string>("Created", after.Summary ?? string.Empty));
+            }
+            else
+            {
+                changes.AddRange(now.Where(pair => !string.Equals(pair.Value, old[pair.Key], StringComparison.Ordinal)));
+            }
+            foreach (KeyValuePair<string, string> change in changes)
+            {
+                AutoLogEntry entry = new AutoLogEntry();
+                entry.ItemName = change.Key;
+                entry.Value = change.Value;
+                entry.Date = DateTime.Now;
+                entry.UserName = Records.Holder(dbSession);
+                Records.Persist(dbSession, AutoLogKind(after.Id), entry);
+            }
+        }
+
+        private static Dictionary<string, string> SummaryFields(WorkOrder workOrder)
+        {
+            return new Dictionary<string, string>
+            {
+                { "Summary", workOrder.Summary },
+                { "Status", workOrder.Status == null ? null : workOrder.Status.Name },
+                { "Priority", workOrder.Priority == null ? null : workOrder.Priority.Name },
+                { "Type", workOrder.Type == null ? null : workOrder.Type.Name },
+                { "AssignedTechnician", workOrder.AssignedTechnician == null ? null : workOrder.AssignedTechnician.Name }
+            };
+        }
+
+        private static EmailMessageWorkOrderNote LastMessageNote(WorkOrder workOrder)
+        {
+            return workOrder.EmailMessageNotes.LastOrDefault();
         }
 
         private static void SendMail(DBSession dbSession, WorkOrder workOrder, string recipient)
         {
-            WorkOrderNote note = LastNote(workOrder);
+            EmailMessageWorkOrderNote note = LastMessageNote(workOrder);
             Records.Store(dbSession).SendMail(Records.Holder(dbSession), recipient ?? string.Empty,
-                Records.GetString(note, "Subject") ?? "Work order " + workOrder.Id,
-                Records.GetString(note, "Text") ?? Records.GetString(note, "Body") ?? string.Empty);
+                note != null && !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder),
+                note != null && note.Text != null ? note.Text : (workOrder.Summary ?? string.Empty));
+        }
+
+        /// <summary>Sends the work order's message notes that are set to go (state Set or Queued) and marks them sent.</summary>
+        private static void SendMessageNotes(DBSession dbSession, WorkOrder workOrder)
+        {
+            foreach (EmailMessageWorkOrderNote note in workOrder.EmailMessageNotes)
+            {
+                if (note.MessageNoteState != MessageNoteState.Set && note.MessageNoteState != MessageNoteState.Queued)
+                {
+                    continue;
+                }
+                string recipient = note.ToAddress;
+                if (string.IsNullOrEmpty(recipient))
+                {
+                    recipient = note.RecipientType == RecipientType.Technician || note.RecipientType == RecipientType.Assignee
+                        ? TechnicianAddress(dbSession, workOrder)
+                        : RequestorAddress(workOrder);
+                }
+                string subject = !string.IsNullOrEmpty(note.MessageSubject) ? note.MessageSubject : DefaultSubject(workOrder);
+                DataStore store = Records.Store(dbSession);
+                if (note.IsTextMessage)
+                {
+                    store.SendText(Records.Holder(dbSession), recipient ?? string.Empty, subject, note.Text ?? string.Empty);
+                }
+                else
+                {
+                    store.SendMail(Records.Holder(dbSession), recipient ?? string.Empty, subject, note.Text ?? string.Empty);
+                }
+                note.MessageNoteState = MessageNoteState.Sent;
+                note.MessageSentDate = DateTime.Now;
+            }
+        }
+
+        private static string DefaultSubject(WorkOrder workOrder)
+        {
+            return string.IsNullOrEmpty(workOrder.Summary) ? "Work order " + workOrder.Id : "Work order " + workOrder.Id + ": " + workOrder.Summary;
+        }
+
+        /// <summary>Puts the work order's number and summary into a template text ("{0}", "{1}").</summary>
+        private static string Fill(string text, WorkOrder workOrder)
+        {
+            return text.Replace("{0}", workOrder.Id.ToString()).Replace("{1}", workOrder.Summary ?? string.Empty);
+        }
+
+        private static string RequestorAddress(WorkOrder workOrder)
+        {
+            object requestor = Records.GetValue(workOrder, "Requestor");
+            object user = Records.GetValue(requestor, "User");
+            return Records.AddressOf(user) ?? Records.AddressOf(requestor) ?? Records.GetString(user, "FullName") ?? Records.GetString(requestor, "Name");
+        }
+
+        private static string TechnicianAddress(DBSession dbSession, WorkOrder workOrder)
+        {
+            TechnicianInfo info = workOrder.AssignedTechnician;
+            if (info == null)
+            {
+                return null;
+            }
+            object technician = Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, info.Id);
+            return Records.AddressOf(technician) ?? info.Name;
         }
 
         private static WorkOrder CopyOf(WorkOrder source)
@@ -1350,19 +1578,28 @@ namespace BrariVan.Business.HelpDesk
             return found;
         }
 
-        private static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
+        /// <summary>
+        /// Solutions whose summary or description contains the text: key SOLUTIONID, and ViewSolutionUrl, a page
+        /// (a data: URI) that shows the solution, since no self service site is installed.
+        /// </summary>
+        internal static DataTable SolutionRows(DBSession dbSession, string searchCriteria)
         {
             DataTable table = new DataTable("Solutions");
+            table.Columns.Add("SOLUTIONID", typeof(int));
             table.Columns.Add("ID", typeof(int));
-            table.Columns.Add("TITLE", typeof(string));
-            table.Columns.Add("STATE", typeof(string));
+            table.Columns.Add("Summary", typeof(string));
+            table.Columns.Add("Topic", typeof(string));
+            table.Columns.Add("IsPrivate", typeof(bool));
+            table.Columns.Add("ViewSolutionUrl", typeof(string));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
-                string title = Records.GetString(solution, "Title") ?? Records.GetString(solution, "Name") ?? string.Empty;
-                string text = title + " " + (Records.GetString(solution, "Description") ?? string.Empty);
+                string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    table.Rows.Add(solution.Id, title, Records.GetString(solution, "State"));
+                    string page = "<html><body><h1>" + System.Net.WebUtility.HtmlEncode(solution.Summary ?? string.Empty) + "</h1><p>"
+                        + System.Net.WebUtility.HtmlEncode(solution.Description ?? string.Empty) + "</p></body></html>";
+                    table.Rows.Add(solution.Id, solution.Id, solution.Summary, solution.KnowledgeBaseType == null ? null : solution.KnowledgeBaseType.Name,
+                        solution.IsPrivate, "data:text/html," + Uri.EscapeDataString(page));
                 }
             }
             return table;

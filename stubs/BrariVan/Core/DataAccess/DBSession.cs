@@ -67,6 +67,7 @@ namespace BrariVan.Core.DataAccess
         private readonly Dictionary<object, string> _attached = new Dictionary<object, string>(ReferenceComparer.Instance);
         private int _connections;
         private DBTransaction _transaction;
+        private int _transactionDepth;
         private int _autoLogActivity;
 
         private DBSession(Credentials credentials)
@@ -104,6 +105,13 @@ namespace BrariVan.Core.DataAccess
             }
         }
 
+        /// <summary>A new session of the same user, whose work (and failures) do not touch this one.</summary>
+        public DBSession OpenChild()
+        {
+            EnsureOpen();
+            return new DBSession(Credentials);
+        }
+
         /// <summary>Connects the session (for a using block) and returns it.</summary>
         public DBSession Connect()
         {
@@ -137,34 +145,43 @@ namespace BrariVan.Core.DataAccess
             IsOpen = false;
         }
 
+        /// <summary>Opens a transaction; inside an open one it nests (only the outermost commit ends it).</summary>
         public void BeginTransaction()
         {
             EnsureOpen();
-            if (_transaction != null)
+            if (_transaction == null)
             {
-                throw new InvalidOperationException("A transaction is already open on this session.");
+                _transaction = new DBTransaction(this);
+                _transactionDepth = 0;
             }
-            _transaction = new DBTransaction(this);
+            _transactionDepth++;
         }
 
+        /// <summary>Keeps the transaction's writes (after saving what the session tracks) and ends it.</summary>
         public void CommitTransaction()
         {
             if (_transaction == null)
             {
                 throw new InvalidOperationException("No transaction is open on this session.");
             }
+            if (--_transactionDepth > 0)
+            {
+                return;
+            }
             SaveChanges();
             _transaction = null;
         }
 
+        /// <summary>Undoes the transaction's writes and ends it (nested levels included); without one it does nothing.</summary>
         public void RollbackTransaction()
         {
             if (_transaction == null)
             {
-                throw new InvalidOperationException("No transaction is open on this session.");
+                return;
             }
             DBTransaction transaction = _transaction;
             _transaction = null;
+            _transactionDepth = 0;
             transaction.Undo();
         }
 
@@ -204,7 +221,7 @@ namespace BrariVan.Core.DataAccess
         }
 
         /// <summary>Tracks an object that the session hands out for a record of the given kind.</summary>
-        public void Track(string kind, object record)
+        internal void Track(string kind, object record)
         {
             if (record != null)
             {
@@ -271,7 +288,7 @@ namespace BrariVan.Core.DataAccess
         /// Stores a copy of the record (so that later changes to the object reach the store only when saved again);
         /// a rollback of the open transaction puts back what was there. The session tracks the object.
         /// </summary>
-        public void Put(string kind, int id, object record)
+        internal void Put(string kind, int id, object record)
         {
             EnsureOpen();
             DataStore store = Store;
@@ -290,13 +307,13 @@ namespace BrariVan.Core.DataAccess
             Track(kind, record);
         }
 
-        public void Put<T>(int id, T record)
+        internal void Put<T>(int id, T record)
         {
             Put(DataStore.KindOf(typeof(T)), id, record);
         }
 
         /// <summary>Removes a record; a rollback of the open transaction puts it back.</summary>
-        public object Remove(string kind, int id)
+        internal object Remove(string kind, int id)
         {
             EnsureOpen();
             DataStore store = Store;
@@ -315,7 +332,7 @@ namespace BrariVan.Core.DataAccess
             return previous;
         }
 
-        public object Remove<T>(int id)
+        internal object Remove<T>(int id)
         {
             return Remove(DataStore.KindOf(typeof(T)), id);
         }

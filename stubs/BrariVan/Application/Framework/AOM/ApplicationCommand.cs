@@ -37,7 +37,7 @@ namespace BrariVan.Application.Framework.AOM
     /// <summary>
     /// The arguments of one execution of a command; a handler may cancel it.
     /// </summary>
-    public class CommandExecutionEventArgs : CancelEventArgs
+    public class CommandExecutionEventArgs : CancelableEventArgs
     {
         public CommandExecutionEventArgs(string commandName)
         {
@@ -129,7 +129,7 @@ namespace BrariVan.Application.Framework.AOM
         /// <summary>
         /// The command's name: its CommandHandler attribute, else its type name.
         /// </summary>
-        public string Name
+        public virtual string Name
         {
             get
             {
@@ -279,7 +279,7 @@ namespace BrariVan.Application.Framework.AOM
             {
                 LastError = ex;
                 args.Cancel = true;
-                TDE.ShowErrorDialog(ex, ErrorCode ?? CommandErrorCode.ExecutionFailed, Name);
+                TDE.ShowErrorDialog(ex, ErrorCode ?? CommandErrorCode.ExecutionFailed, ex.Message);
                 return;
             }
             EventHandler<CommandExecutionEventArgs> executed = Executed;
@@ -398,46 +398,43 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// A command that creates a new entity; it leaves the new entity and its summary ("info") object.
+    /// A command that only has a name and a state: windows bind items to it so that the items follow one
+    /// enabled and visible state; the items' own handlers do the work.
     /// </summary>
-    public abstract class CreateEntityCommand : ApplicationCommand
+    public class BasicCommand : ApplicationCommand
     {
-        protected CreateEntityCommand(ApplicationModule module)
+        private readonly string _name;
+
+        public BasicCommand(string name)
+            : this(name, null)
+        {
+        }
+
+        public BasicCommand(string name, ApplicationModule module)
             : base(module)
         {
+            _name = name;
         }
 
-        /// <summary>
-        /// A name typed by the user for the new entity (for example in a combo box).
-        /// </summary>
-        public string EntityName { get; set; }
-
-        public object NewEntity { get; set; }
-
-        public object NewEntityInfo { get; set; }
-
-        /// <summary>
-        /// Reads the summary object of the entity with the given id in a new session.
-        /// </summary>
-        protected object RefreshInfoObject(int id)
+        public override string Name
         {
-            BrariVan.Core.DataAccess.DBSession session = BrariVan.Core.DataAccess.DBSession.OpenNew(TDE.Credentials);
-            try
-            {
-                using (session = session.Connect())
-                {
-                    return GetInfoObject(session, id);
-                }
-            }
-            finally
-            {
-                session.Close();
-            }
+            get { return _name; }
         }
 
-        protected virtual object GetInfoObject(BrariVan.Core.DataAccess.DBSession dbSession, int id)
+        protected override ErrorCode ErrorCode
         {
-            return null;
+            get { return CommandErrorCode.ExecutionFailed; }
+        }
+
+        protected override void ExecuteCore(object sender, CommandExecutionEventArgs args)
+        {
+        }
+
+        public override object Clone()
+        {
+            var command = new BasicCommand(_name, Module);
+            CloneProperties(command);
+            return command;
         }
     }
 

@@ -26,7 +26,7 @@ namespace BrariVan.Application.Framework.AOM
         private static ClientSession _session = new ClientSession(_user);
         private static IExplorer _activeExplorer;
         private static IEditor _activeEditor;
-        private static ProductDeploymentValues _deploymentValues;
+        private static ProductDeploymentInfo _deploymentValues;
 
         /// <summary>
         /// True once the host has started the client.
@@ -89,13 +89,13 @@ namespace BrariVan.Application.Framework.AOM
             get { return _integration; }
         }
 
-        public static ProductDeploymentValues ProductDeploymentValues
+        public static ProductDeploymentInfo ProductDeploymentValues
         {
             get
             {
                 if (_deploymentValues == null)
                 {
-                    _deploymentValues = new ProductDeploymentValues();
+                    _deploymentValues = new ProductDeploymentInfo();
                 }
                 return _deploymentValues;
             }
@@ -291,7 +291,8 @@ namespace BrariVan.Application.Framework.AOM
             _editors.Remove(editor);
             if (ReferenceEquals(_activeEditor, editor))
             {
-                _activeEditor = _editors.Count > 0 ? _editors[_editors.Count - 1] : null;
+                // The window that gets the focus next makes itself the active one.
+                _activeEditor = null;
             }
         }
 
@@ -427,7 +428,6 @@ namespace BrariVan.Application.Framework.AOM
         {
             ClientLoginName = user.LoginName;
             PrincipalName = user.LoginName;
-            ClientIdentifier = Environment.MachineName;
             Credentials = new Credentials { PrincipalName = user.LoginName, FullName = user.FullName, Token = Guid.NewGuid().ToString("N") };
         }
 
@@ -435,7 +435,13 @@ namespace BrariVan.Application.Framework.AOM
 
         public string PrincipalName { get; private set; }
 
-        public string ClientIdentifier { get; private set; }
+        /// <summary>
+        /// The id of the signed-in technician's record on the server.
+        /// </summary>
+        public int ClientIdentifier
+        {
+            get { return BrariVan.Business.ServerSeed.TechnicianIdOf(Credentials); }
+        }
 
         public Credentials Credentials { get; private set; }
     }
@@ -481,9 +487,9 @@ namespace BrariVan.Application.Framework.AOM
     /// <summary>
     /// Folders of the installed product.
     /// </summary>
-    public sealed class ProductDeploymentValues
+    public sealed class ProductDeploymentInfo
     {
-        internal ProductDeploymentValues()
+        internal ProductDeploymentInfo()
         {
             CommonFilesFolder = new DirectoryInfo(Path.Combine(Path.GetTempPath(), "BrariVan", "Common Files"));
         }

@@ -22,11 +22,6 @@ namespace BrariVan.Application.Framework.AOM
     {
         string Identifier { get; }
 
-        /// <summary>
-        /// Whether the editor only shows its entity (the user may not change it).
-        /// </summary>
-        bool IsReadOnly { get; }
-
         void Activate();
 
         void Close();
@@ -49,6 +44,13 @@ namespace BrariVan.Application.Framework.AOM
         CommandBarCollection CommandBars { get; }
 
         int HelpContextId { get; }
+    }
+
+    /// <summary>
+    /// Base of the client's explorers (the windows' own explorer class derives from it).
+    /// </summary>
+    public abstract class ApplicationExplorer
+    {
     }
 
     /// <summary>
@@ -97,7 +99,7 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// Base of a command bar.
+    /// Base of a command bar. A bar's items are found by key.
     /// </summary>
     public abstract class CommandBar
     {
@@ -107,6 +109,11 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         public string Name { get; private set; }
+
+        public virtual MenuBarItem this[string key]
+        {
+            get { return null; }
+        }
     }
 
     /// <summary>
@@ -157,56 +164,153 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// The main menu: top-level items such as "File", "Edit", "View", "Tools".
+    /// The main menu: top-level items such as "File", "Edit", "View", "Tools". It is also the base of its
+    /// items, which hold items in turn. Its Windows Forms menu strip is WindowsTag.
     /// </summary>
     public class MainMenuBar : CommandBar
     {
-        private readonly MenuBarItem _root;
+        private readonly List<MenuBarItem> _items = new List<MenuBarItem>();
+        private readonly MenuStrip _menuStrip;
 
         public MainMenuBar()
-            : base(CommandBarName.MainMenuBarName)
+            : this(CommandBarName.MainMenuBarName)
         {
-            _root = new MenuBarItem(null, CommandBarName.MainMenuBarName, 0, null, null);
+            _menuStrip = new MenuStrip { Name = CommandBarName.MainMenuBarName };
             foreach (string key in new[] { "File", "Edit", "View", "Tools", "Help" })
             {
-                MenuBarItem item = _root.Add(key, key, null);
+                MenuBarItem item = Add(key, key, (Image)null);
                 if (key == "File")
                 {
-                    item.Add("File.New", "New", null);
+                    item.Add("File.New", "New", (Image)null);
                 }
             }
         }
 
-        /// <summary>
-        /// The top-level items in order.
-        /// </summary>
-        public IList<MenuBarItem> Items
+        protected MainMenuBar(string name)
+            : base(name)
         {
-            get { return _root.Items; }
         }
 
-        public MenuBarItem this[string key]
+        /// <summary>
+        /// The Windows Forms object that shows this menu: the menu strip, or an item's menu item.
+        /// </summary>
+        public virtual object WindowsTag
         {
-            get { return _root[key]; }
+            get { return _menuStrip; }
+        }
+
+        /// <summary>
+        /// The items below this one, in order.
+        /// </summary>
+        public List<MenuBarItem> Items
+        {
+            get { return _items; }
+        }
+
+        public override MenuBarItem this[string key]
+        {
+            get { return _items.Find(item => item.Key == key); }
+        }
+
+        /// <summary>
+        /// Where the Windows Forms items of the child items go.
+        /// </summary>
+        protected virtual ToolStripItemCollection ChildToolStripItems
+        {
+            get { return _menuStrip.Items; }
+        }
+
+        public MenuBarItem Add(string key, string text, Image image)
+        {
+            return Insert(key, 0, text, image, -1);
+        }
+
+        public MenuBarItem Add(string key, string text, Icon icon)
+        {
+            return Add(key, text, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId)
+        {
+            return Add(key, metadataId, (Image)null);
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Image image)
+        {
+            return Insert(key, metadataId, LabelOf(metadataId), image, -1);
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Icon icon)
+        {
+            return Add(key, metadataId, icon == null ? null : icon.ToBitmap());
+        }
+
+        public MenuBarItem Add(string key, int metadataId, Image image, int index)
+        {
+            return Insert(key, metadataId, LabelOf(metadataId), image, index);
+        }
+
+        public MenuBarItem AddSeparator(string key)
+        {
+            return AddSeparator(key, -1);
+        }
+
+        public MenuBarItem AddSeparator(string key, int index)
+        {
+            MenuBarItem separator = Insert(key, 0, "-", null, index);
+            separator.IsSeparator = true;
+            return separator;
+        }
+
+        public void Remove(string key)
+        {
+            MenuBarItem item = this[key];
+            if (item != null)
+            {
+                _items.Remove(item);
+                ChildToolStripItems.Remove(item.MenuItem);
+            }
+        }
+
+        private MenuBarItem Insert(string key, int metadataId, string text, Image image, int index)
+        {
+            Remove(key);
+            var item = new MenuBarItem(this, key, metadataId, text, image);
+            if (index < 0 || index > _items.Count)
+            {
+                _items.Add(item);
+                ChildToolStripItems.Add(item.MenuItem);
+            }
+            else
+            {
+                _items.Insert(index, item);
+                ChildToolStripItems.Insert(Math.Min(index, ChildToolStripItems.Count), item.MenuItem);
+            }
+            return item;
+        }
+
+        private static string LabelOf(int metadataId)
+        {
+            return BrariVan.Core.Localization.Localization.GetDefaultLocalizer().GetLabelLocalized(metadataId);
         }
     }
 
     /// <summary>
     /// An item of the main menu. Its Windows Forms menu item is WindowsTag.
     /// </summary>
-    public class MenuBarItem
+    public class MenuBarItem : MainMenuBar
     {
         /// <summary>
         /// Creates the Windows Forms menu item of a new MenuBarItem; a host may replace it to create the
         /// client's own menu item type.
         /// </summary>
-        public static Func<ToolStripMenuItem> CreateToolStripMenuItem = () => new ToolStripMenuItem();
+        public static Func<ToolStripMenuItem> CreateToolStripMenuItem = () => new BrariVan.Application.Framework.WinForms.BrariVanToolStripMenuItem();
 
-        private readonly List<MenuBarItem> _items = new List<MenuBarItem>();
         private readonly ToolStripMenuItem _menuItem;
         private readonly MenuItemCommandObserver _observer;
 
-        internal MenuBarItem(MenuBarItem parent, string key, int metadataId, string text, Image image)
+        internal MenuBarItem(MainMenuBar parent, string key, int metadataId, string text, Image image)
+            : base(key)
         {
             Parent = parent;
             Key = key;
@@ -219,30 +323,27 @@ namespace BrariVan.Application.Framework.AOM
             _observer = new MenuItemCommandObserver(this);
         }
 
-        public MenuBarItem Parent { get; private set; }
+        public MainMenuBar Parent { get; private set; }
 
         public string Key { get; private set; }
 
         public int MetadataId { get; private set; }
 
-        public bool IsSeparator { get; private set; }
+        public bool IsSeparator { get; internal set; }
 
-        /// <summary>
-        /// The Windows Forms menu item that shows this item.
-        /// </summary>
-        public object WindowsTag
+        internal ToolStripMenuItem MenuItem
         {
             get { return _menuItem; }
         }
 
-        public List<MenuBarItem> Items
+        public override object WindowsTag
         {
-            get { return _items; }
+            get { return _menuItem; }
         }
 
-        public MenuBarItem this[string key]
+        protected override ToolStripItemCollection ChildToolStripItems
         {
-            get { return _items.Find(item => item.Key == key); }
+            get { return _menuItem.DropDownItems; }
         }
 
         public string Text
@@ -285,48 +386,6 @@ namespace BrariVan.Application.Framework.AOM
 
         public event EventHandler<ItemEventArgs> Click;
 
-        public MenuBarItem Add(string key, string text, Image image)
-        {
-            return Insert(key, 0, text, image, -1);
-        }
-
-        public MenuBarItem Add(string key, int metadataId)
-        {
-            return Add(key, metadataId, null);
-        }
-
-        public MenuBarItem Add(string key, int metadataId, Image image)
-        {
-            return Insert(key, metadataId, LabelOf(metadataId), image, -1);
-        }
-
-        public MenuBarItem Add(string key, int metadataId, Image image, int index)
-        {
-            return Insert(key, metadataId, LabelOf(metadataId), image, index);
-        }
-
-        public MenuBarItem AddSeparator(string key)
-        {
-            return AddSeparator(key, -1);
-        }
-
-        public MenuBarItem AddSeparator(string key, int index)
-        {
-            MenuBarItem separator = Insert(key, 0, "-", null, index);
-            separator.IsSeparator = true;
-            return separator;
-        }
-
-        public void Remove(string key)
-        {
-            MenuBarItem item = this[key];
-            if (item != null)
-            {
-                _items.Remove(item);
-                _menuItem.DropDownItems.Remove(item._menuItem);
-            }
-        }
-
         /// <summary>
         /// Runs the item's Click handlers, as a click on its menu item does.
         /// </summary>
@@ -346,28 +405,6 @@ namespace BrariVan.Application.Framework.AOM
             {
                 handler(this, new ItemEventArgs(this));
             }
-        }
-
-        private MenuBarItem Insert(string key, int metadataId, string text, Image image, int index)
-        {
-            Remove(key);
-            var item = new MenuBarItem(this, key, metadataId, text, image);
-            if (index < 0 || index > _items.Count)
-            {
-                _items.Add(item);
-                _menuItem.DropDownItems.Add(item._menuItem);
-            }
-            else
-            {
-                _items.Insert(index, item);
-                _menuItem.DropDownItems.Insert(Math.Min(index, _menuItem.DropDownItems.Count), item._menuItem);
-            }
-            return item;
-        }
-
-        private static string LabelOf(int metadataId)
-        {
-            return BrariVan.Core.Localization.Localization.GetDefaultLocalizer().GetLabelLocalized(metadataId);
         }
     }
 
@@ -447,6 +484,11 @@ namespace BrariVan.Application.Framework.AOM
             Image = image;
         }
 
+        public NavigationBarItem(ApplicationModule module, Icon icon)
+            : this(module, icon == null ? null : icon.ToBitmap())
+        {
+        }
+
         public ApplicationModule Module { get; private set; }
 
         public Image Image { get; private set; }
@@ -458,13 +500,12 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// Keeps items (tool strip items, buttons, menu items) in step with a command's enabled state, and runs
-    /// the command when a bound tool strip item or button is clicked.
+    /// Keeps items (tool strip items, buttons, menu items) in step with a command's enabled and visible state.
+    /// Running the command is left to the items' own Click handlers, which the windows wire to the command.
     /// </summary>
     public class CommandObserver : IDisposable
     {
         private readonly List<object> _targets = new List<object>();
-        private readonly Dictionary<object, EventHandler> _clickHandlers = new Dictionary<object, EventHandler>();
         private readonly HashSet<object> _hidden = new HashSet<object>();
 
         public CommandObserver(ApplicationCommand command)
@@ -488,47 +529,17 @@ namespace BrariVan.Application.Framework.AOM
                 return;
             }
             _targets.Add(target);
-            var toolStripItem = target as ToolStripItem;
-            var control = target as Control;
-            if ((toolStripItem != null && !(toolStripItem is ToolStripDropDownItem && ((ToolStripDropDownItem)toolStripItem).HasDropDownItems)) || control != null)
-            {
-                EventHandler handler = (sender, e) => ExecuteCommand(sender);
-                _clickHandlers[target] = handler;
-                if (toolStripItem != null)
-                {
-                    toolStripItem.Click += handler;
-                }
-                else
-                {
-                    control.Click += handler;
-                }
-            }
             Update(target);
         }
 
         public void Remove(object target)
         {
-            if (!_targets.Remove(target))
-            {
-                return;
-            }
-            EventHandler handler;
-            if (_clickHandlers.TryGetValue(target, out handler))
-            {
-                _clickHandlers.Remove(target);
-                if (target is ToolStripItem)
-                {
-                    ((ToolStripItem)target).Click -= handler;
-                }
-                else if (target is Control)
-                {
-                    ((Control)target).Click -= handler;
-                }
-            }
+            _targets.Remove(target);
+            _hidden.Remove(target);
         }
 
         /// <summary>
-        /// Reads the command's enabled state again into every bound item.
+        /// Reads the command's state again into every bound item.
         /// </summary>
         public void UpdateState()
         {
@@ -584,20 +595,10 @@ namespace BrariVan.Application.Framework.AOM
             }
         }
 
-        private void ExecuteCommand(object sender)
-        {
-            if (Command != null && Command.Enabled)
-            {
-                Command.Execute(sender);
-            }
-        }
-
         public void Dispose()
         {
-            foreach (object target in _targets.ToArray())
-            {
-                Remove(target);
-            }
+            _targets.Clear();
+            _hidden.Clear();
             if (Command != null)
             {
                 Command.EnabledChanged -= Command_EnabledChanged;

@@ -2,6 +2,7 @@
 // editable object that, when it loads, runs the metadata and binding hooks that windows override, and
 // that saves (IsFormValid, then Persist) and prompts before closing when changed.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -12,15 +13,16 @@ using BrariVan.Framework.ErrorHandling;
 
 namespace BrariVan.Application.Framework.WinForms
 {
-    public partial class BrariVanForm : Form, IMetadataHost
+    public partial class BrariVanForm : Form, IMetadataHost, IWindow
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly ErrorProvider _errorProvider = new ErrorProvider();
         private readonly ToolTip _toolTip = new ToolTip();
         private readonly List<BaseValidator> _validators = new List<BaseValidator>();
-        private IEditableObject _editableObject;
+        private object _editableObject;
         private EditableObjectChangeType _editableObjectChangeType;
         private DBSession _dbSession;
+        private bool _ownsSession;
         private bool _readOnly;
         private bool _isDirty;
         private bool _isLoaded;
@@ -28,23 +30,32 @@ namespace BrariVan.Application.Framework.WinForms
         private bool _closingAccepted;
         private ILocalizer _localizer;
 
+        /// <summary>How the window's object came to the window (new, opened, ...).</summary>
+        protected FormConversationManager _formConversationManager = new FormConversationManager();
+
         public BrariVanForm()
         {
+            AutomaticMnemonics = true;
+            SaveChangesDialogCaptionMetadataID = -1;
+            SaveChangesDialogMessageMetadataID = -1;
             HelpContextId = -1;
             FormMetadataId = -1;
             _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
         }
 
-        public BrariVanForm(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : this()
         {
             _editableObject = editableObject;
             _editableObjectChangeType = editableObjectChangeType;
+            _formConversationManager.EditableObjectChangeType = editableObjectChangeType;
         }
 
-        public BrariVanForm(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : this(editableObject, editableObjectChangeType)
+        /// <summary>A window over an object of its opener's unit of work.</summary>
+        public BrariVanForm(object editableObject, DBSession parentDBSession)
+            : this()
         {
+            _editableObject = editableObject;
             ParentDBSession = parentDBSession;
         }
 
@@ -57,7 +68,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The object that this window edits.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject EditableObject
+        public object EditableObject
         {
             get { return _editableObject; }
             set { _editableObject = value; }
@@ -66,14 +77,18 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The object of the window that opened this one.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public IEditableObject ParentEditableObject { get; set; }
+        public object ParentEditableObject { get; set; }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public EditableObjectChangeType EditableObjectChangeType
         {
             get { return _editableObjectChangeType; }
-            set { _editableObjectChangeType = value; }
+            set
+            {
+                _editableObjectChangeType = value;
+                _formConversationManager.EditableObjectChangeType = value;
+            }
         }
 
         /// <summary>The unit of work of this window (the opener's when it gave one).</summary>
@@ -85,6 +100,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 if (_dbSession == null)
                 {
+                    _ownsSession = ParentDBSession == null;
                     _dbSession = ParentDBSession ?? DBSession.OpenNew(TDE.Credentials);
                 }
                 return _dbSession;
@@ -118,7 +134,7 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _errorProvider; }
         }
 
-        public List<MetadataLeaf> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -128,6 +144,22 @@ namespace BrariVan.Application.Framework.WinForms
 
         [DefaultValue(-1)]
         public int HelpContextId { get; set; }
+
+        /// <summary>Whether menus of the window get mnemonics automatically.</summary>
+        [DefaultValue(true)]
+        public bool AutomaticMnemonics { get; set; }
+
+        /// <summary>Whether the window shows its metadata panel (for editing labels).</summary>
+        [DefaultValue(false)]
+        public bool EnableMetadataPanel { get; set; }
+
+        /// <summary>The metadata id of the caption of the "save changes?" prompt (-1: a plain caption).</summary>
+        [DefaultValue(-1)]
+        public int SaveChangesDialogCaptionMetadataID { get; set; }
+
+        /// <summary>The metadata id of the text of the "save changes?" prompt (-1: a plain text).</summary>
+        [DefaultValue(-1)]
+        public int SaveChangesDialogMessageMetadataID { get; set; }
 
         /// <summary>The status bar label that shows the window's messages.</summary>
         [Browsable(false)]
@@ -160,7 +192,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>Whether the hooks of <see cref="OnLoad"/> have run.</summary>
         [Browsable(false)]
-        public bool IsLoaded
+        internal bool IsLoaded
         {
             get { return _isLoaded; }
         }
@@ -199,6 +231,35 @@ namespace BrariVan.Application.Framework.WinForms
             MetadataUtility.Consolidate(_metadataIds);
         }
 
+        /// <summary>Gives the components of metadata their labels.</summary>
+        public void ApplyMetadata(IEnumerable<Metadata> metadataIds)
+        {
+            if (metadataIds == null)
+            {
+                return;
+            }
+            foreach (Metadata metadata in MetadataUtility.Flatten(metadataIds))
+            {
+                ApplyMetadata(metadata, false);
+            }
+        }
+
+        /// <summary>Gives a metadata's component its label (when asked, even when it has a text already).</summary>
+        public void ApplyMetadata(Metadata metadata, bool overwrite)
+        {
+            if (metadata == null || metadata.ThisComponent == null || metadata.Id < 0)
+            {
+                return;
+            }
+            Control control = metadata.ThisComponent as Control;
+            ToolStripItem item = metadata.ThisComponent as ToolStripItem;
+            bool hasText = (control != null && !string.IsNullOrEmpty(control.Text)) || (item != null && !string.IsNullOrEmpty(item.Text));
+            if (overwrite || !hasText)
+            {
+                ApplyMetadata(metadata.ThisComponent, metadata.Id);
+            }
+        }
+
         /// <summary>Gives a component the label that its metadata id names.</summary>
         public void ApplyMetadata(object component, int metadataId)
         {
@@ -226,6 +287,12 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
+        /// <summary>Gives a component of the window its metadata id.</summary>
+        public void SetMetadataId(object component, int metadataId)
+        {
+            _metadataIds.Add(new MetadataLeaf { ThisComponent = component, Id = metadataId });
+        }
+
         public void SetToolTip(Control control, string text)
         {
             if (control != null)
@@ -242,7 +309,13 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Shows the window's help topic.</summary>
         public virtual void Help()
         {
-            TDE.ShowStatus(string.Format("Help topic {0}", HelpContextId));
+            Help(HelpContextId);
+        }
+
+        /// <summary>Shows a help topic.</summary>
+        public void Help(int helpContextId)
+        {
+            TDE.ShowStatus(string.Format("Help topic {0}", helpContextId));
         }
 
         /// <summary>Validates, then persists inside the window's unit of work.</summary>
@@ -291,7 +364,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Copies the window's values to its object and stores it.</summary>
         public virtual void Persist()
         {
-            IEditableObject editable = _editableObject;
+            IEditableObject editable = _editableObject as IEditableObject;
             if (editable != null)
             {
                 editable.EndEdit();
@@ -337,7 +410,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _closingAccepted = true;
             IsDirty = false;
-            IEditableObject editable = _editableObject;
+            IEditableObject editable = _editableObject as IEditableObject;
             if (editable != null)
             {
                 editable.CancelEdit();
@@ -399,6 +472,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 IReadOnlyCapable capable = control as IReadOnlyCapable;
                 TextBoxBase textBox = control as TextBoxBase;
+                BrariVanPanel panel = control as BrariVanPanel;
                 if (capable != null)
                 {
                     capable.ReadOnly = ReadOnly;
@@ -407,7 +481,12 @@ namespace BrariVan.Application.Framework.WinForms
                 {
                     textBox.ReadOnly = ReadOnly;
                 }
-                else if (!(control is BrariVanPanel))
+                else if (panel != null)
+                {
+                    panel.ReadOnly = ReadOnly;
+                    SetControlsReadOnly(panel);
+                }
+                else
                 {
                     SetControlsReadOnly(control);
                 }
@@ -485,28 +564,46 @@ namespace BrariVan.Application.Framework.WinForms
             }
             if (ShouldPromptToSave(false))
             {
-                DialogResult answer = TDE.ShowDialog("Do you want to save your changes?", Text,
-                    MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
-                if (answer == DialogResult.Cancel)
+                PromptToSave(e);
+            }
+        }
+
+        /// <summary>Asks whether to save the changes: Yes saves (and keeps the window open if that fails), Cancel keeps it open.</summary>
+        protected void PromptToSave(FormClosingEventArgs e)
+        {
+            string message = SaveChangesDialogMessageMetadataID >= 0
+                ? Localizer.GetLocalizedString(SaveChangesDialogMessageMetadataID, LocalizerDataType.Label)
+                : "Do you want to save your changes?";
+            string caption = SaveChangesDialogCaptionMetadataID >= 0
+                ? Localizer.GetLocalizedString(SaveChangesDialogCaptionMetadataID, LocalizerDataType.Label)
+                : Text;
+            DialogResult answer = TDE.ShowDialog(message, caption, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
+            if (answer == DialogResult.Cancel)
+            {
+                e.Cancel = true;
+            }
+            else if (answer == DialogResult.Yes)
+            {
+                if (Save())
                 {
-                    e.Cancel = true;
-                }
-                else if (answer == DialogResult.Yes)
-                {
-                    if (Save())
-                    {
-                        DialogResult = DialogResult.OK;
-                    }
-                    else
-                    {
-                        e.Cancel = true;
-                    }
+                    _closingAccepted = true;
+                    DialogResult = DialogResult.OK;
                 }
                 else
                 {
-                    Cancel();
+                    e.Cancel = true;
                 }
             }
+            else
+            {
+                Cancel();
+            }
+        }
+
+        /// <summary>Adds a value to a list of a lookup when the list lacks it (so it can be shown selected).</summary>
+        protected void EnsureValueIsInList(IList list, object value)
+        {
+            ListHelper.EnsureValueIsInList(list, value);
         }
 
         protected override void OnFormClosed(FormClosedEventArgs e)
@@ -521,6 +618,11 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _errorProvider.Dispose();
                 _toolTip.Dispose();
+                if (_ownsSession && _dbSession != null)
+                {
+                    _dbSession.Close();
+                    _dbSession = null;
+                }
             }
             base.Dispose(disposing);
         }
@@ -535,9 +637,15 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 panel.RunApplyMetadata(this);
             }
-            if (FormMetadataId >= 0)
+            // Labels fill only what the designer left empty, so designed texts stay.
+            if (FormMetadataId >= 0 && string.IsNullOrEmpty(Text))
             {
                 Text = Localizer.GetLocalizedString(FormMetadataId, LocalizerDataType.Label);
+            }
+            ApplyMetadata(_metadataIds);
+            foreach (BrariVanPanel panel in panels)
+            {
+                ApplyMetadata(panel.MetadataIds);
             }
             EndApplyMetadata();
             PostApplyMetadata();
@@ -598,6 +706,23 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>How a window's object came to the window.</summary>
+    public class FormConversationManager
+    {
+        public EditableObjectChangeType EditableObjectChangeType { get; set; }
+    }
+
+    internal static class ListHelper
+    {
+        public static void EnsureValueIsInList(IList list, object value)
+        {
+            if (list != null && value != null && !list.IsReadOnly && !list.IsFixedSize && !list.Contains(value))
+            {
+                list.Add(value);
+            }
+        }
+    }
+
     /// <summary>An editor that says when its value changed (for the dirty state of its window).</summary>
     internal interface IDirtyNotifier
     {
@@ -615,7 +740,7 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanDialog(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
             StartPosition = FormStartPosition.CenterParent;
@@ -624,26 +749,185 @@ namespace BrariVan.Application.Framework.WinForms
             MaximizeBox = false;
         }
 
-        public BrariVanDialog(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType, DBSession parentDBSession)
-            : base(editableObject, editableObjectChangeType, parentDBSession)
+        public BrariVanDialog(object editableObject, DBSession parentDBSession)
+            : base(editableObject, parentDBSession)
         {
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             MinimizeBox = false;
             MaximizeBox = false;
         }
+
     }
 
-    /// <summary>A modeless window that edits one record of the client (a work order, a solution).</summary>
-    public class BrariVanDetailWindow : BrariVanForm
+    /// <summary>
+    /// A modeless window that edits one record of the client (a work order, a solution): the client
+    /// knows it as an open editor (by its window identifier) while it is shown.
+    /// </summary>
+    public class BrariVanDetailWindow : BrariVanForm, IEditor
     {
+        private readonly CommandInstanceCollection _editorCommands = new CommandInstanceCollection();
+        private readonly CommandObserverCollection _editorCommandObservers = new CommandObserverCollection();
+        private bool _registered;
+        private bool _disposedCore;
+
         public BrariVanDetailWindow()
         {
         }
 
-        public BrariVanDetailWindow(IEditableObject editableObject, EditableObjectChangeType editableObjectChangeType)
+        public BrariVanDetailWindow(object editableObject, EditableObjectChangeType editableObjectChangeType)
             : base(editableObject, editableObjectChangeType)
         {
+        }
+
+        /// <summary>Raised after the window saved its record.</summary>
+        public event EventHandler<EditableObjectChangeEventArgs> Saved;
+
+        /// <summary>The window's caption.</summary>
+        public string WindowCaption
+        {
+            get { return Text; }
+            set { Text = value; }
+        }
+
+        /// <summary>Whether the window shows its record read only (IEditor's view of <see cref="BrariVanForm.ReadOnly"/>).</summary>
+        [Browsable(false)]
+        public bool IsReadOnly
+        {
+            get { return ReadOnly; }
+        }
+
+        /// <summary>The label that marks a read only window's caption.</summary>
+        public string ReadOnlyLocalizedString
+        {
+            get { return "Read Only"; }
+        }
+
+        /// <summary>What identifies the window among the open editors (for example "Solution-42").</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string WindowIdentifier { get; set; }
+
+        string IEditor.Identifier
+        {
+            get { return WindowIdentifier; }
+        }
+
+        /// <summary>The record of the window as a client entity.</summary>
+        [Browsable(false)]
+        public virtual ApplicationEntity Entity
+        {
+            get { return null; }
+        }
+
+        /// <summary>The commands of the window (their state follows the window).</summary>
+        protected CommandInstanceCollection EditorCommands
+        {
+            get { return _editorCommands; }
+        }
+
+        /// <summary>The menu and tool strip items bound to the window's commands, by command name.</summary>
+        protected CommandObserverCollection EditorCommandObservers
+        {
+            get { return _editorCommandObservers; }
+        }
+
+        /// <summary>Shows a message in the window's status bar (and the client's).</summary>
+        public void ShowStatus(string message)
+        {
+            if (StatusLabel != null)
+            {
+                StatusLabel.Text = message;
+            }
+            TDE.ShowStatus(message);
+        }
+
+        /// <summary>Shows the window's help topic.</summary>
+        public void BrariVanHelp()
+        {
+            Help();
+        }
+
+        public override bool Save()
+        {
+            bool saved = base.Save();
+            if (saved)
+            {
+                EventHandler<EditableObjectChangeEventArgs> handler = Saved;
+                if (handler != null)
+                {
+                    handler(this, new EditableObjectChangeEventArgs(EditableObject, EditableObjectChangeType));
+                }
+            }
+            return saved;
+        }
+
+        /// <summary>Sets <see cref="WindowIdentifier"/> from the record.</summary>
+        public virtual void CreateWindowIdentifier()
+        {
+        }
+
+        void IEditor.Activate()
+        {
+            if (WindowState == FormWindowState.Minimized)
+            {
+                WindowState = FormWindowState.Normal;
+            }
+            Activate();
+        }
+
+        void IEditor.Close()
+        {
+            Close();
+        }
+
+        /// <summary>Releases what the window holds (handlers of module events) when it is disposed.</summary>
+        protected virtual void DisposeCore()
+        {
+        }
+
+        protected override void OnShown(EventArgs e)
+        {
+            base.OnShown(e);
+            if (!_registered)
+            {
+                _registered = true;
+                TDE.RegisterEditor(this);
+            }
+        }
+
+        protected override void OnActivated(EventArgs e)
+        {
+            base.OnActivated(e);
+            if (_registered)
+            {
+                TDE.SetActiveEditor(this);
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            base.OnFormClosed(e);
+            if (_registered)
+            {
+                _registered = false;
+                TDE.UnregisterEditor(this);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && !_disposedCore)
+            {
+                _disposedCore = true;
+                if (_registered)
+                {
+                    _registered = false;
+                    TDE.UnregisterEditor(this);
+                }
+                DisposeCore();
+            }
+            base.Dispose(disposing);
         }
     }
 }

@@ -94,6 +94,34 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>A filter on a column of a grid.</summary>
+    public class FilterInfo
+    {
+        public FilterInfo(string fieldName, string filter)
+        {
+            FieldName = fieldName;
+            Filter = filter;
+        }
+
+        public string FieldName { get; private set; }
+
+        public string Filter { get; private set; }
+    }
+
+    /// <summary>A column that a grid is sorted by.</summary>
+    public class SortInfo
+    {
+        public SortInfo(string fieldName, ColumnSortOrder sortOrder)
+        {
+            FieldName = fieldName;
+            SortOrder = sortOrder;
+        }
+
+        public string FieldName { get; private set; }
+
+        public ColumnSortOrder SortOrder { get; private set; }
+    }
+
     /// <summary>Where a grid's preview pane sits.</summary>
     public enum PreviewLocation
     {
@@ -244,13 +272,13 @@ namespace BrariVan.Application.Framework.WinForms
     /// <summary>Renders HTML (or a page by address) in a grid's preview pane.</summary>
     public class HtmlRenderer
     {
-        private string _url;
+        private Uri _url;
 
         /// <summary>The HTML last rendered.</summary>
         public string RawHtml { get; set; }
 
         /// <summary>The address of the page to show (instead of HTML).</summary>
-        public string URL
+        public Uri URL
         {
             get { return _url; }
             set
@@ -314,28 +342,49 @@ namespace BrariVan.Application.Framework.WinForms
         public GridViewInfo View;
     }
 
-    /// <summary>
-    /// Where grids get their rows: the server stand-in sets <see cref="RowProvider"/> (a table whose
-    /// rows are BrariVanDataRows) and <see cref="ViewProvider"/> (the named views of a table).
-    /// Without them a grid shows its fields with no rows.
-    /// </summary>
+    /// <summary>Where grids get their rows: the server's views (GridViewData), as BrariVanDataRows.</summary>
     internal static class GridDataSource
     {
-        internal static Func<GridDataRequest, DataTable> RowProvider;
-
-        internal static Func<string, IList<GridViewInfo>> ViewProvider;
-
         internal static DataTable GetRows(GridDataRequest request)
         {
-            Func<GridDataRequest, DataTable> provider = RowProvider;
-            DataTable table = provider != null ? provider(request) : null;
-            return table ?? CreateTable(request.ViewDefinition);
-        }
-
-        internal static IList<GridViewInfo> GetViews(string tableName)
-        {
-            Func<string, IList<GridViewInfo>> provider = ViewProvider;
-            return (provider != null ? provider(tableName) : null) ?? new List<GridViewInfo>();
+            ViewDefinition definition = request.ViewDefinition;
+            string viewName = request.View == null ? null : "System" + request.View.Caption;
+            DataTable found = definition == null || string.IsNullOrEmpty(definition.TableName)
+                ? null
+                : GridViewData.GetRows(definition.TableName, viewName);
+            DataTable table = CreateTable(definition);
+            if (found == null)
+            {
+                return table;
+            }
+            foreach (DataColumn column in found.Columns)
+            {
+                if (table.Columns.Contains(column.ColumnName))
+                {
+                    table.Columns[column.ColumnName].DataType = column.DataType;
+                }
+                else
+                {
+                    table.Columns.Add(column.ColumnName, column.DataType);
+                }
+            }
+            foreach (DataRow row in found.Rows)
+            {
+                DataRow copy = table.NewRow();
+                foreach (DataColumn column in found.Columns)
+                {
+                    copy[column.ColumnName] = row[column];
+                }
+                table.Rows.Add(copy);
+            }
+            if (definition.MaxRows > 0)
+            {
+                while (table.Rows.Count > definition.MaxRows)
+                {
+                    table.Rows.RemoveAt(table.Rows.Count - 1);
+                }
+            }
+            return table;
         }
 
         /// <summary>An empty table with the view definition's fields, whose rows are BrariVanDataRows.</summary>
@@ -377,7 +426,7 @@ namespace BrariVan.Application.Framework.WinForms
 
     public class BrariVanGrid : UserControl, IMetadataHost
     {
-        private readonly List<MetadataLeaf> _metadataIds = new List<MetadataLeaf>();
+        private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly List<ViewDefinition> _viewDefinitions = new List<ViewDefinition>();
         private readonly GridControl _gridControl;
         private readonly BrariVanGridView _view;
@@ -422,7 +471,7 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the selected row should be previewed.</summary>
         public event EventHandler<PreviewEventArgs> Previewing;
 
-        public List<MetadataLeaf> MetadataIds
+        public MetadataCollection MetadataIds
         {
             get { return _metadataIds; }
         }
@@ -602,7 +651,7 @@ namespace BrariVan.Application.Framework.WinForms
         {
             _credentials = credentials;
             _objectList = null;
-            List<GridViewInfo> views = new List<GridViewInfo>(GridDataSource.GetViews(ActiveViewDefinition.TableName));
+            List<GridViewInfo> views = new List<GridViewInfo>();
             if (!string.IsNullOrEmpty(StartUpViewName) && !views.Exists(v => "System" + v.Caption == StartUpViewName))
             {
                 string caption = StartUpViewName.StartsWith("System", StringComparison.Ordinal) ? StartUpViewName.Substring(6) : StartUpViewName;
@@ -654,13 +703,25 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         /// <summary>Reads the rows again after the given records changed.</summary>
-        public void RefreshData(IdCollection ids)
+        public void RefreshData(IEnumerable<int> ids)
+        {
+            RefreshData(false);
+        }
+
+        /// <summary>Reads the rows again after the given record changed.</summary>
+        public void RefreshData(int id)
+        {
+            RefreshData(false);
+        }
+
+        /// <summary>Reads the rows again after the given records (ids of the given column) changed.</summary>
+        public void RefreshData(IEnumerable<int> ids, string keyFieldName)
         {
             RefreshData(false);
         }
 
         /// <summary>Removes the rows of the given records (their key field's value).</summary>
-        public void DeleteRows(IdCollection ids)
+        public void DeleteRows(IEnumerable<int> ids)
         {
             DataTable table = _gridControl.DataSource as DataTable;
             string keyField = KeyFieldName();
@@ -672,9 +733,9 @@ namespace BrariVan.Application.Framework.WinForms
             foreach (DataRow row in table.Rows)
             {
                 object value = row[keyField];
-                foreach (object id in (IEnumerable)ids)
+                foreach (int id in ids)
                 {
-                    if (value != null && id != null && value.ToString() == id.ToString())
+                    if (value != null && value != DBNull.Value && value.ToString() == id.ToString())
                     {
                         doomed.Add(row);
                         break;
@@ -688,9 +749,64 @@ namespace BrariVan.Application.Framework.WinForms
             _view.RefreshData();
         }
 
-        public object GetRowCellValue(int rowHandle, string fieldName)
+        /// <summary>The value of a field of a row.</summary>
+        public DialectIndependentObject GetRowCellValue(int rowHandle, string fieldName)
         {
-            return _view.GetRowCellValue(rowHandle, fieldName);
+            return new DialectIndependentObject(_view.GetRowCellValue(rowHandle, fieldName));
+        }
+
+        /// <summary>The filters that the user set on the columns (none are set in the stand-in's grid).</summary>
+        [Browsable(false)]
+        public IList<FilterInfo> FilteredBy
+        {
+            get { return new List<FilterInfo>(); }
+        }
+
+        /// <summary>The columns the rows are sorted by.</summary>
+        [Browsable(false)]
+        public IList<SortInfo> SortedBy
+        {
+            get
+            {
+                List<SortInfo> sorts = new List<SortInfo>();
+                foreach (GridColumnSortInfo info in _view.SortInfo)
+                {
+                    sorts.Add(new SortInfo(info.Column.FieldName, info.SortOrder));
+                }
+                return sorts;
+            }
+        }
+
+        /// <summary>The columns the rows are grouped by.</summary>
+        [Browsable(false)]
+        public IList<GridColumn> GroupedBy
+        {
+            get { return _view.GroupedColumns; }
+        }
+
+        /// <summary>The grid control inside.</summary>
+        [Browsable(false)]
+        public object Grid
+        {
+            get { return _gridControl; }
+        }
+
+        /// <summary>The items of the view menu (a copy of the view bar's menu) for a main menu.</summary>
+        [Browsable(false)]
+        public ToolStripItem[] ViewMenuItems
+        {
+            get
+            {
+                List<ToolStripItem> items = new List<ToolStripItem>();
+                foreach (GridViewInfo view in _viewBar.ViewManager.Views)
+                {
+                    GridViewInfo chosen = view;
+                    ToolStripMenuItem item = new ToolStripMenuItem(view.Caption) { Name = "System" + view.Caption };
+                    item.Click += delegate { _viewBar.ViewManager.ActiveView = chosen; };
+                    items.Add(item);
+                }
+                return items.ToArray();
+            }
         }
 
         /// <summary>The value of a field of the focused row.</summary>
@@ -762,6 +878,37 @@ namespace BrariVan.Application.Framework.WinForms
 
         private void EnsureColumnsForTable(DataTable table)
         {
+            List<string> names = new List<string>();
+            foreach (DataColumn dataColumn in table.Columns)
+            {
+                names.Add(dataColumn.ColumnName);
+            }
+            EnsureColumns(names);
+        }
+
+        private void EnsureColumnsForObjects()
+        {
+            List<string> names = new List<string>();
+            foreach (PropertyDescriptor property in ListBindingHelper.GetListItemProperties(_objectList))
+            {
+                names.Add(property.Name);
+            }
+            foreach (FieldObject field in ActiveViewDefinition.DefaultFields)
+            {
+                if (!string.IsNullOrEmpty(field.FieldName) && !names.Contains(field.FieldName))
+                {
+                    names.Add(field.FieldName);
+                }
+            }
+            EnsureColumns(names);
+        }
+
+        /// <summary>
+        /// Makes a column per field: the view definition's default fields are shown (in their order)
+        /// when it names any, else every field that is not hidden (nor a hidden key).
+        /// </summary>
+        private void EnsureColumns(IList<string> fieldNames)
+        {
             ViewDefinition definition = ActiveViewDefinition;
             HashSet<string> hidden = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (FieldObject field in definition.HiddenFields)
@@ -775,26 +922,27 @@ namespace BrariVan.Application.Framework.WinForms
                     hidden.Add(field.FieldName ?? string.Empty);
                 }
             }
-            foreach (DataColumn dataColumn in table.Columns)
-            {
-                GridColumn column = _view.Columns[dataColumn.ColumnName];
-                if (column == null)
-                {
-                    column = new BrariVanGridColumn { FieldName = dataColumn.ColumnName, Caption = dataColumn.ColumnName };
-                    _view.Columns.Add(column);
-                }
-                column.Visible = !hidden.Contains(dataColumn.ColumnName);
-            }
-        }
-
-        private void EnsureColumnsForObjects()
-        {
-            ViewDefinition definition = ActiveViewDefinition;
+            List<string> defaults = new List<string>();
             foreach (FieldObject field in definition.DefaultFields)
             {
-                if (!string.IsNullOrEmpty(field.FieldName) && _view.Columns[field.FieldName] == null)
+                if (!string.IsNullOrEmpty(field.FieldName))
                 {
-                    _view.Columns.Add(new BrariVanGridColumn { FieldName = field.FieldName, Caption = field.FieldName, Visible = true });
+                    defaults.Add(field.FieldName);
+                }
+            }
+            foreach (string name in fieldNames)
+            {
+                GridColumn column = _view.Columns[name];
+                if (column == null)
+                {
+                    column = new BrariVanGridColumn { FieldName = name, Caption = name };
+                    _view.Columns.Add(column);
+                }
+                int defaultIndex = defaults.FindIndex(d => string.Equals(d, name, StringComparison.OrdinalIgnoreCase));
+                column.Visible = defaults.Count > 0 ? defaultIndex >= 0 && !hidden.Contains(name) : !hidden.Contains(name);
+                if (defaults.Count > 0 && defaultIndex >= 0)
+                {
+                    column.VisibleIndex = defaultIndex;
                 }
             }
         }

@@ -55,6 +55,9 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
+        /// <summary>Whether the lookup offers a "show all" entry.</summary>
+        public bool AllowShowAll { get; set; }
+
         /// <summary>Whether the lookup may offer no row at all.</summary>
         public bool AllowEmptyResultSet { get; set; }
 
@@ -197,7 +200,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _createEntityCommand = value;
                 _addButton.Visible = value != null && !ReadOnly;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -257,7 +260,7 @@ namespace BrariVan.Application.Framework.WinForms
             if (_addButton != null)
             {
                 _addButton.Visible = !readOnly && _createEntityCommand != null;
-                LayoutControls();
+                RequestLayout();
             }
         }
 

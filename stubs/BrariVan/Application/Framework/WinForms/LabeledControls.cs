@@ -52,7 +52,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _label.Text = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -69,7 +69,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _hasPaddingForErrorIcon = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -98,7 +98,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _labelPosition = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -110,7 +110,7 @@ namespace BrariVan.Application.Framework.WinForms
             set
             {
                 _fixedLabelSize = value;
-                LayoutControls();
+                RequestLayout();
             }
         }
 
@@ -249,7 +249,7 @@ namespace BrariVan.Application.Framework.WinForms
             control.DoubleClick += OnEditorDoubleClick;
             control.Validating += OnEditorValidating;
             control.Validated += OnEditorValidated;
-            LayoutControls();
+            RequestLayout();
         }
 
         /// <summary>Raises <see cref="ValueChanged"/>.</summary>
@@ -265,7 +265,25 @@ namespace BrariVan.Application.Framework.WinForms
         protected override void OnLayout(LayoutEventArgs e)
         {
             base.OnLayout(e);
+            RequestLayout();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
             LayoutControls();
+        }
+
+        /// <summary>
+        /// Lays the control out once it has a handle; before that (while it and its subclasses are
+        /// still being built) there is nothing on screen to place.
+        /// </summary>
+        protected void RequestLayout()
+        {
+            if (IsHandleCreated)
+            {
+                LayoutControls();
+            }
         }
 
         protected override void OnTextChanged(EventArgs e)
@@ -444,6 +462,12 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [Browsable(false)]
+        public ListBox.ObjectCollection Items
+        {
+            get { return _listBox.Items; }
+        }
+
+        [Browsable(false)]
         public ListBox.SelectedIndexCollection SelectedIndices
         {
             get { return _listBox.SelectedIndices; }
@@ -504,6 +528,11 @@ namespace BrariVan.Application.Framework.WinForms
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
+
+        /// <summary>The item that stands for "none" in the list (null when the list has none).</summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object NullListItem { get; set; }
     }
 
     public partial class BrariVanLabeledComboBox : BrariVanLabeledControl
@@ -521,7 +550,6 @@ namespace BrariVan.Application.Framework.WinForms
             addOnTheFlyButton.Click += delegate { comboBox.AddOnTheFly(); };
             Controls.Add(addOnTheFlyButton);
             SetControl(comboBox);
-            NullListItem = null;
         }
 
         public event EventHandler SelectedIndexChanged;
@@ -599,7 +627,17 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The item that stands for "none" in the list (null when the list has none).</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object NullListItem { get; set; }
+        public object NullListItem
+        {
+            get { return comboBox.NullListItem; }
+            set { comboBox.NullListItem = value; }
+        }
+
+        [Browsable(false)]
+        public ComboBox.ObjectCollection Items
+        {
+            get { return comboBox.Items; }
+        }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -661,7 +699,7 @@ namespace BrariVan.Application.Framework.WinForms
             bool show = _isAddOnTheFlyButtonEnabled && comboBox.CreateEntityCommand != null && !ReadOnly
                 && EntityCommandRunner.IsAuthorized(comboBox.AddOnTheFlySecurableOperation);
             addOnTheFlyButton.Visible = show;
-            LayoutControls();
+            RequestLayout();
         }
 
         private void OnComboSelectedIndexChanged(object sender, EventArgs e)

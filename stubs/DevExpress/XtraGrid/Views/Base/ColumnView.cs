@@ -265,17 +265,8 @@ namespace DevExpress.XtraGrid.Views.Base
             return ListSourceHelper.GetFieldValue(GetRow(rowHandle), fieldName);
         }
 
-        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
-        {
-            if (column != null && IsValidRowHandle(rowHandle))
-            {
-                ListSourceHelper.SetFieldValue(GetRow(rowHandle), column.FieldName, value);
-                OnDataChanged();
-            }
-        }
-
         /// <summary>The text shown in a cell, after CustomColumnDisplayText.</summary>
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        internal string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
             object value = GetRowCellValue(rowHandle, column);
             string text = value == null ? string.Empty : Convert.ToString(value, CultureInfo.CurrentCulture);
@@ -331,36 +322,11 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public void UnselectRow(int rowHandle)
-        {
-            if (_optionsSelection.MultiSelect && IsValidRowHandle(rowHandle) && _selectedRows.Remove(Ordered[rowHandle]))
-            {
-                OnSelectionChanged(CollectionChangeAction.Remove, rowHandle);
-            }
-        }
-
         public void ClearSelection()
         {
             if (_optionsSelection.MultiSelect && _selectedRows.Count > 0)
             {
                 _selectedRows.Clear();
-                OnSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
-            }
-        }
-
-        public void SelectAll()
-        {
-            if (!_optionsSelection.MultiSelect)
-            {
-                return;
-            }
-            int before = _selectedRows.Count;
-            foreach (object row in Ordered)
-            {
-                _selectedRows.Add(row);
-            }
-            if (_selectedRows.Count != before)
-            {
                 OnSelectionChanged(CollectionChangeAction.Refresh, InvalidRowHandle);
             }
         }
@@ -402,18 +368,6 @@ namespace DevExpress.XtraGrid.Views.Base
             OnDataChanged();
         }
 
-        /// <summary>Adds a visible column for each field of the rows.</summary>
-        public void PopulateColumns()
-        {
-            foreach (string field in GetFieldNames())
-            {
-                if (_columns[field] == null)
-                {
-                    _columns.AddField(field);
-                }
-            }
-        }
-
         internal override void OnDataSourceChanged()
         {
             object dataSource = DataSource;
@@ -421,7 +375,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 _observedList.ListChanged -= OnListChanged;
             }
-            _list = ListSourceHelper.GetList(dataSource, GridControl == null ? null : GridControl.DataMember);
+            _list = ListSourceHelper.GetList(dataSource, null);
             _observedList = _list as IBindingList;
             if (_observedList != null)
             {
@@ -429,10 +383,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
             _selectedRows.Clear();
             _orderValid = false;
-            if (_columns.Count == 0)
-            {
-                PopulateColumns();
-            }
             int previous = _focusedRowHandle;
             _focusedRowHandle = Ordered.Count > 0 ? 0 : InvalidRowHandle;
             OnDataChanged();
@@ -508,11 +458,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         private void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged)
-            {
-                OnDataChanged();
-                return;
-            }
             object focused = GetRow(_focusedRowHandle);
             _orderValid = false;
             _selectedRows.IntersectWith(Ordered);
@@ -594,25 +539,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 return ((IComparable)left).CompareTo(right);
             }
             return string.Compare(Convert.ToString(left, CultureInfo.CurrentCulture), Convert.ToString(right, CultureInfo.CurrentCulture), StringComparison.CurrentCulture);
-        }
-
-        private IEnumerable<string> GetFieldNames()
-        {
-            ITypedList typed = _list as ITypedList;
-            PropertyDescriptorCollection properties = null;
-            if (typed != null)
-            {
-                properties = typed.GetItemProperties(null);
-            }
-            else if (_list.Count > 0 && _list[0] != null)
-            {
-                properties = TypeDescriptor.GetProperties(_list[0]);
-            }
-            if (properties == null)
-            {
-                return new string[0];
-            }
-            return properties.Cast<PropertyDescriptor>().Where(p => p.IsBrowsable).Select(p => p.Name).ToList();
         }
     }
 }
