@@ -165,10 +165,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 Records.SetValue(workOrder, "Status", GetOpenWorkOrderStatus(dbSession));
             }
-            SendMessageNotes(dbSession, workOrder);
-            WorkOrder before = isNew ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
-            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
-            LogChanges(dbSession, before, workOrder);
+            SaveWorkOrder(dbSession, workOrder);
             if (isNew)
             {
                 Records.Lock(dbSession, HelpDeskKinds.WorkOrder, workOrder);
@@ -274,14 +271,16 @@ namespace BrariVan.Business.HelpDesk
             return Records.Collect<WorkOrderPermissionCollection>(permissions);
         }
 
+        /// <summary>The incidents that the given assignments belong to.</summary>
         public IdCollection GetParentIncidents(DBSession dbSession, IdCollection workOrderIds)
         {
-            IdCollection parents = Records.Create<IdCollection>();
+            IdCollection parents = new IdCollection();
             foreach (int id in workOrderIds)
             {
-                if (FindAssignmentsOf(dbSession, id).Count > 0 && !parents.Contains(id))
+                Assignment assignment = Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, id) as Assignment;
+                if (assignment != null && !parents.Contains(assignment.ParentIncidentId))
                 {
-                    parents.Add(id);
+                    parents.Add(assignment.ParentIncidentId);
                 }
             }
             return parents;
@@ -338,7 +337,7 @@ namespace BrariVan.Business.HelpDesk
             {
                 WorkOrder copy = CopyOf(source);
                 Records.SetValue(copy, "Status", GetOpenWorkOrderStatus(dbSession));
-                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, copy);
+                SaveWorkOrder(dbSession, copy);
                 copiedWorkOrderIds.Add(copy.Id);
                 if (copyAssignments)
                 {
@@ -346,7 +345,7 @@ namespace BrariVan.Business.HelpDesk
                     {
                         Assignment assignmentCopy = (Assignment)CopyOf(assignment);
                         Records.SetValue(assignmentCopy, "ParentIncidentId", copy.Id);
-                        Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignmentCopy);
+                        SaveWorkOrder(dbSession, assignmentCopy);
                     }
                 }
             }
@@ -395,9 +394,9 @@ namespace BrariVan.Business.HelpDesk
         /// <summary>Turns an incident into an assignment of another incident: the same record, now a child.</summary>
         public Assignment ConvertIncidentToAssignment(DBSession dbSession, Incident incident, Incident parentIncident)
         {
-            Assignment assignment = Records.Create<Assignment>();
-            Records.CopyProperties(incident, assignment);
-            Records.SetValue(assignment, "ParentIncidentId", parentIncident.Id);
+            Assignment assignment = new Assignment();
+            Records.CopyAllValues(incident, assignment, "PendingAssignments", "WasLocked", "WasAlreadyLockedBySelf", "LockedBy");
+            assignment.ParentIncidentId = parentIncident.Id;
             foreach (Assignment child in FindAssignmentsOf(dbSession, incident.Id))
             {
                 Records.SetValue(child, "ParentIncidentId", parentIncident.Id);
@@ -410,20 +409,10 @@ namespace BrariVan.Business.HelpDesk
         /// <summary>Turns an assignment into an incident of its own (the same record, without a parent).</summary>
         public Incident CreateIncidentFromAssignment(DBSession dbSession, Assignment assignment)
         {
-            Incident incident = Records.Create<Incident>();
-            Records.CopyProperties(assignment, incident);
+            Incident incident = new Incident();
+            Records.CopyAllValues(assignment, incident, "ParentIncidentId", "WasLocked", "WasAlreadyLockedBySelf", "LockedBy");
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, incident);
             return incident;
-        }
-
-        public IdCollection GetWorkOrderIdsOfTemplate(DBSession dbSession, int templateId)
-        {
-            IdCollection ids = Records.Create<IdCollection>();
-            foreach (Assignment assignment in FindAssignmentsOf(dbSession, templateId))
-            {
-                ids.Add(assignment.Id);
-            }
-            return ids;
         }
 
         // ---- status changes ----
@@ -465,7 +454,7 @@ namespace BrariVan.Business.HelpDesk
             }
             SetStatus(workOrder, newWorkOrderStatus, dateCompleted);
             AddNote(workOrder, workOrderNote);
-            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            SaveWorkOrder(dbSession, workOrder);
         }
 
         public void CloseIncident(DBSession dbSession, Incident incident, WorkOrderStatus newWorkOrderStatus, DateTime dateCompleted, Technician technician, WorkOrderNote workOrderNote)
@@ -473,7 +462,7 @@ namespace BrariVan.Business.HelpDesk
             foreach (Assignment assignment in FindAssignmentsOf(dbSession, incident.Id).Where(a => !IsClosed(a)))
             {
                 SetStatus(assignment, newWorkOrderStatus, dateCompleted);
-                Records.Persist(dbSession, HelpDeskKinds.WorkOrder, assignment);
+                SaveWorkOrder(dbSession, assignment);
             }
             ChangeWorkOrderStatus(dbSession, incident, technician, newWorkOrderStatus, workOrderNote, dateCompleted);
         }
@@ -601,21 +590,35 @@ namespace BrariVan.Business.HelpDesk
             Records.SetValue(workOrder, "DepartmentNumberId", departmentNumberInfo == null ? (object)null : departmentNumberInfo.Id);
         }
 
+        /// <summary>
+        /// Applies the lifecycle policy that the work order meets: its id, and the due and expected completion
+        /// dates its times to resolution give (counted from now).
+        /// </summary>
         public void ExecuteWorkOrderLifecyclePolicy(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
+            WorkOrderLifecyclePolicy policy = PolicyMatching.FirstMatch(Records.All<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy), workOrder);
+            workOrder.PolicyId = policy == null ? (int?)null : policy.Id;
             if (policy != null)
             {
-                Records.SetValue(workOrder, "PolicyId", policy.Id);
+                DateTime now = DateTime.Now;
+                if (policy.RequiredTimeToResolution > TimeSpan.Zero)
+                {
+                    workOrder.PolicyDueDate = now + policy.RequiredTimeToResolution;
+                }
+                if (policy.ExpectedTimeToResolution > TimeSpan.Zero)
+                {
+                    workOrder.ExpectedCompletionDate = now + policy.ExpectedTimeToResolution;
+                }
             }
         }
 
+        /// <summary>Assigns the technician of the matching skill routing policy when that is not the user's choice to make.</summary>
         public void ExecuteSkillRoutingPolicy(DBSession dbSession, WorkOrder workOrder)
         {
-            SkillRoutingPolicy policy = MatchingPolicy<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy, workOrder);
-            if (policy != null && Records.GetValue(workOrder, "AssignedTechnician") == null)
+            ApplySkillRouting(dbSession, workOrder);
+            if (workOrder.SkillRoutingTechnician != null && workOrder.CanSkillRoutingAutoApply)
             {
-                Records.SetValue(workOrder, "AssignedTechnician", Records.GetValue(policy, "Technician"));
+                workOrder.ApplySkillRoutingTechnician();
             }
         }
 
@@ -1380,8 +1383,7 @@ namespace BrariVan.Business.HelpDesk
             workOrder.Status = status;
             if (StatusIsClosed(status))
             {
-                Records.SetValue(workOrder, "CompletedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
-                Records.SetValue(workOrder, "ClosedDate", dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted);
+                workOrder.EnteredCompletionDate = dateCompleted == default(DateTime) ? DateTime.Now : dateCompleted;
             }
         }
 
@@ -1391,6 +1393,15 @@ namespace BrariVan.Business.HelpDesk
             {
                 workOrder.AddNote(note);
             }
+        }
+
+        /// <summary>Stores the work order: sends its message notes that are set to go and records what changed in its history.</summary>
+        private static void SaveWorkOrder(DBSession dbSession, WorkOrder workOrder)
+        {
+            SendMessageNotes(dbSession, workOrder);
+            WorkOrder before = workOrder.Id <= 0 ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
+            Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
+            LogChanges(dbSession, before, workOrder);
         }
 
         private static string AutoLogKind(int workOrderId)
@@ -1518,37 +1529,24 @@ namespace BrariVan.Business.HelpDesk
             return copy;
         }
 
+        /// <summary>Notes on the work order which lifecycle and skill routing policies it now meets.</summary>
         private static void ApplyPolicies(DBSession dbSession, WorkOrder workOrder)
         {
-            WorkOrderLifecyclePolicy policy = MatchingPolicy<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy, workOrder);
-            Records.SetValue(workOrder, "PolicyId", policy == null ? 0 : policy.Id);
+            WorkOrderLifecyclePolicy policy = PolicyMatching.FirstMatch(Records.All<WorkOrderLifecyclePolicy>(dbSession, HelpDeskKinds.LifecyclePolicy), workOrder);
+            workOrder.PolicyId = policy == null ? (int?)null : policy.Id;
+            ApplySkillRouting(dbSession, workOrder);
         }
 
-        /// <summary>The first enabled policy whose criteria the work order meets (a criterion left empty matches everything).</summary>
-        private static T MatchingPolicy<T>(DBSession dbSession, string kind, WorkOrder workOrder) where T : class
+        private static void ApplySkillRouting(DBSession dbSession, WorkOrder workOrder)
         {
-            foreach (T policy in Records.All<T>(dbSession, kind))
+            SkillRoutingPolicy routing = PolicyMatching.FirstMatch(Records.All<SkillRoutingPolicy>(dbSession, HelpDeskKinds.SkillRoutingPolicy), workOrder);
+            workOrder.SkillRoutingPolicyName = routing == null ? null : routing.Name;
+            TechnicianInfo technician = null;
+            if (routing != null && routing.TechnicianId.HasValue)
             {
-                object enabled = Records.GetValue(policy, "IsEnabled") ?? Records.GetValue(policy, "Enabled");
-                if (enabled is bool && !(bool)enabled)
-                {
-                    continue;
-                }
-                bool matches = true;
-                foreach (string name in new[] { "Type", "Priority", "Location", "Department" })
-                {
-                    object wanted = Records.GetValue(policy, name);
-                    if (wanted != null && DataStore.IdOf(wanted) != DataStore.IdOf(Records.GetValue(workOrder, name)))
-                    {
-                        matches = false;
-                    }
-                }
-                if (matches)
-                {
-                    return policy;
-                }
+                technician = Records.Info<TechnicianInfo>(Records.Store(dbSession).Get(Administration.AdministrationKinds.Technician, routing.TechnicianId.Value));
             }
-            return null;
+            workOrder.SkillRoutingTechnician = technician;
         }
 
         private static IEnumerable<RulesPolicy> PoliciesLike(DBSession dbSession, RulesPolicy policy)
@@ -1562,7 +1560,7 @@ namespace BrariVan.Business.HelpDesk
         private static string CriteriaOf(object policy)
         {
             System.Text.StringBuilder key = new System.Text.StringBuilder();
-            foreach (string name in new[] { "Type", "Priority", "Location", "Department", "User", "ToAddress", "Subject" })
+            foreach (string name in new[] { "User", "Department", "Location", "Type", "SubType", "Category", "Priority", "ToAddress", "Subject", "Requestor", "RequestorDepartment" })
             {
                 object value = Records.GetValue(policy, name);
                 key.Append(name).Append('=').Append(value == null ? string.Empty : (DataStore.IdOf(value) != 0 ? DataStore.IdOf(value).ToString() : value.ToString())).Append(';');
