@@ -2,6 +2,7 @@
 // skill routing, e-mail request) with their matching criteria, notifications and escalations.
 using System;
 using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.Notification;
 using BrariVan.Core.BOM.Rules;
 
 namespace BrariVan.Core.BOM.HelpDesk
@@ -237,7 +238,29 @@ namespace BrariVan.Core.BOM.HelpDesk
     /// <summary>The lifecycle events that one kind of recipient is notified of.</summary>
     public class LifecycleEventNotifications : BindableObject
     {
+        public LifecycleEventNotifications()
+        {
+        }
+
+        public LifecycleEventNotifications(RecipientType recipientType)
+        {
+            RecipientType = recipientType;
+        }
+
+        /// <summary>Who these notifications go to.</summary>
+        public RecipientType RecipientType
+        {
+            get { return Get<RecipientType>(); }
+            set { Set(value); }
+        }
+
         public bool Created
+        {
+            get { return Get<bool>(); }
+            set { Set(value); }
+        }
+
+        public bool Modified
         {
             get { return Get<bool>(); }
             set { Set(value); }
@@ -285,17 +308,17 @@ namespace BrariVan.Core.BOM.HelpDesk
     {
         public LifecycleEventNotifications RequestorNotifications
         {
-            get { return GetOrCreate(() => new LifecycleEventNotifications()); }
+            get { return GetOrCreate(() => new LifecycleEventNotifications(RecipientType.Requestor)); }
         }
 
         public LifecycleEventNotifications AssignedTechnicianNotifications
         {
-            get { return GetOrCreate(() => new LifecycleEventNotifications()); }
+            get { return GetOrCreate(() => new LifecycleEventNotifications(RecipientType.Technician)); }
         }
 
         public LifecycleEventNotifications EscalateToTechnicianNotifications
         {
-            get { return GetOrCreate(() => new LifecycleEventNotifications()); }
+            get { return GetOrCreate(() => new LifecycleEventNotifications(RecipientType.Technician)); }
         }
     }
 
