@@ -48,12 +48,26 @@ namespace BrariVan.Core.BOM
         protected void Set<T>(T value, [CallerMemberName] string name = null)
         {
             object old;
-            if (_values.TryGetValue(name, out old) && Equals(old, value))
+            if (_values.TryGetValue(name, out old) && IsSameValue(old, value))
             {
                 return;
             }
             _values[name] = value;
             OnPropertyChanged(name);
+        }
+
+        // Values compare by value; objects by reference, so that another copy of the same record is taken.
+        private static bool IsSameValue(object old, object value)
+        {
+            if (old == null || value == null)
+            {
+                return old == null && value == null;
+            }
+            if (old is string || old.GetType().IsValueType)
+            {
+                return old.Equals(value);
+            }
+            return ReferenceEquals(old, value);
         }
 
         protected virtual void OnPropertyChanged(string propertyName)
