@@ -50,7 +50,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             // The MAPI access manager needs the common files folder before it is first used. A
             // missing folder is a configuration error, so the panel refuses to construct rather
             // than fail later on a profile lookup.
-            DirectoryInfo commonFilesFolder = TDE.ProductDeploymentValues.CommonFilesFolder;
+            DirectoryInfo commonFilesFolder = ProductDeploymentValues.CommonFilesFolder;
             if (commonFilesFolder == null)
             {
                 throw new HelpDeskModuleException(ErrorCode.InvalidConfigurationValue, "CommonFilesFolder=null");
