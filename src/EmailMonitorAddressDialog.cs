@@ -135,11 +135,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
         /// <summary>
         /// The address being edited is stored under its own id, so it never counts as its own
-        /// duplicate.
+        /// duplicate (a dialog without an address compares against every stored one).
         /// </summary>
         private bool IsOtherAddress(EmailMonitorAddressInfo emailMonitorAddressInfo)
         {
-            return emailMonitorAddressInfo.Id != EmailMonitorAddress.Id;
+            return EmailMonitorAddress == null || emailMonitorAddressInfo.Id != EmailMonitorAddress.Id;
         }
 
         private static bool IsSameText(string storedText, string enteredText)
