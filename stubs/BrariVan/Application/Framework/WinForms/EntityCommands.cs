@@ -29,6 +29,12 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>The entry as read again after the record was changed (null when unchanged).</summary>
         public object ModifiedInfoObject { get; set; }
 
+        /// <summary>The id of the entry, where the entry is given by its id (the base data grids); else -1.</summary>
+        public int EntityId
+        {
+            get { return InfoObject is int ? (int)InfoObject : -1; }
+        }
+
         /// <summary>Refreshes whether the command is enabled (its items follow).</summary>
         public void ValidateCommandState()
         {
