@@ -42,11 +42,26 @@ namespace BrariVan.Application.Framework.Shell
     }
 
     /// <summary>
+    /// Error codes of the shell.
+    /// </summary>
+    public sealed class ShellErrorCode : BrariVan.Framework.ErrorHandling.ErrorCode
+    {
+        [BrariVan.Framework.ErrorHandling.DefaultErrorMessage("Could not show the module: {0}")]
+        public static readonly ShellErrorCode ShowModule = new ShellErrorCode("Shell.001");
+
+        private ShellErrorCode(string code)
+            : base(code)
+        {
+        }
+    }
+
+    /// <summary>
     /// The client's main window.
     /// </summary>
     public class MainWindow : BrariVanForm, IApplicationConsole
     {
         private static int _consoleCount;
+        private bool _closing;
 
         private readonly CommandBarCollection _commandBars;
         private readonly ListBox _navigationList = new ListBox();
@@ -208,6 +223,22 @@ namespace BrariVan.Application.Framework.Shell
 
         private void ShowSelectedModule()
         {
+            try
+            {
+                ShowSelectedModuleCore();
+            }
+            catch (Exception ex)
+            {
+                TDE.ShowErrorDialog(ex, ShellErrorCode.ShowModule, ex.Message);
+            }
+        }
+
+        private void ShowSelectedModuleCore()
+        {
+            if (_closing)
+            {
+                return;
+            }
             int index = _navigationList.SelectedIndex;
             if (index < 0 || index >= _modules.Count)
             {
@@ -223,7 +254,14 @@ namespace BrariVan.Application.Framework.Shell
             var previous = TDE.ActiveExplorer as BrariVanApplicationExplorer;
             if (previous != null && !ReferenceEquals(previous, explorer))
             {
-                previous.Deactivate();
+                try
+                {
+                    previous.Deactivate();
+                }
+                catch (Exception ex)
+                {
+                    TDE.ShowErrorDialog(ex, ShellErrorCode.ShowModule, ex.Message);
+                }
             }
             TDE.SetActiveExplorer(explorer);
             var applicationExplorer = explorer as BrariVanApplicationExplorer;
@@ -260,16 +298,25 @@ namespace BrariVan.Application.Framework.Shell
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (e.Cancel)
+            if (e.Cancel || _closing)
             {
                 return;
             }
-            foreach (IExplorer explorer in _explorers.Values)
+            _closing = true;
+            foreach (IExplorer explorer in new List<IExplorer>(_explorers.Values))
             {
                 var applicationExplorer = explorer as BrariVanApplicationExplorer;
-                if (applicationExplorer != null)
+                if (applicationExplorer == null)
+                {
+                    continue;
+                }
+                try
                 {
                     applicationExplorer.Close();
+                }
+                catch (Exception ex)
+                {
+                    TDE.ShowErrorDialog(ex, ShellErrorCode.ShowModule, ex.Message);
                 }
             }
         }
