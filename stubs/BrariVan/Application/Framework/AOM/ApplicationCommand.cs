@@ -165,7 +165,7 @@ namespace BrariVan.Application.Framework.AOM
         /// </summary>
         public bool Enabled
         {
-            get { return _enabled && IsEnablingPrerequisiteMet; }
+            get { return _enabled && IsPrerequisiteMetSafely(); }
             set
             {
                 if (_enabled != value)
@@ -212,6 +212,22 @@ namespace BrariVan.Application.Framework.AOM
         protected virtual bool IsEnablingPrerequisiteMet
         {
             get { return true; }
+        }
+
+        /// <summary>
+        /// The enabling prerequisite; false while it cannot be evaluated yet (for example before the window
+        /// that it looks at has built its controls).
+        /// </summary>
+        private bool IsPrerequisiteMetSafely()
+        {
+            try
+            {
+                return IsEnablingPrerequisiteMet;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         /// <summary>

@@ -16,11 +16,20 @@ namespace BrariVan.Application.Framework.Shell
     /// </summary>
     public static class ClientShell
     {
+        private static bool _threadExceptionsHandled;
+
         /// <summary>
         /// Loads the Administration add-in and the given add-ins, then opens the main window (not shown yet).
         /// </summary>
         public static MainWindow Start(params ApplicationAddIn[] addIns)
         {
+            if (!_threadExceptionsHandled)
+            {
+                // An error in a window's event handler is reported like a command's error; the client goes on.
+                _threadExceptionsHandled = true;
+                System.Windows.Forms.Application.ThreadException += (sender, e) =>
+                    TDE.ShowErrorDialog(e.Exception, ShellErrorCode.Unexpected, e.Exception.Message);
+            }
             var all = new List<ApplicationAddIn> { AdministrationAddIn.Instance };
             all.AddRange(addIns ?? new ApplicationAddIn[0]);
             TDE.Start(all.ToArray());
@@ -48,6 +57,9 @@ namespace BrariVan.Application.Framework.Shell
     {
         [BrariVan.Framework.ErrorHandling.DefaultErrorMessage("Could not show the module: {0}")]
         public static readonly ShellErrorCode ShowModule = new ShellErrorCode("Shell.001");
+
+        [BrariVan.Framework.ErrorHandling.DefaultErrorMessage("An unexpected error occurred: {0}")]
+        public static readonly ShellErrorCode Unexpected = new ShellErrorCode("Shell.002");
 
         private ShellErrorCode(string code)
             : base(code)
