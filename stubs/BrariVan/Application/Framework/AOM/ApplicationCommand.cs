@@ -108,6 +108,9 @@ namespace BrariVan.Application.Framework.AOM
     {
         private bool _enabled = true;
         private bool _visible = true;
+        private bool _isAuthorized = true;
+        private bool _authorizing;
+        private AuthorizationException _refusal;
 
         /// <summary>
         /// Holds the result of the last execution; subclasses expose it typed.
@@ -278,7 +281,10 @@ namespace BrariVan.Application.Framework.AOM
             LastError = null;
             try
             {
-                AuthorizeCommand();
+                if (!RunAuthorization())
+                {
+                    throw _refusal ?? new AuthorizationException(CommandErrorCode.NotAuthorized, Name);
+                }
                 if (!IsEnablingPrerequisiteMet)
                 {
                     args.Cancel = true;
@@ -306,7 +312,8 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         /// <summary>
-        /// Throws an AuthorizationException when the user may not run the command.
+        /// Checks whether the signed-in user may run the command, through the Validate... methods; a refused
+        /// check makes IsAuthorized false.
         /// </summary>
         protected virtual void AuthorizeCommand()
         {
@@ -319,21 +326,40 @@ namespace BrariVan.Application.Framework.AOM
         protected abstract void ExecuteCore(object sender, CommandExecutionEventArgs args);
 
         /// <summary>
-        /// Whether the signed-in user may run the command; does not throw.
+        /// Whether the signed-in user may run the command (and its licence items are licensed). Read inside
+        /// AuthorizeCommand, it tells whether the checks made so far passed.
         /// </summary>
         public bool IsAuthorized
         {
-            get
+            get { return _authorizing ? _isAuthorized : RunAuthorization(); }
+        }
+
+        private bool RunAuthorization()
+        {
+            _isAuthorized = true;
+            _refusal = null;
+            _authorizing = true;
+            try
             {
-                try
-                {
-                    AuthorizeCommand();
-                    return true;
-                }
-                catch (AuthorizationException)
-                {
-                    return false;
-                }
+                AuthorizeCommand();
+            }
+            catch (AuthorizationException ex)
+            {
+                Refuse(ex);
+            }
+            finally
+            {
+                _authorizing = false;
+            }
+            return _isAuthorized;
+        }
+
+        private void Refuse(AuthorizationException reason)
+        {
+            _isAuthorized = false;
+            if (_refusal == null)
+            {
+                _refusal = reason;
             }
         }
 
@@ -341,18 +367,18 @@ namespace BrariVan.Application.Framework.AOM
         {
             if (!TDE.Security.IsAuthorizedForExecution(operation))
             {
-                throw new AuthorizationException(operation);
+                Refuse(new AuthorizationException(operation));
             }
         }
 
         /// <summary>
-        /// Throws an AuthorizationException when the licence does not include the item.
+        /// Refuses the command when the licence does not include the item.
         /// </summary>
         protected void ValidateLicense(BrariVan.Core.Licensing.LicenseItemName item)
         {
             if (!TDE.Licensing.IsItemLicensed(item))
             {
-                throw new AuthorizationException(CommandErrorCode.NotLicensed, item.ToString());
+                Refuse(new AuthorizationException(CommandErrorCode.NotLicensed, item.ToString()));
             }
         }
 
@@ -360,7 +386,7 @@ namespace BrariVan.Application.Framework.AOM
         {
             if (!TDE.Security.IsAdministrator())
             {
-                throw new AuthorizationException(SecurityErrorCode.AdministratorRequired);
+                Refuse(new AuthorizationException(SecurityErrorCode.AdministratorRequired));
             }
         }
 
@@ -368,7 +394,7 @@ namespace BrariVan.Application.Framework.AOM
         {
             if (!TDE.Security.IsAdministrator() && !TDE.Security.IsAuthorizedForExecution(operation))
             {
-                throw new AuthorizationException(operation);
+                Refuse(new AuthorizationException(operation));
             }
         }
 
