@@ -18,6 +18,12 @@ namespace BrariVan.Business
     internal static class HelpDeskViews
     {
         public const string WorkOrdersTable = "z$vTASKS_BROWSE";
+        // The "WorkOrderTypeId" column: 0 an incident and 1 an assignment (the add-in's UiConstants);
+        // among templates, 2 an incident template (what ApplyTemplateDialog lists) and 3 an assignment template.
+        internal const int IncidentTypeId = 0;
+        internal const int AssignmentTypeId = 1;
+        internal const int IncidentTemplateTypeId = 2;
+        internal const int AssignmentTemplateTypeId = 3;
 
         public static DataTable WorkOrderTable()
         {
@@ -84,7 +90,7 @@ namespace BrariVan.Business
                 row["WorkOrderStatusName"] = Text(status == null ? null : status.Name);
                 row["WorkOrderStatusId"] = status == null ? (object)DBNull.Value : status.Id;
                 row["WorkOrderSystemStatusId"] = status == null ? (object)DBNull.Value : (int)status.SystemStatus;
-                row["WorkOrderTypeId"] = (int)(assignment != null ? WorkOrderTypeId.Assignment : WorkOrderTypeId.Incident);
+                row["WorkOrderTypeId"] = assignment != null ? AssignmentTypeId : IncidentTypeId;
                 row["WorkOrderTypeName"] = Text(Records.GetString(type, "Name"));
                 row["PolicyComponentId"] = Records.GetInt(workOrder, "PolicyId");
                 row["AssetTypeId"] = DBNull.Value;
@@ -321,7 +327,7 @@ namespace BrariVan.Business
                 row["COMPFLAG"] = template.IsClosed;
                 row["SessionId"] = DBNull.Value;
                 row["AssignmentCount"] = children;
-                row["WorkOrderTypeId"] = (int)(assignment != null ? WorkOrderTypeId.Assignment : WorkOrderTypeId.Incident);
+                row["WorkOrderTypeId"] = assignment != null ? HelpDeskViews.AssignmentTemplateTypeId : HelpDeskViews.IncidentTemplateTypeId;
                 row["HasAssignments"] = children > 0;
                 table.Rows.Add(row);
             }
