@@ -45,19 +45,6 @@ namespace BrariVan.Business.HelpDesk
         }
     }
 
-    /// <summary>Error codes of the help desk's work flows (promotion, assignment, ...).</summary>
-    [Serializable]
-    public sealed class HelpDeskWorkFlowErrorCode : ErrorCode
-    {
-        [DefaultErrorMessage("You do not have the rights to promote the assignment {0}.")]
-        public static readonly HelpDeskWorkFlowErrorCode AttemptToPromoteAssignmentWithInsufficientRights = new HelpDeskWorkFlowErrorCode("Business.HelpDesk.WorkFlow.001");
-
-        private HelpDeskWorkFlowErrorCode(string code)
-            : base(code)
-        {
-        }
-    }
-
     /// <summary>Raised by the help desk (service or add-in) with an error code and its parameters.</summary>
     [Serializable]
     public class HelpDeskException : BaseException
