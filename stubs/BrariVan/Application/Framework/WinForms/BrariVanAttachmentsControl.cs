@@ -50,7 +50,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    public class BrariVanAttachmentsControl : UserControl, IMetadataHost
+    public class BrariVanAttachmentsControl : UserControl, IMetadataHost, System.Configuration.IPersistComponentSettings
     {
         private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly ListView _listView;
@@ -142,6 +142,14 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>Restores the layout stored under <see cref="SettingsKey"/> (none is stored: nothing to do).</summary>
         public void LoadComponentSettings()
+        {
+        }
+
+        void System.Configuration.IPersistComponentSettings.SaveComponentSettings()
+        {
+        }
+
+        void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
         {
         }
 

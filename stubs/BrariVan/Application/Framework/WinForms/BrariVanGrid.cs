@@ -424,7 +424,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    public class BrariVanGrid : UserControl, IMetadataHost
+    public class BrariVanGrid : UserControl, IMetadataHost, System.Configuration.IPersistComponentSettings
     {
         private readonly MetadataCollection _metadataIds = new MetadataCollection();
         private readonly List<ViewDefinition> _viewDefinitions = new List<ViewDefinition>();
@@ -817,6 +817,16 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>Restores the layout stored under <see cref="ViewKey"/> (none is stored: nothing to do).</summary>
         public void LoadComponentSettings()
+        {
+        }
+
+        public string SettingsKey { get; set; }
+
+        void System.Configuration.IPersistComponentSettings.SaveComponentSettings()
+        {
+        }
+
+        void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
         {
         }
 

@@ -43,7 +43,7 @@ namespace BrariVan.Application.Framework.WinForms
         public bool PageShowsInvalidIcon { get; set; }
     }
 
-    public class BrariVanTabControl : XtraTabControl
+    public class BrariVanTabControl : XtraTabControl, System.Configuration.IPersistComponentSettings
     {
         public BrariVanTabControl()
         {
@@ -110,6 +110,23 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 ToolStripSettings.Set(UserSettingsKey, SelectedTab.Name);
             }
+        }
+
+        bool System.Configuration.IPersistComponentSettings.SaveSettings
+        {
+            get { return AutoSaveSettings; }
+            set { AutoSaveSettings = value; }
+        }
+
+        string System.Configuration.IPersistComponentSettings.SettingsKey
+        {
+            get { return UserSettingsKey; }
+            set { UserSettingsKey = value; }
+        }
+
+        void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
+        {
+            ToolStripSettings.Set(UserSettingsKey, null);
         }
 
         /// <summary>Stores the selected page under <see cref="UserSettingsKey"/>.</summary>

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace BrariVan.Application.Framework.WinForms
 {
-    public class BrariVanToolStrip : ToolStrip, ISupportInitialize, IMetadataHost
+    public class BrariVanToolStrip : ToolStrip, ISupportInitialize, IMetadataHost, System.Configuration.IPersistComponentSettings
     {
         private readonly MetadataCollection _metadataIds = new MetadataCollection();
 
@@ -45,6 +45,17 @@ namespace BrariVan.Application.Framework.WinForms
                     item.Available = !hidden.Contains(item.Name);
                 }
             }
+        }
+
+        bool System.Configuration.IPersistComponentSettings.SaveSettings
+        {
+            get { return !string.IsNullOrEmpty(SettingsKey); }
+            set { }
+        }
+
+        void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
+        {
+            ToolStripSettings.Set(SettingsKey, null);
         }
 
         /// <summary>Stores which items are hidden under <see cref="SettingsKey"/>.</summary>
@@ -232,7 +243,7 @@ namespace BrariVan.Application.Framework.WinForms
         public int Version { get; set; }
     }
 
-    public class BrariVanToolStripSplitButton : ToolStripSplitButton
+    public class BrariVanToolStripSplitButton : ToolStripSplitButton, System.Configuration.IPersistComponentSettings
     {
         private bool _saveSettings = true;
 
@@ -250,6 +261,29 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         public string SettingsKey { get; set; }
+
+        /// <summary>Makes the remembered item the default item again.</summary>
+        public void LoadComponentSettings()
+        {
+            string name = ToolStripSettings.Get(SettingsKey);
+            if (name != null && DropDownItems.ContainsKey(name))
+            {
+                DefaultItem = DropDownItems[name];
+            }
+        }
+
+        void System.Configuration.IPersistComponentSettings.SaveComponentSettings()
+        {
+            if (_saveSettings && DefaultItem != null)
+            {
+                ToolStripSettings.Set(SettingsKey, DefaultItem.Name);
+            }
+        }
+
+        void System.Configuration.IPersistComponentSettings.ResetComponentSettings()
+        {
+            ToolStripSettings.Set(SettingsKey, null);
+        }
 
         private void OnDropDownItemClickedRemember(object sender, ToolStripItemClickedEventArgs e)
         {
