@@ -1,7 +1,6 @@
 // Stand-in for the server's service management settings (BrariVan.Core.ServiceManagement): the request
 // monitor's mail account and the schedules of the monitor services, kept in the in-memory store.
 using System;
-using System.ComponentModel;
 using BrariVan.Business;
 
 namespace BrariVan.Core.ServiceManagement
@@ -47,10 +46,8 @@ namespace BrariVan.Core.ServiceManagement
     /// <summary>
     /// The mail account that the request monitor reads through MAPI or Exchange.
     /// </summary>
-    public class PlugInRequestMonitorConfiguration : StoredConfiguration, IEditableObject
+    public class PlugInRequestMonitorConfiguration : StoredConfiguration
     {
-        private PlugInRequestMonitorConfiguration _backup;
-
         public string MonitorDomainName
         {
             get { return Get(string.Empty); }
@@ -132,41 +129,6 @@ namespace BrariVan.Core.ServiceManagement
             {
                 Set(combined ?? string.Empty, "MonitorDomainUser");
             }
-        }
-
-        public void BeginEdit()
-        {
-            if (_backup == null)
-            {
-                _backup = new PlugInRequestMonitorConfiguration();
-                CopyTo(this, _backup);
-            }
-        }
-
-        public void EndEdit()
-        {
-            _backup = null;
-        }
-
-        public void CancelEdit()
-        {
-            if (_backup != null)
-            {
-                CopyTo(_backup, this);
-                _backup = null;
-            }
-        }
-
-        private static void CopyTo(PlugInRequestMonitorConfiguration from, PlugInRequestMonitorConfiguration to)
-        {
-            to.MonitorDomainName = from.MonitorDomainName;
-            to.MonitorUserName = from.MonitorUserName;
-            to.MonitorPassword = from.MonitorPassword;
-            to.Set(from.MonitorDomainUser, "MonitorDomainUser");
-            to.ProfileName = from.ProfileName;
-            to.AutoCreatedMapiProfileName = from.AutoCreatedMapiProfileName;
-            to.ExchangeServerName = from.ExchangeServerName;
-            to.MailBoxName = from.MailBoxName;
         }
     }
 

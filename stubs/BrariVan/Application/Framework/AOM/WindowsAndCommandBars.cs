@@ -447,7 +447,7 @@ namespace BrariVan.Application.Framework.AOM
         /// <summary>
         /// The item of the module with the given name, or null.
         /// </summary>
-        public NavigationBarItem this[string moduleName]
+        public new NavigationBarItem this[string moduleName]
         {
             get { return _items.Find(item => item.Name == moduleName); }
         }

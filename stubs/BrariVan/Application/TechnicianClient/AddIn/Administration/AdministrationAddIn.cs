@@ -18,7 +18,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
     /// </summary>
     public class AdministrationAddIn : ApplicationAddIn
     {
-        public static readonly string Key = typeof(AdministrationAddIn).FullName;
+        public static new readonly string Key = typeof(AdministrationAddIn).FullName;
 
         private static AdministrationAddIn _instance;
 

@@ -66,12 +66,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Controls.Add(_descriptionLabel);
         }
 
-        public Image LargeImage { get; set; }
-
-        public Icon SmallIcon { get; set; }
-
-        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
-
         protected abstract int PanelTitleMetadataId { get; }
 
         protected abstract int PanelDescriptionMetadataId { get; }

@@ -68,8 +68,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             Controls.Add(_titleLabel);
         }
 
-        public string Title { get; private set; }
-
         public string EntityName { get; private set; }
 
         public ViewDefinition ViewDefinition { get; private set; }
@@ -85,12 +83,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         /// </summary>
         public string KeyFieldName { get; private set; }
 
-        public Image LargeImage { get; private set; }
-
-        public Icon SmallIcon { get; private set; }
-
-        public int HelpContextId { get; private set; }
-
         /// <summary>
         /// The key of the grid's saved layout.
         /// </summary>
@@ -99,8 +91,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             get { return baseDataGrid.ViewKey; }
             set { baseDataGrid.ViewKey = value; }
         }
-
-        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
 
         string IConfigurationPanel.Name
         {

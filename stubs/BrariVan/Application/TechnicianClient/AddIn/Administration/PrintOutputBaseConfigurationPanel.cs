@@ -63,8 +63,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             }
         }
 
-        public ConfigurationPanelDescriptor ConfigurationPanelDescriptor { get; set; }
-
         string IConfigurationPanel.Name
         {
             get { return Name; }
