@@ -976,7 +976,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
 
 			// The menu items hold a template info in Tag and a click handler, and both are
 			// released before disposing.
-			foreach(BrariVanToolStripMenuItem item in this.templateContextMenuStrip.Items) {
+			foreach(BrariVanToolStripMenuItem item in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<BrariVanToolStripMenuItem>(this.templateContextMenuStrip.Items))) {
 				item.Tag = null;
 				item.Click -= new EventHandler(OnTemplateSelected);
 				item.Dispose();

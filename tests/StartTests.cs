@@ -1,5 +1,3 @@
-using BrariVan.Application.Framework.AOM;
-using BrariVan.Application.Framework.Shell;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -15,31 +13,21 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         [Fact]
         public void ClientStartsWithTheThreeModulesTheirCommandsAndExplorers()
         {
-            var shown = new System.Collections.Generic.List<string>();
-            TDE.ErrorDialogShowing += (sender, e) => { shown.Add(e.Message); e.Handled = true; };
-            TDE.MessageDialogShowing += (sender, e) => { shown.Add(e.Message); e.Result = System.Windows.Forms.DialogResult.OK; };
-            TDE.SignIn(ClientUser.CreateDefaultAdministrator());
-            MainWindow window = ClientShell.Start(new HelpDeskAddIn());
-            try
+            using (var client = new ClientSession())
             {
-                HelpDeskAddIn addIn = HelpDeskAddIn.Instance;
-                Assert.Same(addIn.HelpDeskModule, TDE.Modules[HelpDeskModule.Key]);
-                Assert.Same(addIn.SolutionsModule, TDE.Modules[SolutionsModule.Key]);
-                Assert.Same(addIn.ChangeManagementModule, TDE.Modules[ChangeManagementModule.Key]);
+                HelpDeskAddIn addIn = client.AddIn;
+                Assert.Same(addIn.HelpDeskModule, Framework.AOM.TDE.Modules[HelpDeskModule.Key]);
+                Assert.Same(addIn.SolutionsModule, Framework.AOM.TDE.Modules[SolutionsModule.Key]);
+                Assert.Same(addIn.ChangeManagementModule, Framework.AOM.TDE.Modules[ChangeManagementModule.Key]);
 
                 Assert.NotNull(addIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder]);
                 Assert.NotNull(addIn.SolutionsModule.Commands[SolutionsModuleCommandName.NewSolution]);
                 Assert.NotNull(addIn.ChangeManagementModule.Commands[ChangeManagementModuleCommandName.NewRequestForChangeCommand]);
 
-                Assert.IsType<HelpDeskExplorer>(window.ShowModule(addIn.HelpDeskModule));
-                Assert.IsType<SolutionsExplorer>(window.ShowModule(addIn.SolutionsModule));
-                Assert.IsType<ChangeManagementExplorer>(window.ShowModule(addIn.ChangeManagementModule));
-                Assert.Empty(shown);
-            }
-            finally
-            {
-                window.Dispose();
-                TDE.Exit();
+                Assert.IsType<HelpDeskExplorer>(client.Window.ShowModule(addIn.HelpDeskModule));
+                Assert.IsType<SolutionsExplorer>(client.Window.ShowModule(addIn.SolutionsModule));
+                Assert.IsType<ChangeManagementExplorer>(client.Window.ShowModule(addIn.ChangeManagementModule));
+                client.AssertNoDialogs();
             }
         }
     }

@@ -8,6 +8,7 @@ using System.Runtime.CompilerServices;
 namespace BrariVan.Core.BOM
 {
     /// <summary>A business object or a part of one (contact, line item, ...): values set are read back.</summary>
+    [TypeDescriptionProvider(typeof(NullableBindingDescriptionProvider))]
     public abstract class BindableObject : INotifyPropertyChanged, IEditableObject
     {
         private Dictionary<string, object> _values = new Dictionary<string, object>();

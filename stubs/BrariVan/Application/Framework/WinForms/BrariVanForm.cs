@@ -16,7 +16,7 @@ namespace BrariVan.Application.Framework.WinForms
     public partial class BrariVanForm : Form, IMetadataHost, IWindow
     {
         private readonly MetadataCollection _metadataIds = new MetadataCollection();
-        private readonly ErrorProvider _errorProvider = new ErrorProvider();
+        private readonly BrariVanErrorProvider _errorProvider = new BrariVanErrorProvider();
         private readonly ToolTip _toolTip = new ToolTip();
         private readonly List<BaseValidator> _validators = new List<BaseValidator>();
         private object _editableObject;
@@ -40,7 +40,6 @@ namespace BrariVan.Application.Framework.WinForms
             SaveChangesDialogMessageMetadataID = -1;
             HelpContextId = -1;
             FormMetadataId = -1;
-            _errorProvider.BlinkStyle = ErrorBlinkStyle.NeverBlink;
         }
 
         public BrariVanForm(object editableObject, EditableObjectChangeType editableObjectChangeType)
@@ -73,11 +72,6 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _editableObject; }
             set { _editableObject = value; }
         }
-
-        /// <summary>The object of the window that opened this one.</summary>
-        [Browsable(false)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object ParentEditableObject { get; set; }
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -129,7 +123,7 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         [Browsable(false)]
-        public ErrorProvider ErrorProvider
+        public BrariVanErrorProvider ErrorProvider
         {
             get { return _errorProvider; }
         }
@@ -524,6 +518,13 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Runs once the window is loaded, bound and shown its labels.</summary>
         protected virtual void OnInitialized()
         {
+        }
+
+        /// <summary>Bindings start when the control joins a binding context: their null values are set right first.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            BindingNullValues.MoveAfterFormat(this);
+            base.OnBindingContextChanged(e);
         }
 
         protected override void OnLoad(EventArgs e)

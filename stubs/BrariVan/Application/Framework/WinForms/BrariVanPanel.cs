@@ -17,6 +17,7 @@ namespace BrariVan.Application.Framework.WinForms
         private BrariVanForm _parentForm;
         private DBSession _dbSession;
         private bool _readOnly;
+        private DBSession _parentDBSession;
         private bool _isDirty;
         private bool _metadataApplied;
         private bool _bound;
@@ -24,12 +25,45 @@ namespace BrariVan.Application.Framework.WinForms
 
         public BrariVanPanel()
         {
+            Site = new SettingsOwnerSite(this);
         }
 
         /// <summary>A panel of the given window.</summary>
         public BrariVanPanel(BrariVanForm parentBrariVanForm)
+            : this()
         {
             _parentForm = parentBrariVanForm;
+        }
+
+        /// <summary>
+        /// A panel may own per-user settings (ApplicationSettingsBase(owner, key)), and Mono reads the owner's
+        /// Site there without checking it for null: a panel therefore has a plain site that offers no services.
+        /// </summary>
+        private sealed class SettingsOwnerSite : ISite
+        {
+            public SettingsOwnerSite(IComponent component)
+            {
+                Component = component;
+            }
+
+            public IComponent Component { get; private set; }
+
+            public IContainer Container
+            {
+                get { return null; }
+            }
+
+            public bool DesignMode
+            {
+                get { return false; }
+            }
+
+            public string Name { get; set; }
+
+            public object GetService(Type serviceType)
+            {
+                return null;
+            }
         }
 
         /// <summary>The window that holds the panel (set by the window, else the form it is on).</summary>
@@ -64,9 +98,22 @@ namespace BrariVan.Application.Framework.WinForms
             set { _dbSession = value; }
         }
 
+        /// <summary>The unit of work that the panel works in: the one set, else its window's.</summary>
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public DBSession ParentDBSession { get; set; }
+        public DBSession ParentDBSession
+        {
+            get
+            {
+                if (_parentDBSession != null)
+                {
+                    return _parentDBSession;
+                }
+                BrariVanForm form = ParentBrariVanForm;
+                return form != null ? form.DBSession : null;
+            }
+            set { _parentDBSession = value; }
+        }
 
         /// <summary>The object of the panel's window.</summary>
         [Browsable(false)]
@@ -87,7 +134,7 @@ namespace BrariVan.Application.Framework.WinForms
             get
             {
                 BrariVanForm form = ParentBrariVanForm;
-                return form != null ? form.ParentEditableObject as IEditableObject : null;
+                return form != null ? form.EditableObject as IEditableObject : null;
             }
         }
 
@@ -109,7 +156,7 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>The error provider of the panel's window.</summary>
         [Browsable(false)]
-        public ErrorProvider ErrorProvider
+        public BrariVanErrorProvider ErrorProvider
         {
             get
             {
@@ -215,6 +262,13 @@ namespace BrariVan.Application.Framework.WinForms
         /// A panel outside a BrariVanForm (an explorer's, the console's) runs its own hooks when it
         /// loads; inside a form, the form runs them.
         /// </summary>
+        /// <summary>Bindings start when the control joins a binding context: their null values are set right first.</summary>
+        protected override void OnBindingContextChanged(EventArgs e)
+        {
+            BindingNullValues.MoveAfterFormat(this);
+            base.OnBindingContextChanged(e);
+        }
+
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
