@@ -1,13 +1,18 @@
 using System.Linq;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.DataAccess;
 using Xunit;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
 {
     public class WorkOrderTests
     {
+        /// <summary>
+        /// New Incident opens the work order window on a new incident; saving it stores the incident.
+        /// </summary>
         [Fact]
-        public void NewIncidentOpensItsWindow()
+        public void NewIncidentOpensItsWindowAndSavesTheIncident()
         {
             using (var client = new ClientSession())
             {
@@ -15,7 +20,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
                 client.AssertNoDialogs();
                 WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                Assert.NotNull(window.WorkOrder);
+                Assert.IsType<Incident>(window.WorkOrder);
+
+                window.WorkOrder.Summary = "Printer jams on every page";
+                Assert.True(window.Save());
+                client.AssertNoDialogs();
+                Assert.True(window.WorkOrder.Id > 0);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Incident stored = client.AddIn.HelpDeskModule.Service.GetIncident(session, window.WorkOrder.Id, false);
+                    Assert.Equal("Printer jams on every page", stored.Summary);
+                }
             }
         }
     }

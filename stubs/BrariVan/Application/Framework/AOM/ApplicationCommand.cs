@@ -269,8 +269,10 @@ namespace BrariVan.Application.Framework.AOM
         }
 
         /// <summary>
-        /// Authorizes, checks the enabling prerequisite, runs PreExecuteAction and ExecuteCore; an error
-        /// is shown with the command's ErrorCode.
+        /// Authorizes, then runs PreExecuteAction and ExecuteCore; an error is shown with the command's
+        /// ErrorCode. The enabling prerequisite only enables the items bound to the command: the add-in tests
+        /// Enabled before it executes a command (WorkOrdersBrowsePanel), and its commands handle running with
+        /// nothing selected (ShowWorkOrderPreviewCommand).
         /// </summary>
         public void Execute(object sender, CommandExecutionEventArgs args)
         {
@@ -284,11 +286,6 @@ namespace BrariVan.Application.Framework.AOM
                 if (!RunAuthorization())
                 {
                     throw _refusal ?? new AuthorizationException(CommandErrorCode.NotAuthorized, Name);
-                }
-                if (!IsEnablingPrerequisiteMet)
-                {
-                    args.Cancel = true;
-                    return;
                 }
                 PreExecuteAction(sender, args);
                 if (args.Cancel)
