@@ -590,6 +590,14 @@ namespace BrariVan.Application.Framework.AOM
                     ((Control)target).Visible = show.Value;
                 }
             }
+            else if (target is DevExpress.XtraNavBar.NavBarItem)
+            {
+                ((DevExpress.XtraNavBar.NavBarItem)target).Enabled = enabled;
+                if (show.HasValue)
+                {
+                    ((DevExpress.XtraNavBar.NavBarItem)target).Visible = show.Value;
+                }
+            }
             else if (target is MenuItemCommandObserver)
             {
                 ((MenuItemCommandObserver)target).Item.Enabled = enabled;
