@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.Shell;
@@ -15,6 +16,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     {
         public readonly List<string> Dialogs = new List<string>();
         public readonly MainWindow Window;
+        private readonly Timer _watchdog = new Timer { Interval = 1000 };
+        private readonly Dictionary<Form, DateTime> _modalSince = new Dictionary<Form, DateTime>();
 
         public ClientSession()
         {
@@ -23,6 +26,30 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             DataStore.Reset();
             TDE.SignIn(ClientUser.CreateDefaultAdministrator());
             Window = ClientShell.Start(new HelpDeskAddIn());
+            _watchdog.Tick += CloseForgottenModalWindows;
+            _watchdog.Start();
+        }
+
+        /// <summary>
+        /// A modal window that no test answers would wait for a user for ever: after ten seconds it is
+        /// recorded as a dialog (which fails the test) and closed.
+        /// </summary>
+        private void CloseForgottenModalWindows(object sender, EventArgs e)
+        {
+            foreach (Form form in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray())
+            {
+                DateTime since;
+                if (!_modalSince.TryGetValue(form, out since))
+                {
+                    _modalSince[form] = DateTime.Now;
+                }
+                else if (DateTime.Now - since > TimeSpan.FromSeconds(10))
+                {
+                    Dialogs.Add(form.GetType().Name + " was left open: " + form.Text);
+                    form.DialogResult = DialogResult.Cancel;
+                    form.Close();
+                }
+            }
         }
 
         /// <summary>
@@ -33,6 +60,44 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             Xunit.Assert.True(Dialogs.Count == 0, string.Join(Environment.NewLine, Dialogs));
         }
 
+        /// <summary>
+        /// Answers the next window of type T that opens (a modal dialog that the code under test shows):
+        /// the answer fills it in and closes it. A window that has not opened within ten seconds fails the
+        /// test instead of waiting.
+        /// </summary>
+        public void AnswerNext<T>(Action<T> answer) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            DateTime deadline = DateTime.Now.AddSeconds(10);
+            timer.Tick += (sender, e) =>
+            {
+                T form = System.Windows.Forms.Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null || DateTime.Now > deadline)
+                {
+                    timer.Dispose();
+                    if (form == null)
+                    {
+                        Dialogs.Add(typeof(T).Name + " did not open");
+                        return;
+                    }
+                    answer(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Types the text into the window's control of that name.</summary>
+        public static void Type(Control window, string controlName, string text)
+        {
+            window.Controls.Find(controlName, true).Single().Text = text;
+        }
+
+        /// <summary>Clicks the window's accept (OK) button.</summary>
+        public static void Accept(Form window)
+        {
+            ((Button)window.AcceptButton).PerformClick();
+        }
+
         public HelpDeskAddIn AddIn
         {
             get { return HelpDeskAddIn.Instance; }
@@ -40,6 +105,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
 
         public void Dispose()
         {
+            _watchdog.Dispose();
             foreach (IEditor editor in TDE.Editors.ToArray())
             {
                 ((Form)editor).Close();

@@ -8,18 +8,20 @@ namespace BrariVan.Application.Framework.AOM
 {
     /// <summary>
     /// What happened, or is about to happen, to an edited object. Several names are used for the same kind
-    /// of change by different windows.
+    /// of change by different windows: a new record is New to the commands and windows that open one, and
+    /// Add, Adding, Create, Insert, NewItem or CreateExistingObject to the windows that test for it (a new
+    /// topic opened as New is tested for Add, a new solution opened as Create for Insert, ...).
     /// </summary>
     public enum EditableObjectChangeType
     {
         Normal,
         New,
-        NewItem,
-        Add,
-        Adding,
-        Create,
-        CreateExistingObject,
-        Insert,
+        NewItem = New,
+        Add = New,
+        Adding = New,
+        Create = New,
+        CreateExistingObject = New,
+        Insert = New,
         Open,
         Edit,
         Edited,

@@ -1,0 +1,50 @@
+using System.Linq;
+using BrariVan.Application.Framework.AOM;
+using BrariVan.Core.BOM.HelpDesk;
+using BrariVan.Core.DataAccess;
+using Xunit;
+
+namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
+{
+    public class SolutionTests
+    {
+        /// <summary>
+        /// New Topic asks for the topic's name and stores it; New Solution in that topic opens the solution
+        /// window, and saving it stores the solution under the topic.
+        /// </summary>
+        [Fact]
+        public void NewTopicAndNewSolutionInItAreStored()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                client.Window.ShowModule(module);
+                client.AnswerNext<TopicDetailDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "topicTextBox", "Printers");
+                    ClientSession.Accept(dialog);
+                });
+                ApplicationCommand newTopic = module.Commands[SolutionsModuleCommandName.NewTopic];
+                newTopic.Execute(this);
+                client.AssertNoDialogs();
+                KnowledgeBaseType topic = (KnowledgeBaseType)newTopic.Result;
+
+                module.Commands[SolutionsModuleCommandName.NewSolution].Execute(this,
+                    new SolutionCommandExecutionEventArgs(SolutionsModuleCommandName.NewSolution, null, topic));
+                client.AssertNoDialogs();
+                SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
+                window.Solution.Summary = "Clear the paper path";
+                Assert.True(window.Save());
+                client.AssertNoDialogs();
+
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Equal("Printers", client.AddIn.HelpDeskModule.Service.GetKnowledgeBaseType(session, topic.Id, false).Name);
+                    Solution stored = client.AddIn.HelpDeskModule.Service.GetSolution(session, window.Solution.Id);
+                    Assert.Equal("Clear the paper path", stored.Summary);
+                    Assert.Equal(topic.Id, stored.KnowledgeBaseType.Id);
+                }
+            }
+        }
+    }
+}
