@@ -120,9 +120,12 @@ namespace BrariVan.Application.Framework.Shell
             _browseHost.Dock = DockStyle.Fill;
             _statusStrip.Items.Add(_statusLabel);
 
-            Controls.Add(_browseHost);
-            Controls.Add(new Splitter { Dock = DockStyle.Left });
-            Controls.Add(left);
+            // The explorers put their tool strips into the window's tool strip container (top panel).
+            var toolStripContainer = new ToolStripContainer { Dock = DockStyle.Fill };
+            toolStripContainer.ContentPanel.Controls.Add(_browseHost);
+            toolStripContainer.ContentPanel.Controls.Add(new Splitter { Dock = DockStyle.Left });
+            toolStripContainer.ContentPanel.Controls.Add(left);
+            Controls.Add(toolStripContainer);
             Controls.Add(menuStrip);
             Controls.Add(_statusStrip);
 
