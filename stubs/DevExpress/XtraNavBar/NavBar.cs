@@ -115,11 +115,6 @@ namespace DevExpress.XtraNavBar
             }
         }
 
-        internal void RemoveLink(NavBarItemLink link)
-        {
-            _links.Remove(link);
-        }
-
         /// <summary>Raises LinkClicked for a link of this item when the item is enabled.</summary>
         internal void OnLinkClicked(NavBarItemLink link)
         {

@@ -93,22 +93,6 @@ namespace BrariVan.Application.Framework
             }
         }
 
-        /// <summary>
-        /// The rows shown, in order: for each, the entry it shows.
-        /// </summary>
-        public IList<AutoLogEntry> ShownEntries
-        {
-            get
-            {
-                var entries = new List<AutoLogEntry>();
-                foreach (ListViewItem item in _list.Items)
-                {
-                    entries.Add((AutoLogEntry)item.Tag);
-                }
-                return entries;
-            }
-        }
-
         public void AddConfigurationItem(string itemName, AutoLogPresentationMode mode)
         {
             AddConfigurationItem(itemName, mode, AutoLogItemType.Field, -1, -1);

@@ -104,20 +104,6 @@ namespace BrariVan.Core.Configuration
             return _subsections.TryGetValue(name, out section) ? section : null;
         }
 
-        /// <summary>
-        /// The subsection with the given name, created when missing.
-        /// </summary>
-        public ConfigurationSection GetOrAddSubsection(string name)
-        {
-            ConfigurationSection section = GetSubsection(name);
-            if (section == null)
-            {
-                section = new ConfigurationSection(name);
-                _subsections[name] = section;
-            }
-            return section;
-        }
-
         public Dictionary<string, ConfigurationParameter> GetParameters()
         {
             return _parameters;

@@ -157,11 +157,6 @@ namespace DevExpress.XtraTreeList.Nodes
             get { return ParentNode != null ? ParentNode.Nodes : (TreeList == null ? null : TreeList.Nodes); }
         }
 
-        internal void SetExpandedSilently(bool expanded)
-        {
-            _expanded = expanded;
-        }
-
         private int ResolveIndex(object columnId)
         {
             if (columnId is int)

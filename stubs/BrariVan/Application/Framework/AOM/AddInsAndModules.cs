@@ -245,11 +245,6 @@ namespace BrariVan.Application.Framework.AOM
             get { return AddIn == null ? Key : AddIn.Localizer.GetLabelLocalized(NameMetadataId); }
         }
 
-        public string MenuName
-        {
-            get { return AddIn == null ? Key : AddIn.Localizer.GetLabelLocalized(MenuNameMetadataId); }
-        }
-
         public virtual Type EntityType
         {
             get { return null; }

@@ -21,7 +21,6 @@ namespace BrariVan.Application.Framework.AOM
         private static readonly LicenseManager _licensing = new LicenseManager();
         private static readonly ClientSecurity _security = new ClientSecurity();
         private static readonly IntegrationServices _integration = new IntegrationServices();
-        private static readonly List<string> _statusHistory = new List<string>();
         private static ClientUser _user = ClientUser.CreateDefaultAdministrator();
         private static ClientSession _session = new ClientSession(_user);
         private static IExplorer _activeExplorer;
@@ -122,14 +121,6 @@ namespace BrariVan.Application.Framework.AOM
         public static IWindow ActiveWindow
         {
             get { return (IWindow)_activeEditor ?? _activeExplorer; }
-        }
-
-        /// <summary>
-        /// The texts written to the status bar, oldest first.
-        /// </summary>
-        public static IList<string> StatusHistory
-        {
-            get { return _statusHistory.AsReadOnly(); }
         }
 
         public static event EventHandler<ExplorerEventArgs> BeforeActiveExplorerChanged;
@@ -309,7 +300,6 @@ namespace BrariVan.Application.Framework.AOM
         /// </summary>
         public static void ShowStatus(string text)
         {
-            _statusHistory.Add(text);
             EventHandler<StatusEventArgs> handler = StatusChanged;
             if (handler != null)
             {
@@ -452,11 +442,6 @@ namespace BrariVan.Application.Framework.AOM
     public sealed class ClientSecurity
     {
         private readonly BrariVan.Core.Security.SecurableOperationCollection _registered = new BrariVan.Core.Security.SecurableOperationCollection();
-
-        public BrariVan.Core.Security.SecurableOperationCollection RegisteredOperations
-        {
-            get { return _registered; }
-        }
 
         public bool IsAdministrator()
         {

@@ -157,14 +157,6 @@ namespace BrariVan.Application.Framework.Shell
         }
 
         /// <summary>
-        /// The text of the status bar.
-        /// </summary>
-        public string StatusText
-        {
-            get { return _statusLabel.Text; }
-        }
-
-        /// <summary>
         /// Shows the explorer of a module (creating it the first time).
         /// </summary>
         public IExplorer ShowModule(ApplicationModule module)

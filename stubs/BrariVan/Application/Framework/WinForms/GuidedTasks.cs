@@ -229,7 +229,6 @@ namespace BrariVan.Application.Framework.WinForms
         private int _stepIndex = -1;
         private IGuidedStepHost _host;
         private BalloonDescriptor _balloon;
-        private bool _targetFormDetached;
 
         private GuidedTaskManager()
         {
@@ -272,7 +271,6 @@ namespace BrariVan.Application.Framework.WinForms
             IGuidedStepHost handedOn = _host != null ? _host.UnregisterStepHandlers(step) : null;
             _host = nextHost ?? handedOn ?? _host;
             _stepIndex++;
-            _targetFormDetached = false;
             if (CurrentStep == null)
             {
                 EndTask();
@@ -297,13 +295,6 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Lets the balloon outlive the current window (the step ends when it closes).</summary>
         public void DetachTargetForm()
         {
-            _targetFormDetached = true;
-        }
-
-        /// <summary>Whether the balloon follows its window (false after <see cref="DetachTargetForm"/>).</summary>
-        internal bool IsTargetFormAttached
-        {
-            get { return !_targetFormDetached; }
         }
 
         /// <summary>Starts a task at its first step, hosted by the given host.</summary>
@@ -350,7 +341,6 @@ namespace BrariVan.Application.Framework.WinForms
             _stepIndex = -1;
             _host = null;
             _balloon = null;
-            _targetFormDetached = false;
             if (BalloonForm != null)
             {
                 BalloonForm.Dispose();

@@ -304,24 +304,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return Array.IndexOf(GetSelectedRows(), rowHandle) >= 0;
         }
 
-        /// <summary>Adds a row to the selection (or focuses it when only one row can be selected).</summary>
-        public void SelectRow(int rowHandle)
-        {
-            if (!IsValidRowHandle(rowHandle))
-            {
-                return;
-            }
-            if (!_optionsSelection.MultiSelect)
-            {
-                FocusedRowHandle = rowHandle;
-                return;
-            }
-            if (_selectedRows.Add(Ordered[rowHandle]))
-            {
-                OnSelectionChanged(CollectionChangeAction.Add, rowHandle);
-            }
-        }
-
         public void ClearSelection()
         {
             if (_optionsSelection.MultiSelect && _selectedRows.Count > 0)

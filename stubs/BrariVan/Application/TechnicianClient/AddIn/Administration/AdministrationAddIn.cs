@@ -220,18 +220,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         }
 
         /// <summary>
-        /// Tells listeners that a user (requestor) changed.
-        /// </summary>
-        public void UserChanged(object sender, UserChangeEventArgs e)
-        {
-            EventHandler<UserChangeEventArgs> handler = UserChange;
-            if (handler != null)
-            {
-                handler(sender, e);
-            }
-        }
-
-        /// <summary>
         /// Tells listeners that a priority changed.
         /// </summary>
         public void PriorityChanged(object sender, PriorityChangeEventArgs e)

@@ -42,14 +42,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         /// </summary>
         public string OutputFolder { get; set; }
 
-        /// <summary>
-        /// The files written so far, oldest first.
-        /// </summary>
-        public IList<string> PrintedFiles
-        {
-            get { return _printedFiles.AsReadOnly(); }
-        }
-
         public string PrintEntityReport(string reportKey, string idColumnName, int id)
         {
             return PrintEntityReport(reportKey, idColumnName, new[] { id });
