@@ -17,8 +17,7 @@ namespace DevExpress.Utils
     {
         Default,
         Near,
-        Center,
-        Far
+        Center
     }
 
     /// <summary>How a value is formatted for display.</summary>

@@ -41,7 +41,6 @@ namespace BrariVan.Business.HelpDesk
         public const string KnowledgeBaseType = "KnowledgeBaseType";
         public const string AutoLogEntry = "AutoLogEntry";
         public const string NotificationTemplate = "NotificationTemplate";
-        public const string TechnicianRate = "TechnicianRate";
     }
 
     /// <summary>

@@ -1,7 +1,5 @@
-// Stand-in for the client's log (BrariVan.Utility.Common.Logging): writes to System.Diagnostics.Trace and
-// keeps the entries of this process for a reader.
+// Stand-in for the client's log (BrariVan.Utility.Common.Logging): writes to System.Diagnostics.Trace.
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 
@@ -9,26 +7,10 @@ namespace BrariVan.Utility.Common.Logging
 {
     public static class Log
     {
-        private static readonly List<string> _entries = new List<string>();
-
         /// <summary>
         /// Whether timing entries are written.
         /// </summary>
         public static bool IsTimingLoggingEnabled { get; set; }
-
-        /// <summary>
-        /// The entries written by this process, oldest first.
-        /// </summary>
-        public static IList<string> Entries
-        {
-            get
-            {
-                lock (_entries)
-                {
-                    return _entries.ToArray();
-                }
-            }
-        }
 
         public static void Error(Exception exception)
         {
@@ -81,10 +63,6 @@ namespace BrariVan.Utility.Common.Logging
         private static void Write(string level, string text)
         {
             string line = DateTime.Now.ToString("s", CultureInfo.InvariantCulture) + " " + level + " " + text;
-            lock (_entries)
-            {
-                _entries.Add(line);
-            }
             Trace.WriteLine(line);
         }
     }
