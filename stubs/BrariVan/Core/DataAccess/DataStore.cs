@@ -40,6 +40,7 @@ namespace BrariVan.Core.DataAccess
         private readonly Dictionary<string, SortedDictionary<int, object>> _tables = new Dictionary<string, SortedDictionary<int, object>>();
         private readonly Dictionary<string, int> _lastIds = new Dictionary<string, int>();
         private readonly Dictionary<string, string> _locks = new Dictionary<string, string>();
+        private readonly List<OutboxMessage> _outbox = new List<OutboxMessage>();
 
         private static readonly List<Action<DataStore>> _seeders = new List<Action<DataStore>>();
 
@@ -293,6 +294,10 @@ namespace BrariVan.Core.DataAccess
                 Body = body,
                 Sent = DateTime.Now
             };
+            lock (_sync)
+            {
+                _outbox.Add(message);
+            }
             return message;
         }
 
@@ -304,6 +309,18 @@ namespace BrariVan.Core.DataAccess
         public OutboxMessage SendText(string sender, string recipient, string subject, string body)
         {
             return Send(OutboxMessageKind.Text, sender, recipient, subject, body);
+        }
+
+        /// <summary>A copy of everything sent so far, oldest first.</summary>
+        public List<OutboxMessage> Outbox
+        {
+            get
+            {
+                lock (_sync)
+                {
+                    return _outbox.ToList();
+                }
+            }
         }
 
         // ---- helpers for records with an Id property ----
