@@ -292,7 +292,7 @@ namespace BrariVan.Application.Framework.WinForms
             EndTask();
         }
 
-        /// <summary>Lets the balloon outlive the current window (the step ends when it closes).</summary>
+        /// <summary>Lets the balloon outlive the current window (the step ends when it closes). The stand-in keeps no state for it.</summary>
         public void DetachTargetForm()
         {
         }
