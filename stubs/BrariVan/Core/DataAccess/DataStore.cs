@@ -212,11 +212,6 @@ namespace BrariVan.Core.DataAccess
             return All<T>().Where(predicate).ToList();
         }
 
-        public T FindFirst<T>(Func<T, bool> predicate) where T : class
-        {
-            return All<T>().FirstOrDefault(predicate);
-        }
-
         /// <summary>The kinds that hold a record with this id.</summary>
         public List<string> KindsHolding(int id)
         {
