@@ -406,8 +406,30 @@ namespace BrariVan.Application.Framework.WinForms
         public BrariVanLabeledTimePicker()
         {
             _timeEdit = new TimeEdit { Name = "timeEdit" };
-            _timeEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
+            _timeEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnEditValueChanged(e); };
             SetControl(_timeEdit);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>The time, or null when none (what the window's bindings read and write).</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object EditValue
+        {
+            get { return _timeEdit.EditValue; }
+            set { _timeEdit.EditValue = value; }
+        }
+
+        private void OnEditValueChanged(EventArgs e)
+        {
+            EventHandler handler = EditValueChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+            OnValueChanged(e);
         }
 
         [Browsable(false)]
@@ -469,8 +491,30 @@ namespace BrariVan.Application.Framework.WinForms
         public BrariVanLabeledComboBoxEdit()
         {
             _comboBoxEdit = new ComboBoxEdit { Name = "comboBoxEdit" };
-            _comboBoxEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
+            _comboBoxEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnEditValueChanged(e); };
             SetControl(_comboBoxEdit);
+        }
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>The chosen item (what the window's bindings read and write).</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object EditValue
+        {
+            get { return _comboBoxEdit.EditValue; }
+            set { _comboBoxEdit.EditValue = value; }
+        }
+
+        private void OnEditValueChanged(EventArgs e)
+        {
+            EventHandler handler = EditValueChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+            OnValueChanged(e);
         }
 
         [Browsable(false)]
