@@ -33,5 +33,33 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Delete Work Order on the browse grid's work order shows the delete dialog; accepting it removes
+        /// the work order from the store.
+        /// </summary>
+        [Fact]
+        public void DeleteWorkOrderRemovesTheSelectedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Monitor flickers";
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+
+                client.AnswerNext<DeleteWorkOrderDialog>(ClientSession.Accept);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                explorer.ExplorerCommands["DeleteWorkOrder"].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false));
+                }
+            }
+        }
     }
 }
