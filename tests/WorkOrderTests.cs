@@ -61,5 +61,40 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Change Status on the browse grid's incident, with a closed status chosen in the dialog, closes
+        /// the incident in the store.
+        /// </summary>
+        [Fact]
+        public void ChangeStatusClosesTheSelectedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Keyboard missing keys";
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+
+                client.AnswerNext<ChangeWorkOrderStatusDialog>(dialog =>
+                {
+                    var status = (BrariVan.Application.Framework.WinForms.BrariVanLabeledComboBox)dialog.Controls.Find("statusComboBox", true).Single();
+                    status.ComboBox.SelectedItem = status.ComboBox.Items.Cast<WorkOrderStatus>()
+                        .First(s => s.SystemStatus.Equals(WorkOrderSystemStatus.Closed));
+                    ClientSession.Accept(dialog);
+                });
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                explorer.ExplorerCommands[HelpDeskAddInCommandName.ChangeWorkOrderStatus].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false);
+                    Assert.Equal(WorkOrderSystemStatus.Closed, stored.Status.SystemStatus);
+                }
+            }
+        }
     }
 }

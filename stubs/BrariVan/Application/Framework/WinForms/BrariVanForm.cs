@@ -559,7 +559,8 @@ namespace BrariVan.Application.Framework.WinForms
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (e.Cancel || _closingAccepted || !_isLoaded || e.CloseReason == CloseReason.ApplicationExitCall)
+            // A window closed by its accept button (DialogResult OK) leaves its values to the caller: no prompt.
+            if (e.Cancel || _closingAccepted || !_isLoaded || DialogResult == DialogResult.OK || e.CloseReason == CloseReason.ApplicationExitCall)
             {
                 return;
             }
