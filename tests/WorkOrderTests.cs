@@ -96,5 +96,34 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Copy Work Order on the browse grid's incident, accepted with one copy, stores a second incident
+        /// with the same summary.
+        /// </summary>
+        [Fact]
+        public void CopyWorkOrderStoresACopyOfTheSelectedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Scanner offline";
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+
+                client.AnswerNext<CopyWorkOrderDialog>(ClientSession.Accept);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                explorer.ExplorerCommands["CopyWorkOrder"].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    WorkOrder copy = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id + 1, false);
+                    Assert.Equal("Scanner offline", copy.Summary);
+                }
+            }
+        }
     }
 }
