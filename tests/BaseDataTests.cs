@@ -30,5 +30,29 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// New Work Order Status asks for the status's name (under an open or closed system status) and
+        /// stores it.
+        /// </summary>
+        [Fact]
+        public void NewWorkOrderStatusIsStored()
+        {
+            using (var client = new ClientSession())
+            {
+                client.AnswerNext<WorkOrderStatusDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "descriptionTextBox", "Waiting for parts");
+                    ClientSession.Accept(dialog);
+                });
+                client.AddIn.HelpDeskModule.Commands["NewWorkOrderStatus"].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Contains("Waiting for parts", client.AddIn.HelpDeskModule.Service
+                        .GetAllWorkOrderStatuses(session).Select(s => s.Name));
+                }
+            }
+        }
     }
 }
