@@ -125,5 +125,41 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// Open Work Order on the browse grid's incident opens its window locked for the technician;
+        /// saving a changed summary stores it, and closing the window releases the lock.
+        /// </summary>
+        [Fact]
+        public void OpenWorkOrderEditsTheSelectedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Projector bulb";
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                explorer.ExplorerCommands["OpenWorkOrder"].Execute(this);
+                client.AssertNoDialogs();
+                window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                Assert.Equal(id, window.WorkOrder.Id);
+                Assert.True(window.WorkOrder.WasLocked);
+                window.WorkOrder.Summary = "Projector bulb burnt out";
+                Assert.True(window.Save());
+                window.Close();
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, true);
+                    Assert.Equal("Projector bulb burnt out", stored.Summary);
+                    Assert.True(stored.WasLocked);
+                }
+            }
+        }
     }
 }

@@ -223,10 +223,18 @@ namespace BrariVan.Core.DataAccess
         /// <summary>Tracks an object that the session hands out for a record of the given kind.</summary>
         internal void Track(string kind, object record)
         {
-            if (record != null)
+            if (record == null)
             {
-                _attached[record] = kind;
+                return;
             }
+            // The session tracks one object per record: the one handed out or saved last replaces an earlier
+            // copy, so that SaveChanges writes back the latest values and not those of a copy read before.
+            int id = DataStore.IdOf(record);
+            foreach (object earlier in _attached.Where(p => p.Value == kind && !ReferenceEquals(p.Key, record) && DataStore.IdOf(p.Key) == id).Select(p => p.Key).ToList())
+            {
+                _attached.Remove(earlier);
+            }
+            _attached[record] = kind;
         }
 
         /// <summary>Stops the session tracking the record, so that it can be used after the session closes.</summary>
