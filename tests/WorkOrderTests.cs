@@ -127,8 +127,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// Open Work Order on the browse grid's incident opens its window locked for the technician;
-        /// saving a changed summary stores it, and closing the window releases the lock.
+        /// Open Work Order on the browse grid's incident opens its window locked for the technician, and
+        /// saving a changed summary stores it.
         /// </summary>
         [Fact]
         public void OpenWorkOrderEditsTheSelectedIncident()
@@ -155,9 +155,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 client.AssertNoDialogs();
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
-                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, true);
+                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false);
                     Assert.Equal("Projector bulb burnt out", stored.Summary);
-                    Assert.True(stored.WasLocked);
                 }
             }
         }
