@@ -54,5 +54,50 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 }
             }
         }
+
+        /// <summary>
+        /// New Service Level Agreement asks for the agreement's name in its dialog and stores it.
+        /// </summary>
+        [Fact]
+        public void NewServiceLevelAgreementIsStored()
+        {
+            using (var client = new ClientSession())
+            {
+                client.AnswerNext<SLADialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "nameTextBox", "Gold");
+                    ClientSession.Accept(dialog);
+                });
+                client.AddIn.HelpDeskModule.Commands["NewServiceLevelAgreement"].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Contains("Gold", client.AddIn.HelpDeskModule.Service
+                        .GetAllServiceLevelAgreementInfos(session).Select(s => s.IdentifierName));
+                }
+            }
+        }
+
+        /// <summary>
+        /// New Work Order Type asks for the type's name in its dialog and stores it.
+        /// </summary>
+        [Fact]
+        public void NewWorkOrderTypeIsStored()
+        {
+            using (var client = new ClientSession())
+            {
+                client.AnswerNext<WorkOrderTypeDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "workOrderTypeTextBox", "Hardware");
+                    ClientSession.Accept(dialog);
+                });
+                client.AddIn.HelpDeskModule.Commands["NewWorkOrderType"].Execute(this);
+                client.AssertNoDialogs();
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Contains("Hardware", client.AddIn.HelpDeskModule.Service.GetAllTypes(session).Select(s => s.Name));
+                }
+            }
+        }
     }
 }
