@@ -43,13 +43,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                client.Window.ShowModule(client.AddIn.HelpDeskModule);
-                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
-                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                window.WorkOrder.Summary = "Monitor flickers";
-                Assert.True(window.Save());
-                int id = window.WorkOrder.Id;
-                window.Close();
+                int id = SaveNewIncident(client, "Monitor flickers");
 
                 client.AnswerNext<DeleteWorkOrderDialog>(ClientSession.Accept);
                 HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
@@ -71,13 +65,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                client.Window.ShowModule(client.AddIn.HelpDeskModule);
-                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
-                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                window.WorkOrder.Summary = "Keyboard missing keys";
-                Assert.True(window.Save());
-                int id = window.WorkOrder.Id;
-                window.Close();
+                int id = SaveNewIncident(client, "Keyboard missing keys");
 
                 client.AnswerNext<ChangeWorkOrderStatusDialog>(dialog =>
                 {
@@ -106,13 +94,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                client.Window.ShowModule(client.AddIn.HelpDeskModule);
-                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
-                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                window.WorkOrder.Summary = "Scanner offline";
-                Assert.True(window.Save());
-                int id = window.WorkOrder.Id;
-                window.Close();
+                int id = SaveNewIncident(client, "Scanner offline");
 
                 client.AnswerNext<CopyWorkOrderDialog>(ClientSession.Accept);
                 HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
@@ -135,18 +117,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                client.Window.ShowModule(client.AddIn.HelpDeskModule);
-                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
-                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                window.WorkOrder.Summary = "Projector bulb";
-                Assert.True(window.Save());
-                int id = window.WorkOrder.Id;
-                window.Close();
+                int id = SaveNewIncident(client, "Projector bulb");
 
                 HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
                 explorer.ExplorerCommands["OpenWorkOrder"].Execute(this);
                 client.AssertNoDialogs();
-                window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
                 Assert.Equal(id, window.WorkOrder.Id);
                 Assert.True(window.WorkOrder.WasLocked);
                 window.WorkOrder.Summary = "Projector bulb burnt out";
@@ -159,6 +135,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     Assert.Equal("Projector bulb burnt out", stored.Summary);
                 }
             }
+        }
+
+        /// <summary>New Incident, with the summary given, saved and closed: the incident's id.</summary>
+        private int SaveNewIncident(ClientSession client, string summary)
+        {
+            client.Window.ShowModule(client.AddIn.HelpDeskModule);
+            client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+            WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+            window.WorkOrder.Summary = summary;
+            Assert.True(window.Save());
+            int id = window.WorkOrder.Id;
+            window.Close();
+            return id;
         }
     }
 }
