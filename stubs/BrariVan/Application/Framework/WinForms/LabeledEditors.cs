@@ -340,19 +340,50 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
+    /// <summary>A caption above an editor whose value is its EditValue (what the windows' bindings read and write).</summary>
+    public abstract class BrariVanLabeledEditValueControl : BrariVanLabeledControl
+    {
+        private BaseEdit _editor;
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>The editor's value, or null when none.</summary>
+        [Browsable(false)]
+        [Bindable(true)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public object EditValue
+        {
+            get { return _editor.EditValue; }
+            set { _editor.EditValue = value; }
+        }
+
+        /// <summary>Puts the editor under the caption; its value changes are this control's.</summary>
+        protected void SetEditor(BaseEdit editor)
+        {
+            _editor = editor;
+            editor.EditValueChanged += delegate(object sender, EventArgs e)
+            {
+                EventHandler handler = EditValueChanged;
+                if (handler != null)
+                {
+                    handler(this, e);
+                }
+                OnValueChanged(e);
+            };
+            SetControl(editor);
+        }
+    }
+
     /// <summary>A caption above a date editor.</summary>
-    public class BrariVanLabeledDateTimePicker : BrariVanLabeledControl
+    public class BrariVanLabeledDateTimePicker : BrariVanLabeledEditValueControl
     {
         private readonly DateEdit _dateEdit;
 
         public BrariVanLabeledDateTimePicker()
         {
             _dateEdit = new DateEdit { Name = "dateEdit" };
-            _dateEdit.EditValueChanged += OnDateEditValueChanged;
-            SetControl(_dateEdit);
+            SetEditor(_dateEdit);
         }
-
-        public event EventHandler EditValueChanged;
 
         [Browsable(false)]
         public DateEdit DateEdit
@@ -367,16 +398,6 @@ namespace BrariVan.Application.Framework.WinForms
             set { _dateEdit.DateTime = value; }
         }
 
-        /// <summary>The date, or null when none.</summary>
-        [Browsable(false)]
-        [Bindable(true)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object EditValue
-        {
-            get { return _dateEdit.EditValue; }
-            set { _dateEdit.EditValue = value; }
-        }
-
         public string DisplayFormatString { get; set; }
 
         public string EditFormatString { get; set; }
@@ -386,50 +407,17 @@ namespace BrariVan.Application.Framework.WinForms
             get { return _dateEdit.Properties.Mask.EditMask; }
             set { _dateEdit.Properties.Mask.EditMask = value; }
         }
-
-        private void OnDateEditValueChanged(object sender, EventArgs e)
-        {
-            EventHandler handler = EditValueChanged;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
-            OnValueChanged(e);
-        }
     }
 
     /// <summary>A caption above a time editor.</summary>
-    public class BrariVanLabeledTimePicker : BrariVanLabeledControl
+    public class BrariVanLabeledTimePicker : BrariVanLabeledEditValueControl
     {
         private readonly TimeEdit _timeEdit;
 
         public BrariVanLabeledTimePicker()
         {
             _timeEdit = new TimeEdit { Name = "timeEdit" };
-            _timeEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnEditValueChanged(e); };
-            SetControl(_timeEdit);
-        }
-
-        public event EventHandler EditValueChanged;
-
-        /// <summary>The time, or null when none (what the window's bindings read and write).</summary>
-        [Browsable(false)]
-        [Bindable(true)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object EditValue
-        {
-            get { return _timeEdit.EditValue; }
-            set { _timeEdit.EditValue = value; }
-        }
-
-        private void OnEditValueChanged(EventArgs e)
-        {
-            EventHandler handler = EditValueChanged;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
-            OnValueChanged(e);
+            SetEditor(_timeEdit);
         }
 
         [Browsable(false)]
@@ -484,37 +472,14 @@ namespace BrariVan.Application.Framework.WinForms
     }
 
     /// <summary>A caption above a combo editor of fixed items.</summary>
-    public class BrariVanLabeledComboBoxEdit : BrariVanLabeledControl
+    public class BrariVanLabeledComboBoxEdit : BrariVanLabeledEditValueControl
     {
         private readonly ComboBoxEdit _comboBoxEdit;
 
         public BrariVanLabeledComboBoxEdit()
         {
             _comboBoxEdit = new ComboBoxEdit { Name = "comboBoxEdit" };
-            _comboBoxEdit.EditValueChanged += delegate(object sender, EventArgs e) { OnEditValueChanged(e); };
-            SetControl(_comboBoxEdit);
-        }
-
-        public event EventHandler EditValueChanged;
-
-        /// <summary>The chosen item (what the window's bindings read and write).</summary>
-        [Browsable(false)]
-        [Bindable(true)]
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public object EditValue
-        {
-            get { return _comboBoxEdit.EditValue; }
-            set { _comboBoxEdit.EditValue = value; }
-        }
-
-        private void OnEditValueChanged(EventArgs e)
-        {
-            EventHandler handler = EditValueChanged;
-            if (handler != null)
-            {
-                handler(this, e);
-            }
-            OnValueChanged(e);
+            SetEditor(_comboBoxEdit);
         }
 
         [Browsable(false)]
