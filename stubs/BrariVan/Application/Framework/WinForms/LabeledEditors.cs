@@ -433,41 +433,20 @@ namespace BrariVan.Application.Framework.WinForms
         }
     }
 
-    /// <summary>A caption above a spin editor of whole numbers.</summary>
-    public class BrariVanLabeledSpinEdit : BrariVanLabeledControl
+    /// <summary>A caption above a spin editor of whole numbers: the numeric up-down, with its bounds named
+    /// MinValue and MaxValue.</summary>
+    public class BrariVanLabeledSpinEdit : BrariVanLabeledNumericUpDown
     {
-        private readonly NumericUpDown _spinEdit;
-
-        public BrariVanLabeledSpinEdit()
-        {
-            _spinEdit = new NumericUpDown { Name = "spinEdit" };
-            _spinEdit.ValueChanged += delegate(object sender, EventArgs e) { OnValueChanged(e); };
-            SetControl(_spinEdit);
-        }
-
-        public decimal Increment
-        {
-            get { return _spinEdit.Increment; }
-            set { _spinEdit.Increment = value; }
-        }
-
         public decimal MaxValue
         {
-            get { return _spinEdit.Maximum; }
-            set { _spinEdit.Maximum = value; }
+            get { return Maximum; }
+            set { Maximum = value; }
         }
 
         public decimal MinValue
         {
-            get { return _spinEdit.Minimum; }
-            set { _spinEdit.Minimum = value; }
-        }
-
-        [Bindable(true)]
-        public decimal Value
-        {
-            get { return _spinEdit.Value; }
-            set { _spinEdit.Value = Math.Min(Math.Max(value, _spinEdit.Minimum), _spinEdit.Maximum); }
+            get { return Minimum; }
+            set { Minimum = value; }
         }
     }
 
