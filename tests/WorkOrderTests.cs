@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -35,106 +38,187 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// Delete Work Order on the browse grid's work order shows the delete dialog; accepting it removes
-        /// the work order from the store.
+        /// A note added in a new incident's window and saved is stored: saved again, the window holds it once,
+        /// as a stored note.
         /// </summary>
         [Fact]
-        public void DeleteWorkOrderRemovesTheSelectedIncident()
+        public void NoteAddedInTheWindowIsStoredOnce()
         {
             using (var client = new ClientSession())
             {
-                int id = SaveNewIncident(client, "Monitor flickers");
+                client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Outlook crashes on start";
+                NotesControl notes = window.Controls.Find("notesControl1", true).OfType<NotesControl>().Single(n => !n.IsResolutionNote);
+                notes.NoteMemo.Text = "Crashes since the last update";
+                ((Button)notes.Controls.Find("addButton", true).Single()).PerformClick();
+
+                Assert.True(window.Save());
+                Assert.True(window.Save());
+                client.AssertNoDialogs();
+                Assert.False(window.WorkOrder.IssueDescriptionAndTechnicianNotes.Single().IsNew);
+            }
+        }
+
+        /// <summary>
+        /// Delete Work Order on two selected rows, after a work order window was opened and closed, shows the
+        /// delete dialog; accepting it removes those two work orders and leaves the third.
+        /// </summary>
+        [Fact]
+        public void DeleteWorkOrderRemovesTheSelectedIncidents()
+        {
+            using (var client = new ClientSession())
+            {
+                int[] ids = SaveThreeIncidents(client);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                OpenAndClose(explorer, ids[1]);
 
                 client.AnswerNext<DeleteWorkOrderDialog>(ClientSession.Accept);
-                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                Select(explorer, ids[0], ids[2]);
                 explorer.ExplorerCommands["DeleteWorkOrder"].Execute(this);
                 client.AssertNoDialogs();
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
-                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false));
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[0], false));
+                    Assert.NotNull(client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[1], false));
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[2], false));
                 }
             }
         }
 
         /// <summary>
-        /// Change Status on the browse grid's incident, with a closed status chosen in the dialog, closes
-        /// the incident in the store.
+        /// Change Status on the selected incident, whose window was opened and closed before, with a closed
+        /// status chosen in the dialog, closes that incident in the store.
         /// </summary>
         [Fact]
         public void ChangeStatusClosesTheSelectedIncident()
         {
             using (var client = new ClientSession())
             {
-                int id = SaveNewIncident(client, "Keyboard missing keys");
+                int[] ids = SaveThreeIncidents(client);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                OpenAndClose(explorer, ids[1]);
 
                 client.AnswerNext<ChangeWorkOrderStatusDialog>(dialog =>
                 {
-                    var status = (BrariVan.Application.Framework.WinForms.BrariVanLabeledComboBox)dialog.Controls.Find("statusComboBox", true).Single();
+                    var status = (BrariVanLabeledComboBox)dialog.Controls.Find("statusComboBox", true).Single();
                     status.ComboBox.SelectedItem = status.ComboBox.Items.Cast<WorkOrderStatus>()
                         .First(s => s.SystemStatus.Equals(WorkOrderSystemStatus.Closed));
                     ClientSession.Accept(dialog);
                 });
-                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
                 explorer.ExplorerCommands[HelpDeskAddInCommandName.ChangeWorkOrderStatus].Execute(this);
                 client.AssertNoDialogs();
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
-                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false);
+                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[1], false);
                     Assert.Equal(WorkOrderSystemStatus.Closed, stored.Status.SystemStatus);
+                    Assert.NotEqual(WorkOrderSystemStatus.Closed, client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[0], false).Status.SystemStatus);
                 }
             }
         }
 
         /// <summary>
-        /// Copy Work Order on the browse grid's incident, accepted with one copy, stores a second incident
-        /// with the same summary.
+        /// Copy Work Order on the selected incident, after a work order window was opened and closed, accepted
+        /// with two copies, stores two more incidents with the selected one's summary.
         /// </summary>
         [Fact]
-        public void CopyWorkOrderStoresACopyOfTheSelectedIncident()
+        public void CopyWorkOrderStoresCopiesOfTheSelectedIncident()
         {
             using (var client = new ClientSession())
             {
-                int id = SaveNewIncident(client, "Scanner offline");
-
-                client.AnswerNext<CopyWorkOrderDialog>(ClientSession.Accept);
+                int[] ids = SaveThreeIncidents(client);
                 HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                OpenAndClose(explorer, ids[0]);
+
+                client.AnswerNext<CopyWorkOrderDialog>(dialog =>
+                {
+                    ((BrariVanLabeledNumericUpDown)dialog.Controls.Find("numberOfcopiesUpDown", true).Single()).Value = 2;
+                    ClientSession.Accept(dialog);
+                });
+                Select(explorer, ids[2]);
                 explorer.ExplorerCommands["CopyWorkOrder"].Execute(this);
                 client.AssertNoDialogs();
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
-                    WorkOrder copy = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id + 1, false);
-                    Assert.Equal("Scanner offline", copy.Summary);
+                    Assert.Equal("Scanner offline", client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[2] + 1, false).Summary);
+                    Assert.Equal("Scanner offline", client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[2] + 2, false).Summary);
                 }
             }
         }
 
         /// <summary>
-        /// Open Work Order on the browse grid's incident opens its window locked for the technician, and
-        /// saving a changed summary stores it.
+        /// Open Work Order on the selected incident opens its window locked for the technician; a changed
+        /// summary saved is stored and the window closes.
         /// </summary>
         [Fact]
         public void OpenWorkOrderEditsTheSelectedIncident()
         {
             using (var client = new ClientSession())
             {
-                int id = SaveNewIncident(client, "Projector bulb");
-
+                int[] ids = SaveThreeIncidents(client);
                 HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+
+                Select(explorer, ids[1]);
                 explorer.ExplorerCommands["OpenWorkOrder"].Execute(this);
                 client.AssertNoDialogs();
-                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
-                Assert.Equal(id, window.WorkOrder.Id);
-                Assert.True(window.WorkOrder.WasLocked);
-                window.WorkOrder.Summary = "Projector bulb burnt out";
-                Assert.True(window.Save());
-                window.Close();
-                client.AssertNoDialogs();
+                Assert.True(TDE.Editors.OfType<WorkOrderDetailWindow>().Single().WorkOrder.WasLocked);
+                EditSaveAndClose(client, ids[1], "Keyboard missing the F keys");
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
-                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false);
-                    Assert.Equal("Projector bulb burnt out", stored.Summary);
+                    WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[1], false);
+                    Assert.Equal("Keyboard missing the F keys", stored.Summary);
                 }
             }
+        }
+
+        /// <summary>The three incidents that the work order tests act on, saved through New Incident: their ids.</summary>
+        private int[] SaveThreeIncidents(ClientSession client)
+        {
+            return new[] { "Outlook crashes on start", "Keyboard missing keys", "Scanner offline" }
+                .Select(summary => SaveNewIncident(client, summary)).ToArray();
+        }
+
+        /// <summary>Selects the rows of the given work orders in the browse grid, as a user clicks them.</summary>
+        private static void Select(HelpDeskExplorer explorer, params int[] ids)
+        {
+            BrariVanGrid grid = (BrariVanGrid)explorer.BrowseGrid;
+            DataGridView table = AllControls(grid).OfType<DataGridView>().Single();
+            int[] handles = Enumerable.Range(0, grid.ActiveView.DataRowCount)
+                .Where(h => ids.Contains((int)grid.ActiveView.GetRowCellValue(h, "WOID"))).ToArray();
+            table.ClearSelection();
+            table.CurrentCell = table.Rows[handles[0]].Cells[0];
+            foreach (int handle in handles)
+            {
+                table.Rows[handle].Selected = true;
+            }
+            Assert.Equal(ids.Length, grid.SelectedDataRowCount);
+        }
+
+        private static IEnumerable<Control> AllControls(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        /// <summary>Opens the selected work order's window from the explorer and closes it unchanged.</summary>
+        private static void OpenAndClose(HelpDeskExplorer explorer, int id)
+        {
+            Select(explorer, id);
+            explorer.ExplorerCommands["OpenWorkOrder"].Execute(explorer);
+            TDE.Editors.OfType<WorkOrderDetailWindow>().Single().Close();
+            Assert.Empty(TDE.Editors);
+        }
+
+        /// <summary>Types a new summary into the open work order window, saves and closes it: the window is gone.</summary>
+        private static void EditSaveAndClose(ClientSession client, int id, string summary)
+        {
+            WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+            Assert.Equal(id, window.WorkOrder.Id);
+            window.Controls.Find("summaryTextBox", true).OfType<BrariVanLabeledAytTextBox>().Single().Text = summary;
+            Assert.True(window.Save());
+            window.Close();
+            client.AssertNoDialogs();
+            Assert.Empty(TDE.Editors);
         }
 
         /// <summary>New Incident, with the summary given, saved and closed: the incident's id.</summary>
@@ -147,6 +231,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             Assert.True(window.Save());
             int id = window.WorkOrder.Id;
             window.Close();
+            Assert.Empty(TDE.Editors);
             return id;
         }
     }

@@ -263,6 +263,7 @@ namespace DevExpress.XtraEditors
     public class LookUpEditBase : PopupBaseEdit
     {
         private IList _shownRows = new object[0];
+        private string _shownText = string.Empty;
 
         public LookUpEditBase()
         {
@@ -335,7 +336,12 @@ namespace DevExpress.XtraEditors
             {
                 comboBox.EndUpdate();
             }
-            RaiseTextChanged();
+            // The text changes only when another row (or none) is shown: the same value again raises nothing.
+            if (Text != _shownText)
+            {
+                _shownText = Text;
+                RaiseTextChanged();
+            }
         }
 
         public override string Text
@@ -364,6 +370,7 @@ namespace DevExpress.XtraEditors
             int index = ComboBox.SelectedIndex;
             object value = index >= 0 && index < _shownRows.Count ? Properties.GetRowValue(_shownRows[index]) : null;
             SetEditValue(value, false);
+            _shownText = Text;
             RaiseTextChanged();
         }
     }

@@ -28,6 +28,7 @@ namespace BrariVan.Business.HelpDesk
     internal static class HelpDeskKinds
     {
         public const string WorkOrder = "WorkOrder";
+        public const string WorkOrderNote = "WorkOrderNote";
         public const string WorkOrderStatus = "WorkOrderStatus";
         public const string WorkOrderType = "WorkOrderType";
         public const string WorkOrderNoteCategory = "WorkOrderNoteCategory";
@@ -219,7 +220,7 @@ namespace BrariVan.Business.HelpDesk
                 bool known = workOrder.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
                     .Concat(workOrder.ResolutionNotes.Cast<WorkOrderNote>())
                     .Concat(workOrder.EmailMessageNotes.Cast<WorkOrderNote>())
-                    .Any(n => ReferenceEquals(n, note));
+                    .Any(n => n.Equals(note));
                 if (!known)
                 {
                     workOrder.AddNote(note);
@@ -1398,9 +1399,25 @@ namespace BrariVan.Business.HelpDesk
         private static void SaveWorkOrder(DBSession dbSession, WorkOrder workOrder)
         {
             SendMessageNotes(dbSession, workOrder);
+            StoreNotes(dbSession, workOrder);
             WorkOrder before = workOrder.Id <= 0 ? null : Records.Store(dbSession).Get(HelpDeskKinds.WorkOrder, workOrder.Id) as WorkOrder;
             Records.Persist(dbSession, HelpDeskKinds.WorkOrder, workOrder);
             LogChanges(dbSession, before, workOrder);
+        }
+
+        /// <summary>Gives each note not stored yet the next note id, and ends the pending edits of the notes.</summary>
+        private static void StoreNotes(DBSession dbSession, WorkOrder workOrder)
+        {
+            foreach (WorkOrderNote note in workOrder.IssueDescriptionAndTechnicianNotes.Cast<WorkOrderNote>()
+                .Concat(workOrder.ResolutionNotes.Cast<WorkOrderNote>())
+                .Concat(workOrder.EmailMessageNotes.Cast<WorkOrderNote>()))
+            {
+                if (note.Id <= 0)
+                {
+                    note.Id = Records.Store(dbSession).NextId(HelpDeskKinds.WorkOrderNote);
+                }
+                note.IsEditPending = false;
+            }
         }
 
         private static string AutoLogKind(int workOrderId)

@@ -1,8 +1,11 @@
 // Stand-in for the product's business objects (BrariVan.Core.BOM): the common bases of business objects (a
 // property bag that raises PropertyChanged, supports IEditableObject and copies itself) and of stored records.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace BrariVan.Core.BOM
@@ -87,6 +90,37 @@ namespace BrariVan.Core.BOM
             copy._values = new Dictionary<string, object>(_values);
             copy._editSnapshot = null;
             copy.PropertyChanged = null;
+            return copy;
+        }
+
+        /// <summary>
+        /// A copy of a stored record for another holder: as <see cref="CopyObject"/>, and each child list is the
+        /// copy's own (made by the copy's property, so that its children link to the copy) holding copies of the
+        /// children, so that what one holder does to its lists reaches no other holder.
+        /// </summary>
+        protected BindableObject CopyRecord()
+        {
+            BindableObject copy = CopyObject();
+            foreach (KeyValuePair<string, object> pair in _values)
+            {
+                if (!(pair.Value is IClonableCollection))
+                {
+                    continue;
+                }
+                copy._values.Remove(pair.Key);
+                PropertyInfo property = copy.GetType().GetProperties().FirstOrDefault(p => p.Name == pair.Key && p.GetIndexParameters().Length == 0);
+                IList children = (property == null ? null : property.GetValue(copy, null)) as IList;
+                if (children == null)
+                {
+                    children = (IList)Activator.CreateInstance(pair.Value.GetType());
+                    copy._values[pair.Key] = children;
+                }
+                foreach (object child in (IList)pair.Value)
+                {
+                    BindableObject bindable = child as BindableObject;
+                    children.Add(bindable == null ? child : bindable.CopyRecord());
+                }
+            }
             return copy;
         }
 

@@ -342,8 +342,9 @@ namespace BrariVan.Core.DataAccess
         }
 
         /// <summary>
-        /// A copy of a record with its own values (a business object copies itself), so that whoever holds one copy
-        /// does not change another; other objects are returned as they are.
+        /// A copy of a record with its own values and its own child lists (a business object copies itself, see
+        /// BindableObject.CopyRecord), so that whoever holds one copy does not change or hear another; other objects
+        /// are returned as they are.
         /// </summary>
         public static object CopyOf(object record)
         {
@@ -353,7 +354,7 @@ namespace BrariVan.Core.DataAccess
             }
             for (Type t = record.GetType(); t != null; t = t.BaseType)
             {
-                MethodInfo copy = t.GetMethod("CopyObject", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                MethodInfo copy = t.GetMethod("CopyRecord", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 if (copy != null)
                 {
                     return copy.Invoke(record, null);

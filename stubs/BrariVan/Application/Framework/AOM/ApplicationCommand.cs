@@ -411,7 +411,8 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// The commands of a module, found by name (the CommandHandler name or the type name).
+    /// The commands of a module, found by name (the CommandHandler name or the type name). Each lookup hands
+    /// out a new instance of the command (its Clone), which the window or panel that asked binds to itself.
     /// </summary>
     public class CommandCollection : Collection<ApplicationCommand>
     {
@@ -419,20 +420,29 @@ namespace BrariVan.Application.Framework.AOM
         {
             get
             {
-                foreach (ApplicationCommand command in this)
-                {
-                    if (command.Name == name || command.GetType().Name == name)
-                    {
-                        return command;
-                    }
-                }
-                return null;
+                ApplicationCommand command = Find(name);
+                return command == null ? null : (ApplicationCommand)command.Clone();
             }
+        }
+
+        /// <summary>
+        /// The command of that name held in this collection, or null.
+        /// </summary>
+        protected ApplicationCommand Find(string name)
+        {
+            foreach (ApplicationCommand command in this)
+            {
+                if (command.Name == name || command.GetType().Name == name)
+                {
+                    return command;
+                }
+            }
+            return null;
         }
 
         public bool Contains(string name)
         {
-            return this[name] != null;
+            return Find(name) != null;
         }
     }
 

@@ -637,10 +637,15 @@ namespace BrariVan.Application.Framework.AOM
     }
 
     /// <summary>
-    /// The command instances that a window uses, found by name.
+    /// The command instances that a window uses, found by name: the instances that the window added.
     /// </summary>
     public class CommandInstanceCollection : CommandCollection
     {
+        public new ApplicationCommand this[string name]
+        {
+            get { return Find(name); }
+        }
+
         public bool ContainsKey(string name)
         {
             return Contains(name);

@@ -14,7 +14,8 @@ namespace BrariVan.Application.Framework.WinForms
 
         /// <summary>
         /// For each binding of the control and its children: NullValue takes effect after the Format handlers
-        /// already added (a handler added last puts it in place of null).
+        /// already added (a handler added last puts it in place of null), and, as on the .NET Framework, the
+        /// null text parses back to the data source's null (null for a reference type).
         /// </summary>
         public static void MoveAfterFormat(Control control)
         {
@@ -33,6 +34,13 @@ namespace BrariVan.Application.Framework.WinForms
                     if (e.Value == null || e.Value is DBNull)
                     {
                         e.Value = nullValue;
+                    }
+                };
+                binding.Parse += (sender, e) =>
+                {
+                    if (Equals(e.Value, nullValue))
+                    {
+                        e.Value = null;
                     }
                 };
             }
