@@ -149,7 +149,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
 
         /// <summary>
         /// Open Work Order on the selected incident opens its window locked for the technician; a changed
-        /// summary saved is stored and the window closes.
+        /// summary saved is stored, the window closes and the browse grid shows the new summary.
         /// </summary>
         [Fact]
         public void OpenWorkOrderEditsTheSelectedIncident()
@@ -164,11 +164,36 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 client.AssertNoDialogs();
                 Assert.True(TDE.Editors.OfType<WorkOrderDetailWindow>().Single().WorkOrder.WasLocked);
                 EditSaveAndClose(client, ids[1], "Keyboard missing the F keys");
+                Assert.Equal("Keyboard missing the F keys", GridSummaryOf(explorer, ids[1]));
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
                     WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[1], false);
                     Assert.Equal("Keyboard missing the F keys", stored.Summary);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Go To Work Order with a number typed in its dialog opens that work order; a changed summary saved is
+        /// stored, the window closes and the browse grid shows the new summary.
+        /// </summary>
+        [Fact]
+        public void GoToWorkOrderEditsTheTypedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                int[] ids = SaveThreeIncidents(client);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+
+                client.AnswerNext<GoToWorkOrderDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "workOrderIdTextBox", ids[2].ToString());
+                    ClientSession.Accept(dialog);
+                });
+                explorer.ExplorerCommands["GoToWorkOrder"].Execute(this);
+                client.AssertNoDialogs();
+                EditSaveAndClose(client, ids[2], "Scanner offline since Monday");
+                Assert.Equal("Scanner offline since Monday", GridSummaryOf(explorer, ids[2]));
             }
         }
 
@@ -198,6 +223,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         private static IEnumerable<Control> AllControls(Control control)
         {
             return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        /// <summary>The summary that the browse grid shows for the work order.</summary>
+        private static string GridSummaryOf(HelpDeskExplorer explorer, int id)
+        {
+            BrariVanGrid grid = (BrariVanGrid)explorer.BrowseGrid;
+            return (string)grid.ActiveView.GetRowCellValue(grid.ActiveView.GetRowHandleByValue("WOID", id), "TASK");
         }
 
         /// <summary>Opens the selected work order's window from the explorer and closes it unchanged.</summary>

@@ -10,11 +10,23 @@ namespace BrariVan.Application.Framework.AOM
     /// What happened, or is about to happen, to an edited object. Several names are used for the same kind
     /// of change by different windows: a new record is New to the commands and windows that open one, and
     /// Add, Adding, Create, Insert, NewItem or CreateExistingObject to the windows that test for it (a new
-    /// topic opened as New is tested for Add, a new solution opened as Create for Insert, ...).
+    /// topic opened as New is tested for Add, a new solution opened as Create for Insert, ...). A stored
+    /// record is the same: Modify, Edit, Modifying or Update to the commands that open one, and Normal,
+    /// Edited, Updated, Saved or Persist to the code that tests a window's or an event's change (a work order
+    /// opened as Modify is tested for Normal by its window and for Edited by the browse grid; a topic saved as
+    /// Saved is tested for Updated by the solutions tree and for Persist by a solution's window).
     /// </summary>
     public enum EditableObjectChangeType
     {
         Normal,
+        Edit = Normal,
+        Edited = Normal,
+        Modify = Normal,
+        Modifying = Normal,
+        Update = Normal,
+        Updated = Normal,
+        Persist = Normal,
+        Saved = Normal,
         New,
         NewItem = New,
         Add = New,
@@ -23,14 +35,6 @@ namespace BrariVan.Application.Framework.AOM
         CreateExistingObject = New,
         Insert = New,
         Open,
-        Edit,
-        Edited,
-        Modify,
-        Modifying,
-        Update,
-        Updated,
-        Persist,
-        Saved,
         Delete,
         Deleted,
         Status,
