@@ -12,7 +12,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     public class WorkOrderTests
     {
         /// <summary>
-        /// New Incident opens the work order window on a new incident; saving it stores the incident.
+        /// New Incident opens the work order window on a new incident; saving it stores the incident, and the
+        /// window stays editable (the signed-in administrator may modify it).
         /// </summary>
         [Fact]
         public void NewIncidentOpensItsWindowAndSavesTheIncident()
@@ -29,6 +30,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 Assert.True(window.Save());
                 client.AssertNoDialogs();
                 Assert.True(window.WorkOrder.Id > 0);
+                Assert.False(window.ReadOnly, window.Text);
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
                     Incident stored = client.AddIn.HelpDeskModule.Service.GetIncident(session, window.WorkOrder.Id, false);

@@ -439,9 +439,17 @@ namespace BrariVan.Core.BOM.HelpDesk
     {
     }
 
-    /// <summary>What the current user may do with one work order.</summary>
+    /// <summary>What the current user may do with one work order; it starts from the signed-in user's rights.</summary>
     public class WorkOrderPermission : BusinessObject
     {
+        public WorkOrderPermission()
+        {
+            BrariVan.Application.Framework.AOM.ClientSecurity security = BrariVan.Application.Framework.AOM.TDE.Security;
+            CanBeViewed = security.IsAuthorizedForExecution(BrariVan.Business.HelpDesk.HelpDeskSecurableOperations.ViewWorkOrder);
+            CanBeModified = security.IsAuthorizedForExecution(BrariVan.Business.HelpDesk.HelpDeskSecurableOperations.ModifyWorkOrder);
+            CanBeDeleted = security.IsAuthorizedForExecution(BrariVan.Business.HelpDesk.HelpDeskSecurableOperations.DeleteWorkOrder);
+        }
+
         public bool CanBeViewed
         {
             get { return Get<bool>(); }
