@@ -199,6 +199,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             }
         }
 
+        /// <summary>Selecting a row of the browse grid shows that work order's summary in the preview.</summary>
+        [Fact]
+        public void PreviewShowsTheSelectedIncident()
+        {
+            using (var client = new ClientSession())
+            {
+                int[] ids = SaveThreeIncidents(client);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                OpenAndClose(explorer, ids[0]);
+
+                Select(explorer, ids[1]);
+                client.AssertNoDialogs();
+                Assert.Contains("Keyboard missing keys", ((BrariVanGrid)explorer.BrowseGrid).HtmlRenderer.RawHtml);
+            }
+        }
+
         /// <summary>The three incidents that the work order tests act on, saved through New Incident: their ids.</summary>
         private int[] SaveThreeIncidents(ClientSession client)
         {

@@ -674,9 +674,15 @@ namespace BrariVan.Business.HelpDesk
             }
             System.Text.StringBuilder html = new System.Text.StringBuilder("<html><body>");
             html.Append("<h1>").Append(System.Net.WebUtility.HtmlEncode(workOrder.Id.ToString())).Append("</h1>");
-            foreach (string name in new[] { "Subject", "Task", "Description" })
+            object requestor = Records.GetValue(workOrder, "Requestor");
+            foreach (string value in new[]
             {
-                string value = Records.GetString(workOrder, name);
+                workOrder.Summary,
+                workOrder.Status == null ? null : workOrder.Status.Name,
+                Records.GetString(Records.GetValue(requestor, "User"), "FullName") ?? Records.GetString(requestor, "Name"),
+                workOrder.AssignedTechnician == null ? null : workOrder.AssignedTechnician.Name
+            })
+            {
                 if (!string.IsNullOrEmpty(value))
                 {
                     html.Append("<p>").Append(System.Net.WebUtility.HtmlEncode(value)).Append("</p>");
