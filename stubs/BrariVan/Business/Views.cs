@@ -222,7 +222,8 @@ namespace BrariVan.Business
                 case "PRIORITY":
                     return Rows(name, "Priority_Id", DataStore.Current.All(Administration.AdministrationKinds.Priority), null);
                 case "WORKORDERSTATUS":
-                    return Rows(name, "WorkOrderStatusId", DataStore.Current.All(HelpDeskKinds.WorkOrderStatus), null);
+                    return Rows(name, "WorkOrderStatusId", DataStore.Current.All(HelpDeskKinds.WorkOrderStatus),
+                        (record, row) => row["UserCanChooseFlag"] = ((WorkOrderStatus)record).CanBeChosen ? 1 : 0, "UserCanChooseFlag");
                 case "EMAILMONITORADDRESS":
                     return Rows(name, "EmailMonitorAddressId", DataStore.Current.All(HelpDeskKinds.EmailMonitorAddress), null);
                 case "SLADEF":

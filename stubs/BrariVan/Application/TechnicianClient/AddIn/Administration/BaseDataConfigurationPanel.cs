@@ -3,6 +3,7 @@
 // and Delete, each run through the command that the module gives for it.
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
@@ -126,7 +127,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         }
 
         /// <summary>
-        /// Runs the open command on the selected row's id.
+        /// Runs the open command on the selected row: on the info object that the command reads by id
+        /// (its RetrieveInfoObject) where it has one, else on the id.
         /// </summary>
         public void OpenSelected()
         {
@@ -136,7 +138,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
                 return;
             }
             OpenEntityCommand.ApplicationWindow = TDE.ActiveWindow;
-            OpenEntityCommand.InfoObject = id;
+            MethodInfo retrieveInfoObject = OpenEntityCommand.GetType().GetMethod("RetrieveInfoObject", new[] { typeof(int) });
+            OpenEntityCommand.InfoObject = retrieveInfoObject != null ? retrieveInfoObject.Invoke(OpenEntityCommand, new object[] { id }) : id;
             OpenEntityCommand.Execute(this);
             baseDataGrid.RefreshData(false);
         }
