@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Core.DataAccess;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
+using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using Xunit;
 
@@ -41,6 +43,72 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             AssertNamedInDialogIsStored<WorkOrderTypeDialog>("NewWorkOrderType", "workOrderTypeTextBox", "Hardware",
                 (client, session) => client.AddIn.HelpDeskModule.Service.GetAllTypes(session).Select(s => s.Name));
+        }
+
+        /// <summary>
+        /// A note category of each kind is stored with the name typed in its dialog, its Open command
+        /// shows that name, and its Delete command (once asked) removes only that category.
+        /// </summary>
+        [Fact]
+        public void IssueDescriptionCategoryIsStoredOpenedAndDeletedByName()
+        {
+            AssertNoteCategoryIsStoredOpenedAndDeletedByName<IssueDescriptionWorkOrderNoteCategory>("NewIssueDescriptionCategory",
+                "OpenIssueDescriptionCategoryCommand", "DeleteIssueDescriptionWorkOrderNoteCategory");
+        }
+
+        [Fact]
+        public void TechnicianNotesCategoryIsStoredOpenedAndDeletedByName()
+        {
+            AssertNoteCategoryIsStoredOpenedAndDeletedByName<TechnicianWorkOrderNoteCategory>("NewTechnicianNotesCategory",
+                "OpenTechnicianWorkOrderNoteCategoryCommand", "DeleteTechnicianWorkOrderNoteCategory");
+        }
+
+        [Fact]
+        public void ResolutionCategoryIsStoredOpenedAndDeletedByName()
+        {
+            AssertNoteCategoryIsStoredOpenedAndDeletedByName<ResolutionWorkOrderNoteCategory>("NewResolutionCategory",
+                "OpenResolutionCategoryCommand", "DeleteResolutionWorkOrderNoteCategory");
+        }
+
+        private void AssertNoteCategoryIsStoredOpenedAndDeletedByName<TCategory>(string newCommandName, string openCommandName, string deleteCommandName)
+        {
+            using (var client = new ClientSession())
+            {
+                var newCommand = (CreateEntityCommand)client.AddIn.HelpDeskModule.Commands[newCommandName];
+                foreach (string name in new[] { "Cannot log in", "Slow PC" })
+                {
+                    client.AnswerNext<SingleFieldEditDialog<TCategory>>(dialog =>
+                    {
+                        ClientSession.Type(dialog, "nameTextBox", name);
+                        ClientSession.Accept(dialog);
+                    });
+                    newCommand.Execute(this);
+                }
+                client.AssertNoDialogs();
+                int id = ((WorkOrderNoteCategory)newCommand.NewEntityInfo).Id;
+
+                var openCommand = (OpenLookupTableEntityCommand)client.AddIn.HelpDeskModule.Commands[openCommandName];
+                openCommand.InfoObject = newCommand.NewEntity;
+                string shown = null;
+                client.AnswerNext<SingleFieldEditDialog<TCategory>>(dialog =>
+                {
+                    shown = dialog.Controls.Find("nameTextBox", true).Single().Text;
+                    ClientSession.Accept(dialog);
+                });
+                openCommand.Execute(this);
+                client.AssertNoDialogs();
+                Assert.Equal("Slow PC", shown);
+
+                var deleteCommand = (DeleteBaseDataCommand)client.AddIn.HelpDeskModule.Commands[deleteCommandName];
+                deleteCommand.EntityId = id;
+                deleteCommand.Execute(this);
+                Assert.Single(client.Dialogs);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Single(client.AddIn.HelpDeskModule.Service.FindWorkOrderNoteCategoriesByName(session, "Cannot log in"));
+                    Assert.Empty(client.AddIn.HelpDeskModule.Service.FindWorkOrderNoteCategoriesByName(session, "Slow PC"));
+                }
+            }
         }
 
         private void AssertNamedInDialogIsStored<TDialog>(string commandName, string nameBox, string name,

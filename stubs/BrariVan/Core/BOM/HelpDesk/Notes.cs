@@ -247,10 +247,11 @@ namespace BrariVan.Core.BOM.HelpDesk
             set { Set(value); }
         }
 
-        /// <summary>The name as shown; there is no translation here, so it is the name.</summary>
+        /// <summary>The name as shown and edited; there is no translation here, so it is the name.</summary>
         public string LocalizedDescription
         {
             get { return Name; }
+            set { Name = value; }
         }
     }
 
