@@ -26,6 +26,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             DataStore.Reset();
             TDE.SignIn(ClientUser.CreateDefaultAdministrator());
             Window = ClientShell.Start(new HelpDeskAddIn());
+            Window.Show();
             _watchdog.Tick += CloseForgottenModalWindows;
             _watchdog.Start();
         }

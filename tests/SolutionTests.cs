@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -45,6 +49,82 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     Assert.Equal(topic.Id, stored.KnowledgeBaseType.Id);
                 }
             }
+        }
+
+        /// <summary>
+        /// New Topic with the root chosen as its parent, while a solution is filed under another topic,
+        /// puts the topic under the root of the tree.
+        /// </summary>
+        [Fact]
+        public void NewTopicUnderTheRootAfterASolutionInAnotherTopic()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                KnowledgeBaseType a = NewTopic(client, module, "A", false);
+                NewSolution(client, module, a, "Restart the spooler");
+                KnowledgeBaseType b = NewTopic(client, module, "B", true);
+                client.AssertNoDialogs();
+
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                Assert.Same(tree.Nodes.FirstNode, NodeNamed(tree, "B").ParentNode);
+                Assert.Equal("A", NodeNamed(tree, "Restart the spooler").ParentNode.GetDisplayText(0));
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetKnowledgeBaseType(session, b.Id, false).Parent);
+                }
+            }
+        }
+
+        /// <summary>
+        /// New Topic with the name typed in its dialog; the parent is the topic chosen in the explorer,
+        /// or the root where chooseRoot says so.
+        /// </summary>
+        private static KnowledgeBaseType NewTopic(ClientSession client, SolutionsModule module, string name, bool chooseRoot)
+        {
+            client.AnswerNext<TopicDetailDialog>(dialog =>
+            {
+                if (chooseRoot)
+                {
+                    client.AnswerNext<SelectParentTopicDialog>(parents =>
+                    {
+                        TreeList topics = (TreeList)parents.Controls.Find("topicTree", true).Single();
+                        topics.FocusedNode = topics.Nodes.FirstNode;
+                        ((Button)parents.Controls.Find("okButton", true).Single()).PerformClick();
+                    });
+                    ((Button)dialog.Controls.Find("selectParentButton", true).Single()).PerformClick();
+                }
+                ClientSession.Type(dialog, "topicTextBox", name);
+                ClientSession.Accept(dialog);
+            });
+            ApplicationCommand newTopic = module.Commands[SolutionsModuleCommandName.NewTopic];
+            newTopic.Execute(null);
+            return (KnowledgeBaseType)newTopic.Result;
+        }
+
+        /// <summary>New Solution in the topic, with the summary given, saved and closed.</summary>
+        private static int NewSolution(ClientSession client, SolutionsModule module, KnowledgeBaseType topic, string summary)
+        {
+            module.Commands[SolutionsModuleCommandName.NewSolution].Execute(null,
+                new SolutionCommandExecutionEventArgs(SolutionsModuleCommandName.NewSolution, null, topic));
+            SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
+            window.Solution.Summary = summary;
+            Assert.True(window.Save());
+            int id = window.Solution.Id;
+            window.Close();
+            return id;
+        }
+
+        /// <summary>The tree's node that shows the text.</summary>
+        private static TreeListNode NodeNamed(TreeList tree, string text)
+        {
+            return AllNodes(tree.Nodes).Single(n => n.GetDisplayText(0) == text);
+        }
+
+        private static IEnumerable<TreeListNode> AllNodes(TreeListNodes nodes)
+        {
+            return nodes.SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
         }
     }
 }
