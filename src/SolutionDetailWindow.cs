@@ -180,7 +180,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 {
                     _solution.KnowledgeBaseType = null;
                 }
-                else if (e.EditableObjectChangeType == EditableObjectChangeType.Persist)
+                else if (e.EditableObjectChangeType == EditableObjectChangeType.Saved)
                 {
                     SetParentTopic(e.Topic);
                 }

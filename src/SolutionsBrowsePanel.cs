@@ -306,7 +306,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 								CreateTopicNode(e.Topic);
 								break;
 
-							case EditableObjectChangeType.Updated:
+							case EditableObjectChangeType.Saved:
 								if (e.Topic.Parent != null)
 								{
 									TreeListNode newParentNode = SolutionsCommon.FindTopic(this.solutionsTree, e.Topic.Parent);
@@ -329,7 +329,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 								topicNode.Tag = e.Topic;
 
 								break;
-							case EditableObjectChangeType.Deleted:
+							case EditableObjectChangeType.Delete:
 								// Refresh the parent topic so that it no longer refers to the deleted topic
 								if (topicNode.ParentNode != null && topicNode.ParentNode.Tag != null)
 								{
@@ -378,7 +378,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 						case EditableObjectChangeType.New:
 							AddSolutionToTopic(e.Solution);
 							break;
-						case EditableObjectChangeType.Updated:
+						case EditableObjectChangeType.Edit:
+						case EditableObjectChangeType.Saved:
 							if (e.Solution.KnowledgeBaseType != null)
 							{
 								// A solution whose topic changed is moved under the new topic node
@@ -397,8 +398,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 							UpdateIconForSolutionNode(existingNode, e.Solution.IsPrivate);
 
 							break;
-						case EditableObjectChangeType.Deleted:
-							this.solutionsTree.Nodes.Remove(existingNode);
+						case EditableObjectChangeType.Delete:
+							this.solutionsTree.DeleteNode(existingNode);
 							break;
 					}						
 

@@ -62,9 +62,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             {
                 SolutionsModule module = client.AddIn.SolutionsModule;
                 SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
-                KnowledgeBaseType a = NewTopic(client, module, "A", false);
+                KnowledgeBaseType a = NewTopic(client, explorer, "A", false);
                 NewSolution(client, module, a, "Restart the spooler");
-                KnowledgeBaseType b = NewTopic(client, module, "B", true);
+                KnowledgeBaseType b = NewTopic(client, explorer, "B", true);
                 client.AssertNoDialogs();
 
                 TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
@@ -78,10 +78,83 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
+        /// Open Topic with a new name renames the topic's node; Delete Topic removes the topic's branch
+        /// (its subtopic and their solution) from the tree and the store.
+        /// </summary>
+        [Fact]
+        public void TreeFollowsTopicRenameAndDelete()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                NewTopic(client, explorer, "Printers", false);
+                tree.FocusedNode = tree.Nodes.FirstNode;
+                KnowledgeBaseType network = NewTopic(client, explorer, "Network", false);
+                tree.FocusedNode = NodeNamed(tree, "Network");
+                int solution = NewSolution(client, module, NewTopic(client, explorer, "Wireless", false), "Reset the access point");
+
+                tree.FocusedNode = NodeNamed(tree, "Printers");
+                client.AnswerNext<TopicDetailDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "topicTextBox", "Printers and Scanners");
+                    ClientSession.Accept(dialog);
+                });
+                explorer.ExplorerCommands["OpenTopic"].Execute(null);
+                client.AssertNoDialogs();
+                NodeNamed(tree, "Printers and Scanners");
+
+                tree.FocusedNode = NodeNamed(tree, "Network");
+                explorer.ExplorerCommands["DeleteTopic"].Execute(null);
+                Assert.Single(client.Dialogs);
+                Assert.Equal(new[] { "Root", "Printers and Scanners" }, AllNodes(tree.Nodes).Select(n => n.GetDisplayText(0)));
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetKnowledgeBaseType(session, network.Id, false));
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetSolution(session, solution));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Open Solution with a new summary, saved, renames the solution's node; Delete Solution removes
+        /// the node and the solution.
+        /// </summary>
+        [Fact]
+        public void TreeFollowsSolutionEditAndDelete()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                int solution = NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
+
+                tree.FocusedNode = NodeNamed(tree, "Paper jam");
+                explorer.ExplorerCommands["Edit"].Execute(null);
+                SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
+                window.Solution.Summary = "Clear a paper jam";
+                Assert.True(window.Save());
+                window.Close();
+                client.AssertNoDialogs();
+                tree.FocusedNode = NodeNamed(tree, "Clear a paper jam");
+
+                explorer.ExplorerCommands["Delete"].Execute(null);
+                Assert.Single(client.Dialogs);
+                Assert.DoesNotContain(AllNodes(tree.Nodes), n => n.Tag is SolutionInfo);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetSolution(session, solution));
+                }
+            }
+        }
+
+        /// <summary>
         /// New Topic with the name typed in its dialog; the parent is the topic chosen in the explorer,
         /// or the root where chooseRoot says so.
         /// </summary>
-        private static KnowledgeBaseType NewTopic(ClientSession client, SolutionsModule module, string name, bool chooseRoot)
+        private static KnowledgeBaseType NewTopic(ClientSession client, SolutionsExplorer explorer, string name, bool chooseRoot)
         {
             client.AnswerNext<TopicDetailDialog>(dialog =>
             {
@@ -98,7 +171,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 ClientSession.Type(dialog, "topicTextBox", name);
                 ClientSession.Accept(dialog);
             });
-            ApplicationCommand newTopic = module.Commands[SolutionsModuleCommandName.NewTopic];
+            ApplicationCommand newTopic = explorer.ExplorerCommands[SolutionsModuleCommandName.NewTopic];
             newTopic.Execute(null);
             return (KnowledgeBaseType)newTopic.Result;
         }
