@@ -95,14 +95,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 tree.FocusedNode = NodeNamed(tree, "Network");
                 int solution = NewSolution(client, module, NewTopic(client, explorer, "Wireless", false), "Reset the access point");
 
-                tree.FocusedNode = NodeNamed(tree, "Printers");
-                client.AnswerNext<TopicDetailDialog>(dialog =>
-                {
-                    ClientSession.Type(dialog, "topicTextBox", "Printers and Scanners");
-                    ClientSession.Accept(dialog);
-                });
-                explorer.ExplorerCommands["OpenTopic"].Execute(null);
-                client.AssertNoDialogs();
+                RenameTopic(client, explorer, "Printers", "Printers and Scanners");
                 NodeNamed(tree, "Printers and Scanners");
 
                 tree.FocusedNode = NodeNamed(tree, "Network");
@@ -151,6 +144,40 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
+        /// A renamed topic shows with its new name in the topic path of its solution's window (opened after
+        /// the rename, and open during the next one) and in the Topic column of the solution search's results.
+        /// </summary>
+        [Fact]
+        public void SolutionsShowTheirTopicsNewName()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
+                RenameTopic(client, explorer, "Printers", "Printers and Scanners");
+
+                tree.FocusedNode = NodeNamed(tree, "Paper jam");
+                explorer.ExplorerCommands["Edit"].Execute(null);
+                Assert.Equal("Printers and Scanners", TopicPathOfOpenSolution());
+                RenameTopic(client, explorer, "Printers and Scanners", "Printing");
+                Assert.Equal("Printing", TopicPathOfOpenSolution());
+
+                ApplicationCommand search = explorer.ExplorerCommands["SearchSolutions"];
+                search.Data = "paper";
+                search.Execute(null);
+                client.AssertNoDialogs();
+                Assert.Equal("Printing", ((System.Data.DataSet)search.Result).Tables[0].Rows.Cast<System.Data.DataRow>().Single()["Topic"]);
+            }
+        }
+
+        private static string TopicPathOfOpenSolution()
+        {
+            return TDE.Editors.OfType<SolutionDetailWindow>().Single().Controls.Find("parentTopicTextBox", true).Single().Text;
+        }
+
+        /// <summary>
         /// New Topic with the name typed in its dialog; the parent is the topic chosen in the explorer,
         /// or the root where chooseRoot says so.
         /// </summary>
@@ -174,6 +201,20 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             ApplicationCommand newTopic = explorer.ExplorerCommands[SolutionsModuleCommandName.NewTopic];
             newTopic.Execute(null);
             return (KnowledgeBaseType)newTopic.Result;
+        }
+
+        /// <summary>Open Topic on the topic's node, with the new name typed in its dialog.</summary>
+        private static void RenameTopic(ClientSession client, SolutionsExplorer explorer, string name, string newName)
+        {
+            TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+            tree.FocusedNode = NodeNamed(tree, name);
+            client.AnswerNext<TopicDetailDialog>(dialog =>
+            {
+                ClientSession.Type(dialog, "topicTextBox", newName);
+                ClientSession.Accept(dialog);
+            });
+            explorer.ExplorerCommands["OpenTopic"].Execute(null);
+            client.AssertNoDialogs();
         }
 
         /// <summary>New Solution in the topic, with the summary given, saved and closed.</summary>

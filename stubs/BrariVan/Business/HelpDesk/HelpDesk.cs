@@ -1055,6 +1055,7 @@ namespace BrariVan.Business.HelpDesk
             Solution solution = Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId);
             if (solution != null)
             {
+                solution.KnowledgeBaseType = StoredTopic(dbSession, solution.KnowledgeBaseType);
                 if (lockSolution)
                 {
                     Records.Lock(dbSession, HelpDeskKinds.Solution, solution);
@@ -1070,6 +1071,22 @@ namespace BrariVan.Business.HelpDesk
         public SolutionInfo GetSolutionInfo(DBSession dbSession, int solutionId)
         {
             return Records.Info<SolutionInfo>(Records.Get<Solution>(dbSession, HelpDeskKinds.Solution, solutionId));
+        }
+
+        /// <summary>
+        /// The stored topic of the one given, with the stored topics above it: a solution refers to its topic by the
+        /// topic's id, so that a topic renamed or moved since the solution was saved shows as it is stored now.
+        /// </summary>
+        private static KnowledgeBaseType StoredTopic(DBSession dbSession, KnowledgeBaseType topic)
+        {
+            KnowledgeBaseType stored = topic == null ? null
+                : DataStore.CopyOf(Records.Store(dbSession).Get(HelpDeskKinds.KnowledgeBaseType, topic.Id)) as KnowledgeBaseType;
+            if (stored == null)
+            {
+                return topic;
+            }
+            stored.Parent = StoredTopic(dbSession, stored.Parent);
+            return stored;
         }
 
         public void PersistSolution(DBSession dbSession, Solution solution)
@@ -1590,6 +1607,7 @@ namespace BrariVan.Business.HelpDesk
             table.Columns.Add("ViewSolutionUrl", typeof(string));
             foreach (Solution solution in Records.All<Solution>(dbSession, HelpDeskKinds.Solution))
             {
+                solution.KnowledgeBaseType = StoredTopic(dbSession, solution.KnowledgeBaseType);
                 string text = (solution.Summary ?? string.Empty) + " " + (solution.Description ?? string.Empty);
                 if (string.IsNullOrEmpty(searchCriteria) || text.IndexOf(searchCriteria, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
