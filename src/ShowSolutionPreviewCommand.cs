@@ -115,7 +115,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         {
             get
             {
-                return ChangeManagementModuleErrorCode.ShowRequestForChangePreviewError;
+                return SolutionsModuleErrorCode.ShowSolutionPreview;
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -169,6 +170,39 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 search.Execute(null);
                 client.AssertNoDialogs();
                 Assert.Equal("Printing", ((System.Data.DataSet)search.Result).Tables[0].Rows.Cast<System.Data.DataRow>().Single()["Topic"]);
+            }
+        }
+
+        /// <summary>
+        /// Show Solution Preview with no grid to show the preview in fails, and reports it with the
+        /// solutions module's preview error code.
+        /// </summary>
+        [Fact]
+        public void SolutionPreviewReportsItsFailureWithTheSolutionsErrorCode()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsModule module = client.AddIn.SolutionsModule;
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
+                tree.FocusedNode = NodeNamed(tree, "Paper jam");
+
+                BrariVan.Framework.ErrorHandling.ErrorCode reported = null;
+                EventHandler<ErrorDialogEventArgs> record = (sender, e) => reported = e.ErrorCode;
+                TDE.ErrorDialogShowing += record;
+                try
+                {
+                    ApplicationCommand preview = module.Commands[SolutionsModuleCommandName.ShowSolutionPreview];
+                    preview.ApplicationWindow = explorer;
+                    preview.Execute(null);
+                }
+                finally
+                {
+                    TDE.ErrorDialogShowing -= record;
+                }
+                Assert.Single(client.Dialogs);
+                Assert.Same(SolutionsModuleErrorCode.ShowSolutionPreview, reported);
             }
         }
 
