@@ -120,12 +120,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                SolutionsModule module = client.AddIn.SolutionsModule;
-                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                SolutionsExplorer explorer = ShowPaperJamInPrinters(client);
                 TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
-                int solution = NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
-
-                tree.FocusedNode = NodeNamed(tree, "Paper jam");
+                int solution = ((SolutionInfo)tree.FocusedNode.Tag).Id;
                 explorer.ExplorerCommands["Edit"].Execute(null);
                 SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
                 window.Solution.Summary = "Clear a paper jam";
@@ -153,10 +150,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                SolutionsModule module = client.AddIn.SolutionsModule;
-                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
+                SolutionsExplorer explorer = ShowPaperJamInPrinters(client);
                 TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
-                NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
                 RenameTopic(client, explorer, "Printers", "Printers and Scanners");
 
                 tree.FocusedNode = NodeNamed(tree, "Paper jam");
@@ -182,18 +177,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                SolutionsModule module = client.AddIn.SolutionsModule;
-                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(module);
-                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
-                NewSolution(client, module, NewTopic(client, explorer, "Printers", false), "Paper jam");
-                tree.FocusedNode = NodeNamed(tree, "Paper jam");
-
+                SolutionsExplorer explorer = ShowPaperJamInPrinters(client);
                 BrariVan.Framework.ErrorHandling.ErrorCode reported = null;
                 EventHandler<ErrorDialogEventArgs> record = (sender, e) => reported = e.ErrorCode;
                 TDE.ErrorDialogShowing += record;
                 try
                 {
-                    ApplicationCommand preview = module.Commands[SolutionsModuleCommandName.ShowSolutionPreview];
+                    ApplicationCommand preview = client.AddIn.SolutionsModule.Commands[SolutionsModuleCommandName.ShowSolutionPreview];
                     preview.ApplicationWindow = explorer;
                     preview.Execute(null);
                 }
@@ -235,6 +225,16 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             ApplicationCommand newTopic = explorer.ExplorerCommands[SolutionsModuleCommandName.NewTopic];
             newTopic.Execute(null);
             return (KnowledgeBaseType)newTopic.Result;
+        }
+
+        /// <summary>The solutions explorer, shown, with the topic "Printers" holding the solution "Paper jam", which is chosen.</summary>
+        private static SolutionsExplorer ShowPaperJamInPrinters(ClientSession client)
+        {
+            SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(client.AddIn.SolutionsModule);
+            NewSolution(client, client.AddIn.SolutionsModule, NewTopic(client, explorer, "Printers", false), "Paper jam");
+            TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+            tree.FocusedNode = NodeNamed(tree, "Paper jam");
+            return explorer;
         }
 
         /// <summary>Open Topic on the topic's node, with the new name typed in its dialog.</summary>
