@@ -180,7 +180,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 {
                     _solution.KnowledgeBaseType = null;
                 }
-                else if (e.EditableObjectChangeType == EditableObjectChangeType.Saved)
+                else if (e.EditableObjectChangeType == EditableObjectChangeType.Persist)
                 {
                     SetParentTopic(e.Topic);
                 }

@@ -306,7 +306,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 								CreateTopicNode(e.Topic);
 								break;
 
-							case EditableObjectChangeType.Saved:
+							case EditableObjectChangeType.Updated:
 								if (e.Topic.Parent != null)
 								{
 									TreeListNode newParentNode = SolutionsCommon.FindTopic(this.solutionsTree, e.Topic.Parent);
@@ -329,7 +329,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 								topicNode.Tag = e.Topic;
 
 								break;
-							case EditableObjectChangeType.Delete:
+							case EditableObjectChangeType.Deleted:
 								// Refresh the parent topic so that it no longer refers to the deleted topic
 								if (topicNode.ParentNode != null && topicNode.ParentNode.Tag != null)
 								{
@@ -378,8 +378,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 						case EditableObjectChangeType.New:
 							AddSolutionToTopic(e.Solution);
 							break;
-						case EditableObjectChangeType.Edit:
-						case EditableObjectChangeType.Saved:
+						case EditableObjectChangeType.Updated:
 							if (e.Solution.KnowledgeBaseType != null)
 							{
 								// A solution whose topic changed is moved under the new topic node
@@ -398,7 +397,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 							UpdateIconForSolutionNode(existingNode, e.Solution.IsPrivate);
 
 							break;
-						case EditableObjectChangeType.Delete:
+						case EditableObjectChangeType.Deleted:
 							this.solutionsTree.DeleteNode(existingNode);
 							break;
 					}						

@@ -14,7 +14,8 @@ namespace BrariVan.Application.Framework.AOM
     /// record is the same: Modify, Edit, Modifying or Update to the commands that open one, and Normal,
     /// Edited, Updated, Saved or Persist to the code that tests a window's or an event's change (a work order
     /// opened as Modify is tested for Normal by its window and for Edited by the browse grid; a topic saved as
-    /// Saved is tested for Updated by the solutions tree and for Persist by a solution's window).
+    /// Saved is tested for Updated by the solutions tree and for Persist by a solution's window). A removed
+    /// record is Delete to the commands that remove one and Deleted to the explorers that drop its node or row.
     /// </summary>
     public enum EditableObjectChangeType
     {
@@ -36,7 +37,7 @@ namespace BrariVan.Application.Framework.AOM
         Insert = New,
         Open,
         Delete,
-        Deleted,
+        Deleted = Delete,
         Status,
         StateBroadcast,
         HoursOfOperation
