@@ -174,15 +174,16 @@ namespace BrariVan.Business.ChangeManagement
                 && request.Status != RequestForChangeStatusType.Closed && request.Status != RequestForChangeStatusType.Cancelled;
         }
 
+        /// <summary>A row object[] { request for change id, work order id } for each of the work orders that has a request for change.</summary>
         public IList FindRequestForChangesByWorkOrderIdList(DBSession dbSession, IdCollection workOrderIds)
         {
-            List<RequestForChange> found = new List<RequestForChange>();
+            List<object[]> found = new List<object[]>();
             foreach (int id in workOrderIds)
             {
                 RequestForChange request = RequestOf(dbSession, id);
                 if (request != null)
                 {
-                    found.Add(request);
+                    found.Add(new object[] { request.Id, id });
                 }
             }
             return found;
