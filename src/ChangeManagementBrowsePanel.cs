@@ -135,7 +135,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         private void SetUpCommands()
         {
             //E-mail commands
-            _changeManagementExplorer.ExplorerCommandObservers["EmailAllActiveDecisionReviewersCommand"]
+            _changeManagementExplorer.ExplorerCommandObservers["NewRequestForChangeCommand"]
                 .Add(newRFCToolStripMenuItem);
 
             //Open commands

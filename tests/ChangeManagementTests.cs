@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using Xunit;
 
@@ -6,24 +8,25 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     public class ChangeManagementTests
     {
         /// <summary>
-        /// New Request for Change first asks for the change management policy; cancelling that opens no
-        /// window. (A policy needs matching criteria, which their licence items gate: with the licence
-        /// server refusing, none can be made.)
+        /// The RFC grid's New Request for Change is enabled with no RFC selected and first asks for the
+        /// change management policy; cancelling that opens no window. (No policy can be stored here: the
+        /// policy dialog requires a matching criterion, and the refusing licence hides every criterion row.)
         /// </summary>
         [Fact]
-        public void NewRequestForChangeAsksForItsPolicyFirst()
+        public void NewRequestForChangeFromTheGridMenuAsksForItsPolicyFirst()
         {
             using (var client = new ClientSession())
             {
-                ChangeManagementModule module = client.AddIn.ChangeManagementModule;
-                client.Window.ShowModule(module);
+                var explorer = (ChangeManagementExplorer)client.Window.ShowModule(client.AddIn.ChangeManagementModule);
+                ToolStripItem newItem = ((Control)explorer.BrowseGrid).ContextMenuStrip.Items["newRFCToolStripMenuItem"];
+                Assert.True(newItem.Enabled);
                 bool asked = false;
                 client.AnswerNext<ChangeManagementPolicySelectionDialog>(dialog =>
                 {
                     asked = true;
                     dialog.Close();
                 });
-                module.Commands[ChangeManagementModuleCommandName.NewRequestForChangeCommand].Execute(this);
+                newItem.PerformClick();
                 client.AssertNoDialogs();
                 Assert.True(asked);
                 Assert.Empty(TDE.Editors);
