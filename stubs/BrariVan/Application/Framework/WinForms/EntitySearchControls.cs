@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
@@ -234,10 +235,61 @@ namespace BrariVan.Application.Framework.WinForms
             set { _addButton.AccessibleRole = value; }
         }
 
+        /// <summary>
+        /// The typed text. With a search item, typing searches its records: the lookup offers those found
+        /// for the text, and chooses the one that the text names.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (EntitySearchItem != null && !string.IsNullOrEmpty(value))
+                {
+                    DataSource = Search(value);
+                }
+                base.Text = value;
+            }
+        }
+
         /// <summary>Selects nothing.</summary>
         public void Clear()
         {
             _lookUpEdit.EditValue = null;
+        }
+
+        /// <summary>
+        /// The records that the search item's search command finds for the text (handed the search
+        /// attributes), each found row turned into its record by the item's conversion command.
+        /// </summary>
+        private List<object> Search(string text)
+        {
+            List<object> found = new List<object>();
+            ApplicationCommand command = EntitySearchRunner.FindCommand(EntitySearchItem, EntitySearchItem.SearchCommandName);
+            IList arguments = command == null ? null : command.ArgumentList;
+            if (command != null)
+            {
+                command.ArgumentList = SearchAttributes == null ? null : new ArrayList { SearchAttributes };
+            }
+            try
+            {
+                foreach (DataRow row in EntitySearchRunner.Search(EntitySearchItem, text, this).Rows)
+                {
+                    object record = EntitySearchRunner.ToEntity(EntitySearchItem, row, this);
+                    if (record != null)
+                    {
+                        found.Add(record);
+                    }
+                }
+            }
+            finally
+            {
+                if (command != null)
+                {
+                    command.ArgumentList = arguments;
+                }
+            }
+            return found;
         }
 
         protected override int ExtraEditorWidth()

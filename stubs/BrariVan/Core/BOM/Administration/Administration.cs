@@ -109,6 +109,12 @@ namespace BrariVan.Core.BOM.Administration
             get { return Get<string>(); }
             set { Set(value); }
         }
+
+        /// <summary>The user's id, by the name that the user lookups take their value and filters from.</summary>
+        public int UserID
+        {
+            get { return Id; }
+        }
     }
 
     /// <summary>A technician of the help desk.</summary>
