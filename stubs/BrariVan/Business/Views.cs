@@ -1,5 +1,6 @@
-// Stand-in for the product's database views (BrariVan.Business): the rows that the add-in's grids and searches
-// show, read from the in-memory store with the columns the add-in reads and filtered as the view's name says.
+// Stand-in for the product's database views (BrariVan.Business): the rows that the add-in's grids, searches,
+// previews and reports show, read from the in-memory store with the columns the add-in reads and filtered as the
+// view's name says.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -162,6 +163,14 @@ namespace BrariVan.Business
             table.Columns.Add("USERID", typeof(int));
             table.Columns.Add("PermitDelete", typeof(bool));
             table.Columns.Add("PermitModify", typeof(bool));
+            foreach (string column in new[] { "STATUS", "POLICYNAME", "WORKFLOWTYPENAME_LOCAL", "ASSIGNEDTECHNICIAN", "TYPE", "SUBTYPE", "CATEGORY", "PRIORITY", "TASK_DEPT", "TASK_LOCATION" })
+            {
+                table.Columns.Add(column, typeof(string));
+            }
+            foreach (string column in new[] { "DECISIONDUEDATE", "DECISIONCOMPLETIONDATE", "CREATEDATE" })
+            {
+                table.Columns.Add(column, typeof(DateTime));
+            }
             foreach (RequestForChange request in Records.All<RequestForChange>(dbSession, ChangeManagementKinds.RequestForChange))
             {
                 if (!filter(request))
@@ -184,12 +193,69 @@ namespace BrariVan.Business
                 row["USERID"] = requestorUser != null ? (object)DataStore.IdOf(requestorUser) : DBNull.Value;
                 row["PermitDelete"] = true;
                 row["PermitModify"] = true;
+                row["STATUS"] = request.LocalizedStatus;
+                row["POLICYNAME"] = HelpDeskViews.Text(request.PolicyName);
+                row["WORKFLOWTYPENAME_LOCAL"] = request.LocalizedApprovalWorkflow;
+                row["ASSIGNEDTECHNICIAN"] = row["RESPONS"];
+                foreach (string property in new[] { "Type", "SubType", "Category", "Priority" })
+                {
+                    row[property] = NameOf(workOrder, property);
+                }
+                row["TASK_DEPT"] = NameOf(requestorUser, "Department");
+                row["TASK_LOCATION"] = NameOf(requestorUser, "Location");
+                row["DECISIONDUEDATE"] = (object)request.DueDate ?? DBNull.Value;
+                row["DECISIONCOMPLETIONDATE"] = (object)request.FinalDecisionDate ?? DBNull.Value;
                 if (HelpDeskViews.Matches(row, criteria))
                 {
                     table.Rows.Add(row);
                 }
             }
             return table;
+        }
+
+        /// <summary>
+        /// The decisions of the requests for change (DECISION, with the name of each decision's status), or the
+        /// notes of the decisions (VCHANGEREQUESTDECISIONNOTES); SORTSEQUENCE is the decision's place in its
+        /// request's review order.
+        /// </summary>
+        public static DataTable DecisionRows(string tableName, bool notes)
+        {
+            DataTable table = new DataTable(tableName);
+            table.Columns.Add("DECISIONID", typeof(int));
+            table.Columns.Add("CHANGEREQUESTID", typeof(int));
+            table.Columns.Add("SORTSEQUENCE", typeof(int));
+            table.Columns.Add("REVIEWERFULLNAME", typeof(string));
+            table.Columns.Add("DECISIONSTATUSNAME_LOCAL", typeof(string));
+            if (notes)
+            {
+                table.Columns.Add("DECISIONNOTECATEGORYNAME_LOCAL", typeof(string));
+                table.Columns.Add("NOTETEXT", typeof(string));
+                table.Columns.Add("CREATEDATE", typeof(DateTime));
+                table.Columns.Add("CREATEDBY", typeof(string));
+            }
+            foreach (RequestForChange request in Records.All<RequestForChange>(null, ChangeManagementKinds.RequestForChange))
+            {
+                int sequence = 0;
+                foreach (Decision decision in request.Decisions)
+                {
+                    object[] values = { decision.Id, request.Id, ++sequence, HelpDeskViews.Text(decision.DecisionReviewerFullName), decision.LocalizedStatus };
+                    if (!notes)
+                    {
+                        table.Rows.Add(values);
+                        continue;
+                    }
+                    foreach (DecisionNote note in decision.Notes)
+                    {
+                        table.Rows.Add(values.Concat(new object[] { HelpDeskViews.Text(note.LocalizedCategory), HelpDeskViews.Text(note.Text), note.CreatedDate, HelpDeskViews.Text(note.CreatedBy) }).ToArray());
+                    }
+                }
+            }
+            return table;
+        }
+
+        private static object NameOf(object record, string property)
+        {
+            return HelpDeskViews.Text(Records.GetString(Records.GetValue(record, property), "Name"));
         }
 
         /// <summary>"$Open" keeps the requests still in work, "$NeedInfo" those whose reviewers asked for information.</summary>
@@ -209,8 +275,8 @@ namespace BrariVan.Business
     }
 
     /// <summary>
-    /// The base data views of the administration console: one row per stored record, with the key column the
-    /// console names and the record's plain values.
+    /// The base data views of the administration console, and the tables that previews and reports read: one row
+    /// per stored record, with the key column the console names and the record's plain values.
     /// </summary>
     internal static class BaseDataViews
     {
@@ -255,6 +321,15 @@ namespace BrariVan.Business
                     return Rows(name, "ID", DataStore.Current.All(HelpDeskKinds.WorkOrderSchedule), null);
                 case "SOLUTIONS":
                     return HelpDesk.HelpDesk.SolutionRows(null, null);
+                case "SOLUTION":
+                    return Rows(name, "SOLUTIONID", DataStore.Current.All(HelpDeskKinds.Solution), (record, row) =>
+                    {
+                        row["DETAIL"] = HelpDeskViews.Text(((Solution)record).Description);
+                        row["LASTUPDATED"] = (object)((Solution)record).LastUpdatedDate ?? DBNull.Value;
+                    }, "DETAIL", "LASTUPDATED");
+                case "DECISION":
+                case "VCHANGEREQUESTDECISIONNOTES":
+                    return ChangeManagementViews.DecisionRows(name, name.ToUpperInvariant() != "DECISION");
             }
             for (int number = 1; number <= 8; number++)
             {

@@ -1,6 +1,7 @@
 // Stand-in for the client's entity search windows (BrariVan.Application.Framework.WinForms): a search
-// dialog that runs an entity search item's search command and hands back the chosen record (through
-// its data row conversion command), a modeless module search window, and the search tool strip.
+// dialog that runs an entity search item's search command, previews the selected row (through its preview
+// command) and hands back the chosen record (through its data row conversion command), a modeless module
+// search window, and the search tool strip.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -90,6 +91,7 @@ namespace BrariVan.Application.Framework.WinForms
         private readonly BrariVanGrid _grid;
         private readonly DialogButtonBar _buttonBar;
         private DataTable _rows;
+        private ApplicationCommand _previewCommand;
 
         public EntitySearchDialog()
         {
@@ -112,6 +114,7 @@ namespace BrariVan.Application.Framework.WinForms
             _searchButton.Click += delegate { RunSearch(); };
             _newButton.Click += delegate { CreateNew(); };
             _grid.DoubleClick += delegate { Accept(); };
+            _grid.Previewing += delegate(object sender, PreviewEventArgs e) { Preview(e); };
             _buttonBar.AcceptButtonClick += delegate { Accept(); };
             _buttonBar.CancelButtonClick += delegate { CancelAndClose(); };
             _buttonBar.HelpButtonClick += delegate { Help(); };
@@ -184,6 +187,27 @@ namespace BrariVan.Application.Framework.WinForms
                     _grid.ActiveView.Columns.Add(new BrariVanGridColumn { FieldName = column.ColumnName, Caption = column.ColumnName, Visible = true });
                 }
             }
+        }
+
+        /// <summary>
+        /// Runs the item's preview command (when it allows previewing) on this window's grid: a copy of the
+        /// module's command, so that the module's own keeps working on its explorer.
+        /// </summary>
+        private void Preview(PreviewEventArgs e)
+        {
+            if (_previewCommand == null && EntitySearchItem != null && EntitySearchItem.AllowPreviewing)
+            {
+                ApplicationCommand command = EntitySearchRunner.FindCommand(EntitySearchItem, EntitySearchItem.ShowItemPreviewCommandName);
+                _previewCommand = command == null ? null : (ApplicationCommand)command.Clone();
+            }
+            if (_previewCommand == null)
+            {
+                return;
+            }
+            _previewCommand.ApplicationWindow = this;
+            _previewCommand.Data = _grid;
+            _previewCommand.Execute(this);
+            e.Handled = _previewCommand.Result is bool && (bool)_previewCommand.Result;
         }
 
         private void CreateNew()

@@ -277,7 +277,10 @@ namespace BrariVan.Application.Framework.WinForms
             return File.Exists(path) ? File.ReadAllText(path) : null;
         }
 
-        /// <summary>Replaces each "{id}" of the template's label list ("id,id,...") with its label.</summary>
+        /// <summary>
+        /// Replaces each "{id}" of the template's label list ("id;id;...") with its label; a name in the list that
+        /// is no metadata id (a column's native label name, "SOLUTION.SUMMARY") is its own label.
+        /// </summary>
         public string TranslateXSLTemplate(ILocalizer localizer, string xslTemplate, string localizationStrings)
         {
             if (string.IsNullOrEmpty(xslTemplate) || string.IsNullOrEmpty(localizationStrings) || localizer == null)
@@ -288,10 +291,7 @@ namespace BrariVan.Application.Framework.WinForms
             foreach (string part in localizationStrings.Split(new[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 int id;
-                if (int.TryParse(part.Trim(), out id))
-                {
-                    result = result.Replace("{" + id + "}", localizer.GetLocalizedString(id, LocalizerDataType.Label));
-                }
+                result = result.Replace("{" + part.Trim() + "}", int.TryParse(part.Trim(), out id) ? localizer.GetLocalizedString(id, LocalizerDataType.Label) : part.Trim());
             }
             return result;
         }
@@ -304,7 +304,10 @@ namespace BrariVan.Application.Framework.WinForms
             }
         }
 
-        /// <summary>The preview's data: one (empty) table per name; the stand-in server runs no SQL.</summary>
+        /// <summary>
+        /// The preview's data: one table per name, holding what the store answers to the statement of the query
+        /// (statements end with ";") that reads the table or view of that name.
+        /// </summary>
         public DataSet GetDatasetForPreview(DBSession session, string query, string[] tables)
         {
             DataSet dataSet = new DataSet("Preview");
@@ -317,6 +320,11 @@ namespace BrariVan.Application.Framework.WinForms
                         dataSet.Tables.Add(table);
                     }
                 }
+            }
+            foreach (string statement in query.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                DataTable rows = TableQuery.Select(statement);
+                (dataSet.Tables.Contains(rows.TableName) ? dataSet.Tables[rows.TableName] : dataSet.Tables.Add(rows.TableName)).Merge(rows);
             }
             return dataSet;
         }
