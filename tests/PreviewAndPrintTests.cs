@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
+using BrariVan.Application.TechnicianClient.AddIn.Administration;
 using BrariVan.Business.ChangeManagement;
 using BrariVan.Business.HelpDesk;
 using BrariVan.Core.BOM.Administration;
@@ -15,16 +17,17 @@ using Xunit;
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
 {
     /// <summary>
-    /// The preview panes show the selected record's data.
+    /// The preview panes show the selected record's data, and each Print writes the chosen records' data under
+    /// the report that the print output panel set.
     /// </summary>
     public class PreviewAndPrintTests
     {
         /// <summary>
         /// Selecting a request for change in the browse grid previews its summary, status, policy, reviewer and
-        /// the reviewer's note.
+        /// the reviewer's note; Print Request for Change writes its data.
         /// </summary>
         [Fact]
-        public void SelectedRequestForChangeIsPreviewed()
+        public void RequestForChangeIsPreviewedAndPrinted()
         {
             using (var client = new ClientSession())
             {
@@ -35,6 +38,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 {
                     Assert.Contains(shown, html);
                 }
+
+                string report = Print(() => explorer.ExplorerCommands[ChangeManagementModuleCommandName.PrintRequestForChangeCommand].Execute(this));
+                Assert.Contains("Network changes", report);
                 client.AssertNoDialogs();
             }
         }
@@ -62,6 +68,74 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 finally
                 {
                     search.Close();
+                }
+                client.AssertNoDialogs();
+            }
+        }
+
+        /// <summary>
+        /// Print Work Order with both incidents of the browse grid selected writes both; Print Work Order Types
+        /// (no ids given) writes every type.
+        /// </summary>
+        [Fact]
+        public void PrintWorkOrderAndPrintWorkOrderTypesWriteTheirRecords()
+        {
+            using (var client = new ClientSession())
+            {
+                foreach (string type in new[] { "Facilities", "Telephony" })
+                {
+                    client.AnswerNext<WorkOrderTypeDialog>(dialog =>
+                    {
+                        ClientSession.Type(dialog, "workOrderTypeTextBox", type);
+                        ClientSession.Accept(dialog);
+                    });
+                    client.AddIn.HelpDeskModule.Commands["NewWorkOrderType"].Execute(this);
+                }
+                string types = Print(() => client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.PrintWorkOrderTypes].Execute(this));
+                Assert.Contains("Facilities", types);
+                Assert.Contains("Telephony", types);
+
+                // Stored as the help desk service stores them: a work order window, once opened, takes over the
+                // explorer's commands and does not close (issue 11).
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    client.AddIn.HelpDeskModule.Service.PersistWorkOrder(session, new Incident { Summary = "Door badge reader dead" });
+                    client.AddIn.HelpDeskModule.Service.PersistWorkOrder(session, new Incident { Summary = "Desk phone no dial tone" });
+                }
+                var explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                explorer.BrowseControl.Controls.Find("gridControl", true).Single().Controls.OfType<DataGridView>().Single().SelectAll();
+                string workOrders = Print(() => explorer.ExplorerCommands[HelpDeskAddInCommandName.PrintWorkOrder].Execute(this));
+                Assert.Contains("Door badge reader dead", workOrders);
+                Assert.Contains("Desk phone no dial tone", workOrders);
+                client.AssertNoDialogs();
+            }
+        }
+
+        /// <summary>
+        /// Print Solution prints with the report that the solutions' print output panel saved in the console.
+        /// </summary>
+        [Fact]
+        public void PrintSolutionUsesTheReportThatThePrintOutputPanelSaved()
+        {
+            using (var client = new ClientSession())
+            {
+                var explorer = SaveNewSolution(client, "Reseat the toner", "Pull the cartridge and push it back");
+                AdministrationConsoleShell console = client.Window.OpenAdministrationConsole();
+                try
+                {
+                    Assert.True(console.ShowPanel(SolutionsConfigurationPanelNames.SolutionPrintOutputConfigurationPanel));
+                    ClientSession.Type((Control)console.ActiveConfigurationPanel, "reportFileTextBox", "SOL_solution_detail.rpt");
+                    console.SaveActivePanel();
+                    string report = Print(() => explorer.ExplorerCommands["PrintSolution"].Execute(this));
+                    Assert.Contains("SOL_solution_detail.rpt", report);
+                    Assert.Contains("Pull the cartridge and push it back", report);
+                }
+                finally
+                {
+                    // The client's configuration lasts as long as the process: later tests get the default back.
+                    ClientSession.Type((Control)console.ActiveConfigurationPanel, "reportFileTextBox", "SOL_solution.rpt");
+                    console.SaveActivePanel();
+                    console.Dispose();
                 }
                 client.AssertNoDialogs();
             }
@@ -116,6 +190,25 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().SelectMany(n => n.Nodes.Cast<TreeListNode>().Concat(new[] { n }))
                 .Single(n => n.Tag is SolutionInfo);
             return explorer;
+        }
+
+        /// <summary>Runs a print into a new output folder and returns the text of the one report written.</summary>
+        private static string Print(Action print)
+        {
+            ReportingModule reporting = AdministrationAddIn.Instance.ReportingModule;
+            reporting.OutputFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            try
+            {
+                print();
+                return File.ReadAllText(Directory.GetFiles(reporting.OutputFolder).Single());
+            }
+            finally
+            {
+                if (Directory.Exists(reporting.OutputFolder))
+                {
+                    Directory.Delete(reporting.OutputFolder, true);
+                }
+            }
         }
     }
 }

@@ -327,6 +327,12 @@ namespace BrariVan.Business
                         row["DETAIL"] = HelpDeskViews.Text(((Solution)record).Description);
                         row["LASTUPDATED"] = (object)((Solution)record).LastUpdatedDate ?? DBNull.Value;
                     }, "DETAIL", "LASTUPDATED");
+                case "TASKTYPE":
+                    return Rows(name, "TYPEID", DataStore.Current.All(HelpDeskKinds.WorkOrderType), null);
+                case "TASKS":
+                    return HelpDeskViews.ViewRows("All");
+                case "CHANGEREQUEST":
+                    return ChangeManagementViews.ViewRows(name);
                 case "DECISION":
                 case "VCHANGEREQUESTDECISIONNOTES":
                     return ChangeManagementViews.DecisionRows(name, name.ToUpperInvariant() != "DECISION");

@@ -1,6 +1,6 @@
 // Stand-in for the Administration add-in's print output panel
 // (BrariVan.Application.TechnicianClient.AddIn.Administration): chooses the report file that prints a
-// module's entities; the choice is kept in the module's configuration section.
+// module's entities; the choice is kept in the reporting module's configuration section, under the report key.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,11 +11,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 {
     public class PrintOutputBaseConfigurationPanel : BrariVanConfigurationPanel, IConfigurationPanel
     {
-        /// <summary>
-        /// The name of the parameter, in the module's section, that holds the chosen report file.
-        /// </summary>
-        public const string ReportFileParameterName = "PrintOutputReportFile";
-
         private readonly TextBox _reportFileTextBox = new TextBox();
         private readonly Label _descriptionLabel = new Label();
 
@@ -56,11 +51,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         /// </summary>
         public string ReportFile
         {
-            get
-            {
-                StringConfigurationParameter parameter = Section.GetStringParameter(ReportFileParameterName);
-                return parameter == null || string.IsNullOrEmpty(parameter.Value) ? DefaultReportFile : parameter.Value;
-            }
+            get { return ReportFileOf(DefaultReportFile); }
+        }
+
+        /// <summary>
+        /// The report file that prints in place of a report key (a panel's default report file): the choice that
+        /// its panel saved, else the key's own file.
+        /// </summary>
+        public static string ReportFileOf(string reportKey)
+        {
+            StringConfigurationParameter parameter = Section.GetStringParameter(reportKey);
+            return parameter == null || string.IsNullOrEmpty(parameter.Value) ? reportKey : parameter.Value;
         }
 
         string IConfigurationPanel.Name
@@ -70,7 +71,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
 
         public void Save()
         {
-            Section.SetParameter(new StringConfigurationParameter(ReportFileParameterName, _reportFileTextBox.Text));
+            Section.SetParameter(new StringConfigurationParameter(DefaultReportFile, _reportFileTextBox.Text));
             DoPanelChanged(ConfigurationPanelChangeType.Save);
         }
 
@@ -80,9 +81,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
             DoPanelChanged(ConfigurationPanelChangeType.Normal);
         }
 
-        private ConfigurationSection Section
+        private static ConfigurationSection Section
         {
-            get { return ConfigurationFactory.GetInstance().GetSection(ModuleKey); }
+            get { return ConfigurationFactory.GetInstance().GetSection(ReportingModule.ModuleKey); }
         }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for the Administration add-in's reporting module and notification template command
-// (BrariVan.Application.TechnicianClient.AddIn.Administration): reports are rendered to a text file instead of
-// a printer; notification templates are edited in a plain dialog and kept in the client configuration.
+// (BrariVan.Application.TechnicianClient.AddIn.Administration): reports are rendered to a text file (the records'
+// fields) instead of a printer; notification templates are edited in a plain dialog and kept in the client configuration.
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Globalization;
 using System.IO;
 using System.Text;
@@ -11,6 +12,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Core.BOM;
 using BrariVan.Core.BOM.Notification;
 using BrariVan.Core.Configuration;
+using BrariVan.Core.DataAccess;
 using BrariVan.Framework.ErrorHandling;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.Administration
@@ -53,26 +55,38 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         }
 
         /// <summary>
-        /// Renders the report of the given entities to a text file and returns its path.
+        /// Renders the report of the given entities to a text file and returns its path: under the report file
+        /// that the print output panel chose for the key, each record's fields of the id column's table
+        /// ("TASKS.WOID"), for the records with the given ids (every record when none is given).
         /// </summary>
         public string PrintEntityReport(string reportKey, string idColumnName, IEnumerable<int> ids)
         {
+            string report = PrintOutputBaseConfigurationPanel.ReportFileOf(reportKey);
             Directory.CreateDirectory(OutputFolder);
             string fileName = string.Format(CultureInfo.InvariantCulture, "{0}-{1:yyyyMMdd-HHmmss-fff}-{2}.txt",
-                MakeFileName(reportKey), DateTime.Now, _printedFiles.Count + 1);
+                MakeFileName(report), DateTime.Now, _printedFiles.Count + 1);
             string path = Path.Combine(OutputFolder, fileName);
             var text = new StringBuilder();
-            text.AppendLine("Report: " + reportKey);
+            text.AppendLine("Report: " + report);
             text.AppendLine("Printed by: " + (TDE.Credentials == null ? string.Empty : TDE.Credentials.PrincipalName));
             text.AppendLine("Printed at: " + DateTime.Now.ToString("s", CultureInfo.InvariantCulture));
-            text.AppendLine(idColumnName);
-            foreach (int id in ids)
+            string[] tableAndColumn = idColumnName.Split('.');
+            var chosen = new List<int>(ids);
+            foreach (DataRow row in GridViewData.GetRows(tableAndColumn[0], null).Rows)
             {
-                text.AppendLine(id.ToString(CultureInfo.InvariantCulture));
+                if (chosen.Count > 0 && !chosen.Contains(Convert.ToInt32(row[tableAndColumn[1]], CultureInfo.InvariantCulture)))
+                {
+                    continue;
+                }
+                text.AppendLine();
+                foreach (DataColumn field in row.Table.Columns)
+                {
+                    text.AppendLine(field.ColumnName + ": " + Convert.ToString(row[field], CultureInfo.InvariantCulture));
+                }
             }
             File.WriteAllText(path, text.ToString());
             _printedFiles.Add(path);
-            TDE.ShowStatus("Report " + reportKey + " written to " + path);
+            TDE.ShowStatus("Report " + report + " written to " + path);
             return path;
         }
 
