@@ -187,8 +187,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             window.Close();
             explorer = (SolutionsExplorer)client.Window.ShowModule(module);
             var tree = explorer.SolutionsBrowsePanel.SolutionsTree;
-            tree.FocusedNode = tree.Nodes.Cast<TreeListNode>().SelectMany(n => n.Nodes.Cast<TreeListNode>().Concat(new[] { n }))
-                .Single(n => n.Tag is SolutionInfo);
+            tree.FocusedNode = SolutionTests.NodeNamed(tree, summary);
             return explorer;
         }
 

@@ -265,7 +265,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>The tree's node that shows the text.</summary>
-        private static TreeListNode NodeNamed(TreeList tree, string text)
+        internal static TreeListNode NodeNamed(TreeList tree, string text)
         {
             return AllNodes(tree.Nodes).Single(n => n.GetDisplayText(0) == text);
         }
