@@ -6,9 +6,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     public class ChangeManagementTests
     {
         /// <summary>
-        /// New Request for Change first asks for the change management policy; cancelling that opens no
-        /// window. (A policy needs matching criteria, which their licence items gate: with the licence
-        /// server refusing, none can be made.)
+        /// New Request for Change first asks for the change management policy; cancelling that (Esc, the
+        /// dialog's cancel button) opens no window. (A policy needs matching criteria, which their licence
+        /// items gate: with the licence server refusing, none can be made.)
         /// </summary>
         [Fact]
         public void NewRequestForChangeAsksForItsPolicyFirst()
@@ -21,7 +21,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 client.AnswerNext<ChangeManagementPolicySelectionDialog>(dialog =>
                 {
                     asked = true;
-                    dialog.Close();
+                    dialog.CancelButton.PerformClick();
                 });
                 module.Commands[ChangeManagementModuleCommandName.NewRequestForChangeCommand].Execute(this);
                 client.AssertNoDialogs();

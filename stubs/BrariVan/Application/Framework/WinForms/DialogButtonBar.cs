@@ -99,6 +99,13 @@ namespace BrariVan.Application.Framework.WinForms
             ApplyFormDefaultButtons();
         }
 
+        /// <summary>A bar inside a layout panel reaches its form only when the window is built.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ApplyFormDefaultButtons();
+        }
+
         private void ApplyFormDefaultButtons()
         {
             Form form = FindForm();
