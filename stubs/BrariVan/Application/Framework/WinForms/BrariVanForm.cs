@@ -388,7 +388,11 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 _closingAccepted = true;
                 DialogResult = DialogResult.OK;
-                Close();
+                // A modal window closes on its result, without validating again (as on the .NET Framework).
+                if (!Modal)
+                {
+                    Close();
+                }
             }
         }
 
