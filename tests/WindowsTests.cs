@@ -1,7 +1,9 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
+using BrariVan.Core.BOM.Administration;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -25,6 +27,41 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             {
                 WorkOrderLifecyclePolicy stored = SaveNewLifecyclePolicy(client, window => { });
                 Assert.Equal("Hardware 8h", stored.Name);
+            }
+        }
+
+        /// <summary>
+        /// Configure Escalations: an added escalation shows no technician, even after the one before was
+        /// given the second technician of the list; the technicians then chosen are stored with the policy.
+        /// </summary>
+        [Fact]
+        public void ChosenEscalationTechniciansAreStored()
+        {
+            using (var client = new ClientSession())
+            {
+                // A second technician: the record that her first sign-in made.
+                TDE.SignIn(new ClientUser("HELPDESK\\jane", "Jane", true));
+                Assert.True(TDE.Session.ClientIdentifier > 0);
+                TDE.SignIn(ClientUser.CreateDefaultAdministrator());
+
+                int[] chosen = null;
+                WorkOrderLifecyclePolicy stored = SaveNewLifecyclePolicy(client, window =>
+                {
+                    client.AnswerNext<LifecyclePolicyEscalationsDialog>(dialog =>
+                    {
+                        var add = (Button)dialog.Controls.Find("addButton", true).Single();
+                        var technician = (BrariVanLabeledComboBox)dialog.Controls.Find("technicianComboBox", true).Single();
+                        chosen = technician.Items.Cast<TechnicianInfo>().Select(t => t.Id).Reverse().ToArray();
+                        add.PerformClick();
+                        technician.ComboBox.SelectedIndex = 1;
+                        add.PerformClick();
+                        Assert.Equal(-1, technician.SelectedIndex);
+                        technician.ComboBox.SelectedIndex = 0;
+                        ClientSession.Accept(dialog);
+                    });
+                    ((Button)window.Controls.Find("configureEscalationsButton", true).Single()).PerformClick();
+                });
+                Assert.Equal(chosen.Cast<int?>(), stored.Escalations.Select(e => e.TechnicianId));
             }
         }
 

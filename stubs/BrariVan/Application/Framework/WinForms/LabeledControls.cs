@@ -615,7 +615,15 @@ namespace BrariVan.Application.Framework.WinForms
         public int SelectedIndex
         {
             get { return comboBox.SelectedIndex; }
-            set { comboBox.SelectedIndex = value; }
+            set
+            {
+                comboBox.SelectedIndex = value;
+                // Mono's bound combo box moves to its first item on the first -1; the .NET Framework keeps none.
+                if (value == -1 && comboBox.SelectedIndex != -1)
+                {
+                    comboBox.SelectedIndex = -1;
+                }
+            }
         }
 
         public ComboBoxStyle DropDownStyle
