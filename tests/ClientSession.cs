@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.Shell;
+using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.DataAccess;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
@@ -96,6 +97,23 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         public static void Accept(Form window)
         {
             ((Button)window.AcceptButton).PerformClick();
+        }
+
+        /// <summary>Changes the window's labeled box of that name as a user does: its editor takes the focus first.</summary>
+        public static void Edit<T>(Control window, string controlName, Action<T> change) where T : BrariVanLabeledControl
+        {
+            T box = (T)window.Controls.Find(controlName, true).Single();
+            box.Control.Focus();
+            Xunit.Assert.True(box.ContainsFocus);
+            change(box);
+        }
+
+        /// <summary>Clicks OK on the window's dialog button bar of that name, which takes the focus first as a click does.</summary>
+        public static void ClickOk(Control window, string barName)
+        {
+            Button ok = ((DialogButtonBar)window.Controls.Find(barName, true).Single()).AcceptButton;
+            Xunit.Assert.True(ok.Focus());
+            ok.PerformClick();
         }
 
         public HelpDeskAddIn AddIn

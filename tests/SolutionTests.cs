@@ -1,5 +1,6 @@
 using System.Linq;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
 using Xunit;
@@ -17,21 +18,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                SolutionsModule module = client.AddIn.SolutionsModule;
-                client.Window.ShowModule(module);
-                client.AnswerNext<TopicDetailDialog>(dialog =>
-                {
-                    ClientSession.Type(dialog, "topicTextBox", "Printers");
-                    ClientSession.Accept(dialog);
-                });
-                ApplicationCommand newTopic = module.Commands[SolutionsModuleCommandName.NewTopic];
-                newTopic.Execute(this);
-                client.AssertNoDialogs();
-                KnowledgeBaseType topic = (KnowledgeBaseType)newTopic.Result;
-
-                module.Commands[SolutionsModuleCommandName.NewSolution].Execute(this,
-                    new SolutionCommandExecutionEventArgs(SolutionsModuleCommandName.NewSolution, null, topic));
-                client.AssertNoDialogs();
+                KnowledgeBaseType topic = NewSolutionInNewTopic(client);
                 SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
                 window.Solution.Summary = "Clear the paper path";
                 Assert.True(window.Save());
@@ -45,6 +32,54 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     Assert.Equal(topic.Id, stored.KnowledgeBaseType.Id);
                 }
             }
+        }
+
+        /// <summary>
+        /// The details typed into the solution window are stored on OK, for a new solution and when an opened
+        /// one gets new details.
+        /// </summary>
+        [Fact]
+        public void TypedSolutionDetailsAreStoredNewAndEdited()
+        {
+            using (var client = new ClientSession())
+            {
+                NewSolutionInNewTopic(client);
+                SolutionDetailWindow window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
+                Solution solution = window.Solution;
+                ClientSession.Edit<BrariVanLabeledControl>(window, "summaryTextBox", box => box.Text = "Replace the toner");
+                ClientSession.Edit<BrariVanLabeledControl>(window, "detailsMemo", box => box.Text = "Open the front cover...");
+                ClientSession.ClickOk(window, "dialogButtonBar1");
+                client.AssertNoDialogs();
+                Assert.Equal("Open the front cover...", client.AddIn.SolutionsModule.GetSolution(solution.Id).Description);
+
+                client.AddIn.SolutionsModule.OpenSolution(solution.Id);
+                window = TDE.Editors.OfType<SolutionDetailWindow>().Single();
+                ClientSession.Edit<BrariVanLabeledControl>(window, "detailsMemo", box => box.Text = "Lift the green lever first.");
+                ClientSession.ClickOk(window, "dialogButtonBar1");
+                client.AssertNoDialogs();
+                Assert.Equal("Lift the green lever first.", client.AddIn.SolutionsModule.GetSolution(solution.Id).Description);
+            }
+        }
+
+        /// <summary>New Topic "Printers", then New Solution in it (its window stays open): the topic.</summary>
+        private KnowledgeBaseType NewSolutionInNewTopic(ClientSession client)
+        {
+            SolutionsModule module = client.AddIn.SolutionsModule;
+            client.Window.ShowModule(module);
+            client.AnswerNext<TopicDetailDialog>(dialog =>
+            {
+                ClientSession.Type(dialog, "topicTextBox", "Printers");
+                ClientSession.Accept(dialog);
+            });
+            ApplicationCommand newTopic = module.Commands[SolutionsModuleCommandName.NewTopic];
+            newTopic.Execute(this);
+            client.AssertNoDialogs();
+            KnowledgeBaseType topic = (KnowledgeBaseType)newTopic.Result;
+
+            module.Commands[SolutionsModuleCommandName.NewSolution].Execute(this,
+                new SolutionCommandExecutionEventArgs(SolutionsModuleCommandName.NewSolution, null, topic));
+            client.AssertNoDialogs();
+            return topic;
         }
     }
 }
