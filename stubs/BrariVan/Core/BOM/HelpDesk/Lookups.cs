@@ -385,6 +385,15 @@ namespace BrariVan.Core.BOM.HelpDesk
     /// <summary>A schedule that creates work orders from a template; times of day are kept as text ("HH:mm").</summary>
     public class WorkOrderSchedule : LockableBusinessObject
     {
+        /// <summary>A new schedule runs from today at the current time, every time unit, not bound to operating hours.</summary>
+        public WorkOrderSchedule()
+        {
+            ObeyOperatingHours = false;
+            Interval = 1;
+            StartDate = DateTime.Today;
+            StartTime = DateTime.Now.ToString("HH:mm", CultureInfo.InvariantCulture);
+        }
+
         public bool IsEnabled
         {
             get { return Get<bool>(); }
@@ -403,10 +412,11 @@ namespace BrariVan.Core.BOM.HelpDesk
             set { Set(value); }
         }
 
+        /// <summary>Changes are announced as "Frequency", the name that the schedule dialog listens for.</summary>
         public WorkOrderScheduleFrequencyType FrequencyType
         {
-            get { return Get<WorkOrderScheduleFrequencyType>(); }
-            set { Set(value); }
+            get { return Get<WorkOrderScheduleFrequencyType>("Frequency"); }
+            set { Set(value, "Frequency"); }
         }
 
         public int? Interval
