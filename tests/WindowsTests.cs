@@ -49,8 +49,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 {
                     client.AnswerNext<LifecyclePolicyEscalationsDialog>(dialog =>
                     {
-                        var add = (Button)dialog.Controls.Find("addButton", true).Single();
-                        var technician = (BrariVanLabeledComboBox)dialog.Controls.Find("technicianComboBox", true).Single();
+                        var add = Find<Button>(dialog, "addButton");
+                        var technician = Find<BrariVanLabeledComboBox>(dialog, "technicianComboBox");
                         chosen = technician.Items.Cast<TechnicianInfo>().Select(t => t.Id).Reverse().ToArray();
                         add.PerformClick();
                         technician.ComboBox.SelectedIndex = 1;
@@ -59,10 +59,82 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                         technician.ComboBox.SelectedIndex = 0;
                         ClientSession.Accept(dialog);
                     });
-                    ((Button)window.Controls.Find("configureEscalationsButton", true).Single()).PerformClick();
+                    Find<Button>(window, "configureEscalationsButton").PerformClick();
                 });
                 Assert.Equal(chosen.Cast<int?>(), stored.Escalations.Select(e => e.TechnicianId));
             }
+        }
+
+        /// <summary>
+        /// New Work Order Schedule: a Daily one (every 3 days from 07:30) and a Weekly one (every 26 weeks, more
+        /// than the hidden hourly editor of the same interval can show, on Monday and Thursday) are stored, and
+        /// Open Work Order Schedule shows each with those values.
+        /// </summary>
+        [Fact]
+        public void NewWorkOrderSchedulesAreStoredAndReopenWithTheirValues()
+        {
+            using (var client = new ClientSession())
+            {
+                int daily = SaveNewSchedule(client, dialog =>
+                {
+                    Find<RadioButton>(dialog, "dailyRadioButton").Checked = true;
+                    ClientSession.Edit<BrariVanLabeledSpinEdit>(dialog, "dailyIntervalNumericUpDown", box => box.Value = 3);
+                    ClientSession.Edit<BrariVanLabeledTimePicker>(dialog, "dailyStartTimePicker", box => box.Time = DateTime.Today.AddHours(7.5));
+                });
+                int weekly = SaveNewSchedule(client, dialog =>
+                {
+                    Find<RadioButton>(dialog, "weeklyRadioButton").Checked = true;
+                    ClientSession.Edit<BrariVanLabeledSpinEdit>(dialog, "weeklyIntervalNumericUpDown", box => box.Value = 26);
+                    Find<CheckBox>(dialog, "_mondayBrariVanCheckBox").Checked = true;
+                    Find<CheckBox>(dialog, "_thursdayBrariVanCheckBox").Checked = true;
+                });
+
+                Assert.Equal("Daily 3 07:30", Reopen(client, daily, dialog => string.Format("{0} {1} {2:HH:mm}",
+                    Find<RadioButton>(dialog, "dailyRadioButton").Checked ? "Daily" : "not daily",
+                    Find<BrariVanLabeledSpinEdit>(dialog, "dailyIntervalNumericUpDown").Value,
+                    Find<BrariVanLabeledTimePicker>(dialog, "dailyStartTimePicker").Time)));
+                Assert.Equal("Weekly 26 _mondayBrariVanCheckBox _thursdayBrariVanCheckBox", Reopen(client, weekly, dialog => string.Format("{0} {1} {2}",
+                    Find<RadioButton>(dialog, "weeklyRadioButton").Checked ? "Weekly" : "not weekly",
+                    Find<BrariVanLabeledSpinEdit>(dialog, "weeklyIntervalNumericUpDown").Value,
+                    string.Join(" ", Find<Control>(dialog, "weekDaysTableLayoutPanel").Controls.OfType<CheckBox>().Where(c => c.Checked).Select(c => c.Name)))));
+            }
+        }
+
+        /// <summary>New Work Order Schedule, enabled, filled in by the action given and accepted: its id.</summary>
+        private int SaveNewSchedule(ClientSession client, Action<WorkOrderScheduleDialog> fill)
+        {
+            client.AnswerNext<WorkOrderScheduleDialog>(dialog =>
+            {
+                Find<CheckBox>(dialog, "isEnabledCheckBox").Checked = true;
+                fill(dialog);
+                ClientSession.ClickOk(dialog, "dialogButtonBar");
+            });
+            var command = (CreateEntityCommand)client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrderSchedule];
+            command.Execute(this);
+            client.AssertNoDialogs();
+            return ((WorkOrderSchedule)command.NewEntity).Id;
+        }
+
+        /// <summary>Open Work Order Schedule on the schedule: what the reading gives of its dialog.</summary>
+        private string Reopen(ClientSession client, int id, Func<WorkOrderScheduleDialog, string> read)
+        {
+            string shown = null;
+            client.AnswerNext<WorkOrderScheduleDialog>(dialog =>
+            {
+                shown = read(dialog);
+                dialog.CancelButton.PerformClick();
+            });
+            ApplicationCommand open = client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.OpenWorkOrderSchedule];
+            ((OpenLookupTableEntityCommand)open).InfoObject = id;
+            open.Execute(this);
+            client.AssertNoDialogs();
+            return shown;
+        }
+
+        /// <summary>The window's control of that name.</summary>
+        private static T Find<T>(Control window, string controlName) where T : Control
+        {
+            return (T)window.Controls.Find(controlName, true).Single();
         }
 
         /// <summary>

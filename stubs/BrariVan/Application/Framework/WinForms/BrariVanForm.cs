@@ -537,6 +537,7 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 RunApplyMetadata();
                 RunBindToData();
+                BindingWrites.ConvertToNullable(this);
                 CreateRequiredFieldValidators(this);
                 _isLoaded = true;
                 if (ReadOnly)
