@@ -100,6 +100,33 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             }
         }
 
+        /// <summary>
+        /// A Weekly schedule with no day ticked is refused: the dialog shows its validation message and stays
+        /// open, and nothing is stored.
+        /// </summary>
+        [Fact]
+        public void WeeklyScheduleWithoutADayIsRefused()
+        {
+            using (var client = new ClientSession())
+            {
+                bool stayedOpen = false;
+                client.AnswerNext<WorkOrderScheduleDialog>(dialog =>
+                {
+                    Find<RadioButton>(dialog, "weeklyRadioButton").Checked = true;
+                    ClientSession.Accept(dialog);
+                    stayedOpen = dialog.Visible;
+                    dialog.CancelButton.PerformClick();
+                });
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrderSchedule].Execute(this);
+                Assert.Equal(new[] { "One or more fields are not valid." }, client.Dialogs);
+                Assert.True(stayedOpen);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetWorkOrderSchedule(session, 1));
+                }
+            }
+        }
+
         /// <summary>New Work Order Schedule, enabled, filled in by the action given and accepted: its id.</summary>
         private int SaveNewSchedule(ClientSession client, Action<WorkOrderScheduleDialog> fill)
         {

@@ -113,6 +113,9 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 form.AcceptButton = _acceptButton;
                 form.CancelButton = _cancelButton;
+                // The bar closes the form after its click handlers ran, as the .NET Framework does; Mono closes
+                // a modal form at once on the result that the cancel button was given here.
+                _cancelButton.DialogResult = DialogResult.None;
             }
         }
 
