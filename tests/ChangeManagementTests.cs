@@ -12,7 +12,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     {
         /// <summary>
         /// The RFC grid's New Request for Change is enabled with no RFC selected and first asks for the
-        /// change management policy; cancelling that opens no window. (No policy can be stored here: the
+        /// change management policy; cancelling that (Esc, the dialog's cancel button) opens no window. (No policy can be stored here: the
         /// policy dialog requires a matching criterion, and the refusing licence hides every criterion row.)
         /// </summary>
         [Fact]
@@ -27,7 +27,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 client.AnswerNext<ChangeManagementPolicySelectionDialog>(dialog =>
                 {
                     asked = true;
-                    dialog.Close();
+                    dialog.CancelButton.PerformClick();
                 });
                 newItem.PerformClick();
                 client.AssertNoDialogs();

@@ -99,6 +99,13 @@ namespace BrariVan.Application.Framework.WinForms
             ApplyFormDefaultButtons();
         }
 
+        /// <summary>A bar inside a layout panel reaches its form only when the window is built.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ApplyFormDefaultButtons();
+        }
+
         private void ApplyFormDefaultButtons()
         {
             Form form = FindForm();
@@ -106,6 +113,9 @@ namespace BrariVan.Application.Framework.WinForms
             {
                 form.AcceptButton = _acceptButton;
                 form.CancelButton = _cancelButton;
+                // The bar closes the form after its click handlers ran, as the .NET Framework does; Mono closes
+                // a modal form at once on the result that the cancel button was given here.
+                _cancelButton.DialogResult = DialogResult.None;
             }
         }
 
