@@ -95,6 +95,30 @@ namespace BrariVan.Application.Framework.WinForms
         {
             return new RepositoryItemEntitySearchLookUpEdit();
         }
+
+        /// <summary>Raised with the text that the user typed into the box.</summary>
+        public event EventHandler<string> Typed;
+
+        /// <summary>The box takes typing; what the user types stays in it while the rows offered change.</summary>
+        protected override Control CreateInnerControl()
+        {
+            ComboBox box = (ComboBox)base.CreateInnerControl();
+            box.DropDownStyle = ComboBoxStyle.DropDown;
+            box.TextUpdate += delegate
+            {
+                string typed = box.Text;
+                if (Typed != null)
+                {
+                    Typed(this, typed);
+                }
+                if (box.Text != typed)
+                {
+                    box.Text = typed;
+                    box.SelectionStart = typed.Length;
+                }
+            };
+            return box;
+        }
     }
 
     /// <summary>A caption above a lookup of the records that an entity search finds.</summary>
@@ -108,6 +132,7 @@ namespace BrariVan.Application.Framework.WinForms
             _lookUpEdit = new EntitySearchLookUpEdit { Name = "lookUpEdit" };
             _addButton = new BrariVanButton { Name = "searchButton", Text = "...", Size = new Size(28, 21), CausesValidation = false, Visible = false };
             _lookUpEdit.EditValueChanged += OnLookUpEditValueChanged;
+            _lookUpEdit.Typed += (sender, typed) => Text = typed;
             _lookUpEdit.DoubleClick += delegate { if (IsHyperLink) OpenSelected(); };
             _addButton.Click += delegate { AddOnTheFly(); };
             Controls.Add(_addButton);
