@@ -17,7 +17,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         public PrintOutputBaseConfigurationPanel(string panelName, string moduleKey, string defaultReportFile, int descriptionMetadataId)
         {
             Name = panelName;
-            ModuleKey = moduleKey;
             DefaultReportFile = defaultReportFile;
             DescriptionMetadataId = descriptionMetadataId;
 
@@ -39,8 +38,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.Administration
         {
             get { return SystemIcons.Application; }
         }
-
-        public string ModuleKey { get; private set; }
 
         public string DefaultReportFile { get; private set; }
 
