@@ -1,8 +1,11 @@
 using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
+using BrariVan.Application.Framework.WinForms;
 using BrariVan.Application.TechnicianClient.AddIn.Administration;
+using BrariVan.Business.ChangeManagement;
 using BrariVan.Core.BOM.Administration;
+using BrariVan.Core.BOM.ChangeManagement;
 using BrariVan.Core.DataAccess;
 using Xunit;
 
@@ -12,8 +15,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     {
         /// <summary>
         /// The RFC grid's New Request for Change is enabled with no RFC selected and first asks for the
-        /// change management policy; cancelling that (Esc, the dialog's cancel button) opens no window. (No policy can be stored here: the
-        /// policy dialog requires a matching criterion, and the refusing licence hides every criterion row.)
+        /// change management policy; cancelling that (Esc, the dialog's cancel button) opens no window.
         /// </summary>
         [Fact]
         public void NewRequestForChangeFromTheGridMenuAsksForItsPolicyFirst()
@@ -37,24 +39,55 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// The policy dialog (New in the console's policies panel) offers in its reviewer box the users whose
-        /// names hold the typed text, leaving out those already added; the chosen user becomes a reviewer.
+        /// New Request for Change from the change management explorer, with the stored policy chosen and a summary
+        /// typed, accepted (Enter: the dialog's accept button): the work order window saves and closes without a
+        /// dialog, and the request is listed in the explorer's grid.
         /// </summary>
         [Fact]
-        public void ReviewerBoxOffersTheUsersTypedAndAddsTheChosenOne()
+        public void NewRequestForChangeIsSavedAndListed()
         {
             using (var client = new ClientSession())
             {
-                StoreUsers("Alice Reviewer", "Bob Reviewer", "Carol Approver");
+                StorePolicy("Servers", StoreUsers("Carol Approver"));
+                var explorer = (ChangeManagementExplorer)client.Window.ShowModule(client.AddIn.ChangeManagementModule);
+                client.AnswerNext<ChangeManagementPolicySelectionDialog>(dialog =>
+                {
+                    ((BrariVanLabeledLookUpEdit)dialog.Controls.Find("policyLookUpEdit", true).Single()).LookUpEdit.ItemIndex = 0;
+                    ClientSession.Type(dialog, "summaryAYTTextBox", "Upgrade the mail server");
+                    ClientSession.Accept(dialog);
+                });
+                client.AddIn.ChangeManagementModule.Commands[ChangeManagementModuleCommandName.NewRequestForChangeCommand].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                Assert.True(window.Save());
+                window.Close();
+                client.AssertNoDialogs();
+                Assert.Empty(TDE.Editors);
+                explorer = (ChangeManagementExplorer)client.Window.ShowModule(client.AddIn.ChangeManagementModule);
+                Assert.Contains("Upgrade the mail server", ((ChangeManagementBrowsePanel)explorer.BrowseControl).RFCGrid.HtmlRenderer.RawHtml);
+            }
+        }
+
+        /// <summary>
+        /// A stored policy, opened from the console's policies panel: its reviewer box offers the users whose names
+        /// hold the typed text, leaving out those already added; the chosen user becomes a reviewer, and OK
+        /// closes the dialog and stores the renamed policy with its reviewers.
+        /// </summary>
+        [Fact]
+        public void OpenedPolicyStoresTheReviewerAddedThroughTheReviewerBox()
+        {
+            using (var client = new ClientSession())
+            {
+                StoreUsers("Alice Reviewer", "Bob Reviewer");
+                int id = StorePolicy("Servers", StoreUsers("Carol Approver"));
                 AdministrationConsoleShell console = client.Window.OpenAdministrationConsole();
                 try
                 {
                     Assert.True(console.ShowPanel(ChangeManagementConfigurationPanelNames.ChangeManagementPoliciesBaseDataPanel));
                     string[] offered = null;
                     string[] offeredAfterAdding = null;
-                    string[] reviewers = null;
                     client.AnswerNext<ChangeManagementPolicyDialog>(dialog =>
                     {
+                        ClientSession.Type(dialog, "policyNameLabeledTextBox", "Mail servers");
                         Control box = dialog.Controls.Find("userSearchLookUpEdit", true).Single();
                         box.Text = "Rev";
                         offered = Offered(box);
@@ -62,16 +95,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                         ((Button)dialog.Controls.Find("addReviewerButton", true).Single()).PerformClick();
                         box.Text = "Rev";
                         offeredAfterAdding = Offered(box);
-                        reviewers = dialog.Policy.Reviewers.Select(r => r.User.FullName).ToArray();
-                        dialog.Close();
+                        ClientSession.Accept(dialog);
                     });
-                    ((BaseDataConfigurationPanel)console.ActiveConfigurationPanel).CreateNew();
+                    ((BaseDataConfigurationPanel)console.ActiveConfigurationPanel).OpenSelected();
                     Assert.Equal(new[] { "Alice Reviewer", "Bob Reviewer" }, offered);
                     Assert.Equal(new[] { "Bob Reviewer" }, offeredAfterAdding);
-                    Assert.Equal(new[] { "Alice Reviewer" }, reviewers);
-                    // Opening warns that the web component is not installed; closing the changed dialog asks
-                    // whether to save it (a policy without a matching criterion cannot be saved here).
-                    Assert.Equal(new[] { "[Label 6292]", "Do you want to save your changes?" }, client.Dialogs);
+                    // Opening warns that the web component is not installed.
+                    Assert.Equal(new[] { "[Label 6292]" }, client.Dialogs);
+                    using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                    {
+                        ChangeManagementPolicy stored = ChangeManagementFactory.GetInstance(TDE.Credentials).GetChangeManagementPolicy(session, id);
+                        Assert.Equal("Mail servers", stored.Name);
+                        Assert.Equal(new[] { "Carol Approver", "Alice Reviewer" }, stored.Reviewers.Select(r => r.User.FullName));
+                    }
                 }
                 finally
                 {
@@ -87,16 +123,41 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// Stores users as the administration's service keeps them (no screen of this add-in makes users).
+        /// Stores users as the administration's service keeps them (no screen of this add-in makes users): the last one.
         /// </summary>
-        private static void StoreUsers(params string[] fullNames)
+        private static User StoreUsers(params string[] fullNames)
         {
             DataStore store = DataStore.Current;
+            User user = null;
             foreach (string fullName in fullNames)
             {
                 int id = store.NextId("User");
-                store.Put("User", id, new User { Id = id, FullName = fullName });
+                user = new User { Id = id, FullName = fullName };
+                store.Put("User", id, user);
             }
+            return user;
+        }
+
+        /// <summary>
+        /// Stores an enabled policy for high priority work orders with the reviewer, as the server holds one made
+        /// elsewhere (the add-in's dialog saves no new policy: its matching criteria need licence items, which the
+        /// licence server refuses): its id.
+        /// </summary>
+        private static int StorePolicy(string name, User reviewer)
+        {
+            int priorityId = DataStore.Current.NextId("Priority");
+            var priority = new PriorityInfo { Id = priorityId, Name = "High" };
+            DataStore.Current.Put("Priority", priorityId, priority);
+            ChangeManagement changeManagement = ChangeManagementFactory.GetInstance(TDE.Credentials);
+            ChangeManagementPolicy policy = changeManagement.BuildChangeManagementPolicy();
+            policy.Name = name;
+            policy.Priority = priority;
+            policy.Reviewers.Add(new ChangeReviewer(reviewer.FullName, 1) { User = reviewer });
+            using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+            {
+                changeManagement.PersistChangeManagementPolicy(session, policy);
+            }
+            return policy.Id;
         }
     }
 }

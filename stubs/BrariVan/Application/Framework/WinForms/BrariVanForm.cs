@@ -335,8 +335,9 @@ namespace BrariVan.Application.Framework.WinForms
                     return false;
                 }
                 Persist();
-                IsDirty = false;
                 NotifyEditableObjectChanged(_editableObjectChangeType);
+                // What the notified panels show again of the saved object is not a change of the user's.
+                IsDirty = false;
                 return true;
             }
             catch (Exception exception)
