@@ -387,12 +387,6 @@ namespace BrariVan.Application.Framework.WinForms
 
         public event PropertyChangedEventHandler PropertyChanged;
 
-        /// <summary>The wrapped object.</summary>
-        public object DataObject
-        {
-            get { return _dataObject; }
-        }
-
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChangedEventHandler handler = PropertyChanged;
