@@ -5,6 +5,7 @@ using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
 using BrariVan.Core.DataAccess;
+using DevExpress.XtraTab;
 using Xunit;
 
 namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
@@ -197,6 +198,60 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 EditSaveAndClose(client, ids[2], "Scanner offline since Monday");
                 Assert.Equal("Scanner offline since Monday", GridSummaryOf(explorer, ids[2]));
             }
+        }
+
+        /// <summary>
+        /// A new work order with an issue description and a technician note, and two resolution notes added on the
+        /// Resolution tab (whose billing Department stays empty), saved: Close closes the window, and Open Work
+        /// Order shows the four notes.
+        /// </summary>
+        [Fact]
+        public void WorkOrderWithResolutionNotesClosesAndReopensWithItsNotes()
+        {
+            using (var client = new ClientSession())
+            {
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.Controls.Find("summaryTextBox", true).OfType<BrariVanLabeledAytTextBox>().Single().Text = "Laptop will not boot";
+                NotesControl notes = NotesOf(window, false);
+                AddNote(notes, "Black screen on power on");
+                ((BrariVanLabeledLookUpEdit)notes.Controls.Find("typeLookUpEdit", true).Single()).SelectedItem = WorkOrderNoteTypeLocalized.TechnicianNote;
+                AddNote(notes, "Tried another battery");
+                XtraTabPage resolutionTab = window.Controls.Find("ResolutionTab", true).OfType<XtraTabPage>().Single();
+                ((XtraTabControl)resolutionTab.Parent).SelectedTabPage = resolutionTab;
+                AddNote(NotesOf(window, true), "Reseated the memory");
+                AddNote(NotesOf(window, true), "Boots again");
+
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+                client.AssertNoDialogs();
+                Assert.Empty(TDE.Editors);
+                Select(explorer, id);
+                explorer.ExplorerCommands["OpenWorkOrder"].Execute(this);
+                window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                Assert.Equal(2, NotesListOf(NotesOf(window, false)).View.DataRowCount);
+                Assert.Equal(2, NotesListOf(NotesOf(window, true)).View.DataRowCount);
+                client.AssertNoDialogs();
+            }
+        }
+
+        private static NotesControl NotesOf(WorkOrderDetailWindow window, bool resolution)
+        {
+            return window.Controls.Find("notesControl1", true).OfType<NotesControl>().Single(n => n.IsResolutionNote == resolution);
+        }
+
+        private static DetailListControl NotesListOf(NotesControl notes)
+        {
+            return AllControls(notes).OfType<DetailListControl>().Single();
+        }
+
+        /// <summary>Types the note into the notes control's editor and clicks Add.</summary>
+        private static void AddNote(NotesControl notes, string text)
+        {
+            notes.NoteMemo.Text = text;
+            ((Button)notes.Controls.Find("addButton", true).Single()).PerformClick();
         }
 
         /// <summary>Selecting a row of the browse grid shows that work order's summary in the preview.</summary>

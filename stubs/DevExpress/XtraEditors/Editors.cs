@@ -36,8 +36,8 @@ namespace DevExpress.XtraEditors
         public event EventHandler EditValueChanged;
 
         /// <summary>
-        /// A null EditValue is written to an object's property as null (to a data row as DBNull),
-        /// which Mono's Binding does not do by itself for nullable properties.
+        /// A null EditValue is written to an object's property as null (to a data row as DBNull), as
+        /// the window's bindings are.
         /// </summary>
         private static void OnDataBindingsChanged(object sender, System.ComponentModel.CollectionChangeEventArgs e)
         {
@@ -46,15 +46,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            object source = binding.DataSource;
-            while (source is BindingSource)
-            {
-                source = ((BindingSource)source).DataSource;
-            }
-            if (!(source is System.Data.DataTable || source is System.Data.DataView || source is System.Data.DataSet))
-            {
-                binding.DataSourceNullValue = null;
-            }
+            BrariVan.Application.Framework.WinForms.BindingNullValues.WriteEmptyAsNull(binding);
         }
 
         /// <summary>The editor's settings.</summary>
