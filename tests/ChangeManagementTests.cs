@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
@@ -48,7 +49,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         {
             using (var client = new ClientSession())
             {
-                StorePolicy("Servers", StoreUsers("Carol Approver"));
+                StorePolicy("Servers", ForHighPriority, StoreUsers("Carol Approver"));
                 var explorer = (ChangeManagementExplorer)client.Window.ShowModule(client.AddIn.ChangeManagementModule);
                 client.AnswerNext<ChangeManagementPolicySelectionDialog>(dialog =>
                 {
@@ -78,7 +79,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             using (var client = new ClientSession())
             {
                 StoreUsers("Alice Reviewer", "Bob Reviewer");
-                int id = StorePolicy("Servers", StoreUsers("Carol Approver"));
+                int id = StorePolicy("Servers", ForHighPriority, StoreUsers("Carol Approver"));
                 AdministrationConsoleShell console = client.Window.OpenAdministrationConsole();
                 try
                 {
@@ -123,36 +124,86 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// Stores users as the administration's service keeps them (no screen of this add-in makes users): the last one.
+        /// A stored policy whose matching criterion is a requestor opens from the console with its reviewers; with
+        /// one reviewer removed and a new name, OK stores the name, the requestor and the remaining reviewer.
         /// </summary>
-        private static User StoreUsers(params string[] fullNames)
+        [Fact]
+        public void PolicyMatchingARequestorOpensAndStoresItsChanges()
         {
-            DataStore store = DataStore.Current;
-            User user = null;
-            foreach (string fullName in fullNames)
+            using (var client = new ClientSession())
             {
-                int id = store.NextId("User");
-                user = new User { Id = id, FullName = fullName };
-                store.Put("User", id, user);
+                User[] users = StoreUsers("Alice Reviewer", "Bob Approver");
+                int id = StorePolicy("Server changes", policy => policy.User = new UserInfo(users[0].FullName) { Id = users[0].Id }, users);
+                AdministrationConsoleShell console = client.Window.OpenAdministrationConsole();
+                try
+                {
+                    Assert.True(console.ShowPanel(ChangeManagementConfigurationPanelNames.ChangeManagementPoliciesBaseDataPanel));
+                    int reviewersShown = 0;
+                    client.AnswerNext<ChangeManagementPolicyDialog>(dialog =>
+                    {
+                        ListBox reviewers = (ListBox)dialog.Controls.Find("userListBox", true).Single();
+                        reviewersShown = reviewers.Items.Count;
+                        reviewers.SelectedIndex = 1;
+                        ((Button)dialog.Controls.Find("deleteButton", true).Single()).PerformClick();
+                        ClientSession.Type(dialog, "policyNameLabeledTextBox", "Server and storage changes");
+                        ClientSession.Accept(dialog);
+                    });
+                    ((BaseDataConfigurationPanel)console.ActiveConfigurationPanel).OpenSelected();
+                    Assert.Equal(2, reviewersShown);
+                    // Opening warns that the web component is not installed.
+                    Assert.Equal(new[] { "[Label 6292]" }, client.Dialogs);
+                    using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                    {
+                        ChangeManagementPolicy stored = ChangeManagementFactory.GetInstance(TDE.Credentials).GetChangeManagementPolicy(session, id);
+                        Assert.Equal("Server and storage changes", stored.Name);
+                        Assert.Equal("Alice Reviewer", stored.User.FullName);
+                        Assert.Equal(new[] { "Alice Reviewer" }, stored.Reviewers.Select(r => r.User.FullName));
+                    }
+                }
+                finally
+                {
+                    console.Dispose();
+                }
             }
-            return user;
         }
 
-        /// <summary>
-        /// Stores an enabled policy for high priority work orders with the reviewer, as the server holds one made
-        /// elsewhere (the add-in's dialog saves no new policy: its matching criteria need licence items, which the
-        /// licence server refuses): its id.
-        /// </summary>
-        private static int StorePolicy(string name, User reviewer)
+        /// <summary>Stores users as the administration's service keeps them (no screen of this add-in makes users).</summary>
+        private static User[] StoreUsers(params string[] fullNames)
+        {
+            DataStore store = DataStore.Current;
+            return fullNames.Select(fullName =>
+            {
+                int id = store.NextId("User");
+                var user = new User { Id = id, FullName = fullName };
+                store.Put("User", id, user);
+                return user;
+            }).ToArray();
+        }
+
+        /// <summary>A policy's matching criterion: high priority work orders.</summary>
+        private static void ForHighPriority(ChangeManagementPolicy policy)
         {
             int priorityId = DataStore.Current.NextId("Priority");
             var priority = new PriorityInfo { Id = priorityId, Name = "High" };
             DataStore.Current.Put("Priority", priorityId, priority);
+            policy.Priority = priority;
+        }
+
+        /// <summary>
+        /// Stores an enabled policy with its matching criterion and reviewers, as the server holds one made elsewhere
+        /// (the add-in's dialog saves no new policy: its matching criteria need licence items, which the licence
+        /// server refuses): its id.
+        /// </summary>
+        private static int StorePolicy(string name, Action<ChangeManagementPolicy> criterion, params User[] reviewers)
+        {
             ChangeManagement changeManagement = ChangeManagementFactory.GetInstance(TDE.Credentials);
             ChangeManagementPolicy policy = changeManagement.BuildChangeManagementPolicy();
             policy.Name = name;
-            policy.Priority = priority;
-            policy.Reviewers.Add(new ChangeReviewer(reviewer.FullName, 1) { User = reviewer });
+            criterion(policy);
+            for (int i = 0; i < reviewers.Length; i++)
+            {
+                policy.Reviewers.Add(new ChangeReviewer(reviewers[i].FullName, i + 1) { User = reviewers[i] });
+            }
             using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
             {
                 changeManagement.PersistChangeManagementPolicy(session, policy);

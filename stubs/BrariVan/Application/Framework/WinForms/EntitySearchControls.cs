@@ -202,7 +202,15 @@ namespace BrariVan.Application.Framework.WinForms
         public object SelectedItem
         {
             get { return _lookUpEdit.GetSelectedDataRow(); }
-            set { _lookUpEdit.EditValue = value == null ? null : _lookUpEdit.Properties.GetRowValue(value); }
+            set
+            {
+                // An item that the box is given and does not offer (a stored requestor) is kept among its rows.
+                if (value != null && _lookUpEdit.Properties.FindRowIndex(_lookUpEdit.Properties.GetRowValue(value)) < 0)
+                {
+                    DataSource = new ArrayList(ListSourceHelper.GetList(DataSource, null)) { value };
+                }
+                _lookUpEdit.EditValue = value == null ? null : _lookUpEdit.Properties.GetRowValue(value);
+            }
         }
 
         [Browsable(false)]
