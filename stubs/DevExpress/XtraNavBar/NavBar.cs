@@ -491,7 +491,25 @@ namespace DevExpress.XtraNavBar
                 {
                     label.Text = link.Caption;
                     label.Enabled = link.Enabled;
-                    label.Image = item.SmallImage;
+                    Invalidate();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Each link's image is drawn left of its label (Mono's LinkLabel draws its text from its left edge, under
+        /// an image of its own).
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (Control control in Controls)
+            {
+                NavBarItemLink link = control.Tag as NavBarItemLink;
+                Image image = link == null ? null : link.Item.SmallImage;
+                if (image != null)
+                {
+                    e.Graphics.DrawImage(image, control.Left - image.Width - 2, control.Top + (control.Height - image.Height) / 2);
                 }
             }
         }
@@ -550,11 +568,8 @@ namespace DevExpress.XtraNavBar
                         LinkLabel label = new LinkLabel();
                         label.Text = link.Caption;
                         label.Enabled = link.Enabled;
-                        label.Image = link.Item.SmallImage;
-                        label.ImageAlign = ContentAlignment.MiddleLeft;
-                        label.Padding = new Padding(link.Item.SmallImage == null ? 0 : link.Item.SmallImage.Width + 2, 0, 0, 0);
                         label.AutoSize = true;
-                        label.Location = new Point(12, top);
+                        label.Location = new Point(12 + (link.Item.SmallImage == null ? 0 : link.Item.SmallImage.Width + 2), top);
                         label.Tag = link;
                         label.LinkClicked += (sender, e) => ((NavBarItemLink)((Control)sender).Tag).PerformClick();
                         Controls.Add(label);
