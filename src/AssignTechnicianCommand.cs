@@ -149,7 +149,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                                 using (dbSession = dbSession.Connect())
                                 {
                                     // Assign the selected technician to each of the selected work orders.
-                                    foreach (int workOrderId in SelectedWorkOrderIds)
+                                    foreach (int workOrderId in workOrderIds)
                                     {
                                         // Passing true asks for the work order to be locked;
                                         // WasLocked reports whether that lock was obtained.
