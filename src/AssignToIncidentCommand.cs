@@ -485,9 +485,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         }
         private void OpenAssignmentIfOnlyOneWasAssignedToIncident()
         {
-            // Because the parent id was added earlier, this holds only if nothing was updated. The
-            // count here is 1 only when no work order changed.
-            if (_updatedWorkOrderIds.Count == 1)
+            // Because the parent id was added earlier, the count here is 2 when exactly one work
+            // order changed, and that work order is the first entry.
+            if (_updatedWorkOrderIds.Count == 2)
             {
                 using (new WaitCursor())
                 {
