@@ -153,6 +153,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
             // persist. The checks stop at the first failure, and each failing check sets its own
             // message.
             _validationErrorMessage = string.Empty;
+            _policyMatchingErrorMessage = string.Empty;
             return base.IsFormValid() && PolicyValidationHelper.IsPolicyCriteriaValid(_policy, ref _policyMatchingErrorMessage,DBSession) && AreRevieweresValid() && HaveAtLeastOneMatchingCriteria();
         }
 
