@@ -465,9 +465,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                             AssignmentInfoCollection assignmentWorkOrders = HelpDeskAddIn.Instance.HelpDeskModule.Service.FindAllAssignmentInfos(ds, incidentInfo.Id);
                             foreach (AssignmentInfo assignmentInfo in assignmentWorkOrders)
                             {
-                                // Every assignment of a failed incident is looked up here, so each
-                                // one must also have an error code, or this indexer throws.
-                                HelpDeskErrorCode assignmentErrorCode = workOrderStatusChangeErrorCodes[assignmentInfo.Id];
+                                // Assignments of a failed incident that have no error code of
+                                // their own did not fail and are not listed.
+                                HelpDeskErrorCode assignmentErrorCode;
+                                if (!workOrderStatusChangeErrorCodes.TryGetValue(assignmentInfo.Id, out assignmentErrorCode))
+                                {
+                                    continue;
+                                }
                                 string assignmentErrorMessage = GetWorkOrderNameAndErrorMessage(assignmentErrorCode, assignmentInfo);
                                 // If the error is for the Assignment then indent it to show this assignment is sub work order of incident
                                 assignmentErrorMessage = assignmentErrorMessage.PadLeft(assignmentErrorMessage.Length + 4);
