@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 
 using BrariVan.Application.Framework.AOM;
@@ -63,17 +64,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                         dbSession.BeginTransaction();
                         try
                         {
+                            List<T> deletedObjects = new List<T>();
                             foreach (int id in entitiesToDelete)
                             {
                                 T objectToDelete = GetObjectToDelete(dbSession, id);
                                 DeleteObject(dbSession, objectToDelete);
-                                // The notification is raised before commit, so a later rollback
-                                // still leaves it sent.
-                                RaiseBaseDataDeleted(objectToDelete);
+                                // The notification is raised only after the commit succeeded.
+                                deletedObjects.Add(objectToDelete);
                             }
 
                             dbSession.SaveChanges();
                             dbSession.CommitTransaction();
+
+                            foreach (T deletedObject in deletedObjects)
+                            {
+                                RaiseBaseDataDeleted(deletedObject);
+                            }
                         }
                         catch (ProviderException)
                         {
@@ -100,7 +106,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             WorkOrderNoteCategory workOrderNoteCategory;
 
             // T must be a WorkOrderNoteCategory; any other type throws here, after the row has
-            // already been deleted in the open transaction.
+            // already been deleted and committed.
             if (deletedObject is WorkOrderNoteCategory)
             {
                 workOrderNoteCategory = deletedObject as WorkOrderNoteCategory;
