@@ -251,6 +251,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 		{
 			var clone = new DeleteTopicCommand(Module);
 			CloneProperties(clone);
+			clone.Topic = _topic;
 
 			return clone;
 		}
