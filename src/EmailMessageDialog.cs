@@ -508,6 +508,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             this.toTextBox.Name = "toTextBox";
             this.toTextBox.Size = new Size(609, 20);
             this.toTextBox.TabIndex = 1;
+            this.toTextBox.TextChanged += new EventHandler(this.TextBoxChanged);
             // 
             // woNoteBindingSource
             // 
