@@ -60,7 +60,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             InitializeComponent();
 
             // force read only if not administrator
-            bool readOnly = !(TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.Delete);
+            bool readOnly = !TDE.Security.IsAdministrator() || editableObjectChangeType == EditableObjectChangeType.Delete;
             ReadOnly = readOnly;
         }
 
