@@ -834,28 +834,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
       /// </summary>
       private void PushCheckboxes()
       {
-         // This only ever turns flags off. A checked box leaves the policy's flag as it already
-         // is, so this must run before persisting to drop the criteria the user unchecked.
-         if (!requestorCheckBox.Checked) 
-         {
-            Policy.IsRequestorDefined = false;
-         }
-         if (!departmentCheckBox.Checked) 
-         {
-            Policy.IsRequestorDepartmentDefined = false;
-         }
-         if (!locationCheckBox.Checked) 
-         {
-            Policy.IsRequestorLocationDefined = false;
-         }
-         if (!toAddressCheckBox.Checked) 
-         {
-            Policy.IsToAddressDefined = false;
-         }
-         if (!subjectCheckBox.Checked) 
-         {
-            Policy.IsSubjectDefined = false;
-         }
+         // Each flag is set from its checkbox, so this must run before persisting to record the
+         // criteria the user checked or unchecked.
+         Policy.IsRequestorDefined           = requestorCheckBox.Checked;
+         Policy.IsRequestorDepartmentDefined = departmentCheckBox.Checked;
+         Policy.IsRequestorLocationDefined   = locationCheckBox.Checked;
+         Policy.IsToAddressDefined           = toAddressCheckBox.Checked;
+         Policy.IsSubjectDefined             = subjectCheckBox.Checked;
       }
       
       
