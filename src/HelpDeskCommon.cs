@@ -935,7 +935,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 			}
 			else if ( TDE.ActiveWindow is IEditor )
 			{
-				WorkOrder wo = ((WorkOrderDetailWindow)TDE.ActiveEditor).WorkOrder;
+				WorkOrderDetailWindow activeWorkOrderEditor = TDE.ActiveEditor as WorkOrderDetailWindow;
+				WorkOrder wo = activeWorkOrderEditor != null ? activeWorkOrderEditor.WorkOrder : null;
 
 				GetUnauthorizedWorkOrderFromWorkOrderIds( ref unauthorizedWorkOrderIds, selectedWorkOrderIds, checkModifyRights, checkDeleteRights );
 			}
@@ -1144,7 +1145,15 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
 					//else remove the current work order from the list of the selected work orders when checking for current work orders being opened
 					if (selectedWorkOrderIds.Contains(currentWo.Id))
-						selectedWorkOrderIds.Remove(currentWo.Id);
+					{
+						IdCollection otherWorkOrderIds = new IdCollection();
+						foreach (int id in selectedWorkOrderIds)
+						{
+							if (id != currentWo.Id)
+								otherWorkOrderIds.Add(id);
+						}
+						selectedWorkOrderIds = otherWorkOrderIds;
+					}
 				}
 			}
 
