@@ -185,8 +185,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         /// </summary>
         private void newToolStripSplitButton_ButtonClick(object sender, EventArgs e)
         {
-            // Every command here is executed with a null argument.
-            _helpDeskExplorer.ExplorerCommands["NewWorkOrder"].Execute(null);
+            // Every command here is executed with a null argument. When a default item is set,
+            // the split button raises that item's Click, which already runs the command.
+            if (this.newToolStripSplitButton.DefaultItem == null)
+            {
+                _helpDeskExplorer.ExplorerCommands["NewWorkOrder"].Execute(null);
+            }
         }
 
         private void newIncidentToolStripMenuItem_Click(object sender, EventArgs e)

@@ -13,8 +13,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
     public class WorkOrderTests
     {
         /// <summary>
-        /// New Incident opens the work order window on a new incident; saving it stores the incident, and the
-        /// window stays editable (the signed-in administrator may modify it).
+        /// The Incident button on the explorer's toolbar opens one work order window on a new incident; saving
+        /// it stores the incident, and the window stays editable (the signed-in administrator may modify it).
         /// </summary>
         [Fact]
         public void NewIncidentOpensItsWindowAndSavesTheIncident()
@@ -22,7 +22,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             using (var client = new ClientSession())
             {
                 client.Window.ShowModule(client.AddIn.HelpDeskModule);
-                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                AllControls(client.Window).OfType<ToolStrip>().SelectMany(strip => strip.Items.OfType<ToolStripSplitButton>())
+                    .Single(button => button.Name == "newToolStripSplitButton" && button.Owner.Visible).PerformButtonClick();
                 client.AssertNoDialogs();
                 WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
                 Assert.IsType<Incident>(window.WorkOrder);

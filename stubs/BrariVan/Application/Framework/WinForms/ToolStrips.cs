@@ -285,6 +285,16 @@ namespace BrariVan.Application.Framework.WinForms
             ToolStripSettings.Set(SettingsKey, null);
         }
 
+        /// <summary>Runs the default item's click before ButtonClick, as the .NET Framework does (Mono raises ButtonClick alone).</summary>
+        protected override void OnButtonClick(EventArgs e)
+        {
+            if (DefaultItem != null)
+            {
+                DefaultItem.PerformClick();
+            }
+            base.OnButtonClick(e);
+        }
+
         private void OnDropDownItemClickedRemember(object sender, ToolStripItemClickedEventArgs e)
         {
             if (_saveSettings && e.ClickedItem != null)
