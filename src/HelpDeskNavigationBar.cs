@@ -368,6 +368,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
             // The e-mail technician entry is a drop-down with no click handler. Its menu is set
             // from outside through NotifyTechnicianDropDown.
             _notifyTechnicianNavBarItem = BuildNavBarDropDown("notifyTechnicianNavBarItem", "E-mail Technician", Resources.emailtechnician_16_16x16, EmailTechnicianMetadataId, helpDeskBrowseNavBar, tasksNavBarGroup) as BrariVanNavBarDropDown;
+            _notifyTechnicianNavBarItem.Enabled = true;
             #endregion
 
             #region Go To WorkOrder
