@@ -231,6 +231,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 			// The criteria check only runs when base validation passes, because && stops at the
 			// first false. It fills _policyMatchingErrorMessage, which ShowValidationErrorDialog
 			// uses to pick which dialog to show.
+			_policyMatchingErrorMessage = null;
 			return base.IsFormValid() &&
 			       PolicyValidationHelper.IsPolicyCriteriaValid(_policy, ref _policyMatchingErrorMessage, DBSession);
 		}
