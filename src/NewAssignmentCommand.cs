@@ -174,12 +174,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     WorkOrder workOrder;
 
                     // A template only records its parent incident and is not saved here, so the
-                    // incident is not unlocked on this path.
+                    // incident is unlocked at once on this path.
                     if (_createTemplate)
                     {
                         AssignmentTemplate template = new AssignmentTemplate();
                         template.ParentIncidentId = workOrderId;
                         workOrder = template;
+
+                        if (!incident.WasAlreadyLockedBySelf)
+                        {
+                            HelpDeskAddIn.Instance.HelpDeskModule.Unlock(incident);
+                        }
                     }
                     else
                     {
