@@ -82,8 +82,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 // Read only after OK, once the dialog has persisted the category and given it an
                 // Id.
-                this.NewEntity = RefreshInfoObject(workOrderNoteCategory.Id);
-                this.NewEntityInfo = workOrderNoteCategory;
+                this.NewEntity = workOrderNoteCategory;
+                this.NewEntityInfo = RefreshInfoObject(workOrderNoteCategory.Id);
                 args.Cancel = false;
             }
             else

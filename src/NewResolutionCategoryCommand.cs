@@ -90,8 +90,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             if (result == DialogResult.OK)
             {
                 // The Id is valid only after the dialog has persisted the category on OK.
-                this.NewEntity = RefreshInfoObject(workOrderNoteCategory.Id);
-                this.NewEntityInfo = workOrderNoteCategory;
+                this.NewEntity = workOrderNoteCategory;
+                this.NewEntityInfo = RefreshInfoObject(workOrderNoteCategory.Id);
                 args.Cancel = false;
             }
             else

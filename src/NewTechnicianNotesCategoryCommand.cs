@@ -84,8 +84,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             if (result == DialogResult.OK)
             {
                 // Reloads the category by the Id it was given when the dialog saved it.
-                this.NewEntity = RefreshInfoObject(workOrderNoteCategory.Id);
-                this.NewEntityInfo = workOrderNoteCategory;
+                this.NewEntity = workOrderNoteCategory;
+                this.NewEntityInfo = RefreshInfoObject(workOrderNoteCategory.Id);
                 args.Cancel = false;
             }
             else

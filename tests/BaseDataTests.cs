@@ -85,10 +85,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     newCommand.Execute(this);
                 }
                 client.AssertNoDialogs();
-                int id = ((WorkOrderNoteCategory)newCommand.NewEntityInfo).Id;
+                int id = ((WorkOrderNoteCategory)newCommand.NewEntity).Id;
 
                 var openCommand = (OpenLookupTableEntityCommand)client.AddIn.HelpDeskModule.Commands[openCommandName];
-                openCommand.InfoObject = newCommand.NewEntity;
+                openCommand.InfoObject = newCommand.NewEntityInfo;
                 string shown = null;
                 client.AnswerNext<SingleFieldEditDialog<TCategory>>(dialog =>
                 {
