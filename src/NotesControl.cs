@@ -758,8 +758,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
 
 		/// <summary>
 		/// Text messages use one label. E-mails choose a label by recipient type, and an unknown
-		/// type leaves the text empty. Sent and Failed notes also read MessageSentDate.Value, which
-		/// throws if the date is missing. Scheduled replaces the text instead of appending to it.
+		/// type leaves the text empty. Sent notes also read MessageSentDate.Value, which throws if
+		/// the date is missing; Failed notes show the date only when it is present. Scheduled
+		/// replaces the text instead of appending to it.
 		/// The private/public scope is always appended at the end.
 		/// </summary>
 		private string BuildWorkOrderNoteMessageText(EmailMessageWorkOrderNote workOrderNote) {
@@ -789,7 +790,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk {
 					messageText += string.Format(messageSentText, this.HelpDeskAddIn.Localizer.GetLabelLocalized(8585)) + " " + workOrderNote.MessageSentDate.Value; 
 					break;
 				case MessageNoteState.Failed:
-					messageText += string.Format(messageSentText, this.HelpDeskAddIn.Localizer.GetLabelLocalized(8584)) + " " + workOrderNote.MessageSentDate.Value; 
+					messageText += string.Format(messageSentText, this.HelpDeskAddIn.Localizer.GetLabelLocalized(8584)) + " " + workOrderNote.MessageSentDate; 
 					break;
 				case MessageNoteState.Scheduled:
 					messageText = this.HelpDeskAddIn.Localizer.GetLabelLocalized(8590);
