@@ -138,7 +138,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                     // Only the first grid grouping is carried over; any further grouping levels
                     // are not passed to the report.
-                    ReportConfig.GroupedBy = new ReportField(WorkOrderGrid.GroupedBy[0].FieldName);
+                    foreach (var groupInfo in WorkOrderGrid.GroupedBy)
+                    {
+                        ReportConfig.GroupedBy = new ReportField(groupInfo.FieldName);
+                        break;
+                    }
                 }
                 catch (Exception e)
                 {
