@@ -386,6 +386,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
 		private void OpenReviewHistoryDialog()
 		{
+			if (!(this.reviewerListControl.SelectedItem is DecisionWrapper))
+			{
+				return;
+			}
 			// The dialog gets the modify right computed at the last bind.
 			ReviewHistoryDialog reviewHistoryDialog = new ReviewHistoryDialog(this._canModifyWorkOrder);
 			try
@@ -418,7 +422,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 					this.RFC = rfc;
 				}
 			}
-			else
+			else if (this.RFC != null)
 			{
 				this.RFC = ChangeManagementModule.GetRequestForChange(this.RFC.Id);
 			}
