@@ -45,10 +45,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 			{
 				foreach (string rulesEntry in rulesBodyList)
 				{
-					string[] stringArray = rulesEntry.Split(new char[] { '=' });
+					string[] stringArray = rulesEntry.Split(new char[] { '=' }, 2);
 
-					// Skips the "Active" marker and any entry without exactly one '='; a rule
-					// whose text itself holds '=' splits into more parts and is not shown.
+					// Skips the "Active" marker and any entry without an '='; only the first '='
+					// separates the index from the rule text, so the text may itself hold '='.
 					if ((stringArray.Length == 2) && (stringArray[_activeCheck] != _activeKey.ToString()))
 					{
 						strRules.Append(stringArray[_rulesValue]);
