@@ -71,9 +71,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 foreach (string list in _rulesSendersConfiguration.SendersRules)
                 {
                     bool exists = false;
-                    // Entries that do not split into exactly two parts, for example a value that
-                    // itself contains '=', are dropped from the display.
-                    string[] name = list.Split('=');
+                    // Entries are split at the first '=' only, so a value may itself contain '='.
+                    // Entries with no '=' are dropped from the display.
+                    string[] name = list.Split(new char[] { '=' }, 2);
                     if (name.Length == 2 && name[0] != _activeKey.ToString())
                     {
                         foreach (RulesForSenders rule in _rulesSendersConfiguration.RulesSendersCollection)
