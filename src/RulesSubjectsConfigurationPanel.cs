@@ -71,9 +71,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 foreach (string tmpRulesSubjects in rulesSubjects)
                 {
                     foundValue = false;
-                    tokens = tmpRulesSubjects.Split('=');
-                    // Only "key=value" entries are shown. A value that itself contains '=' splits
-                    // into more than two tokens and is dropped from the memo.
+                    tokens = tmpRulesSubjects.Split(new char[] { '=' }, 2);
+                    // Only "key=value" entries are shown. The split stops at the first '=', so a
+                    // value that itself contains '=' is kept whole.
                     if (tokens.Length == 2 && tokens[0] != _activeKey.ToString())
                     {
                         foreach (RulesForSubjects rulesSubjectsItem in _rulesSubjectsConfiguration.RulesSubjectsCollection)
