@@ -290,7 +290,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     using (session = session.Connect())
                     {
                         WorkOrderLifecyclePolicy newPolicy = HelpDeskAddIn.Instance.HelpDeskModule.Service.GetWorkOrderLifecyclePolicy(session, policy.Id);
-                        policy.CopyTo(newPolicy);
+                        newPolicy.CopyTo(policy);
                     }
                 }
                 finally
