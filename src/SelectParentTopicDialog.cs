@@ -142,7 +142,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 		/// <param name="e">The <see cref="T:System.EventArgs"/> instance containing the event data.</param>
 		private void okButton_Click(object sender, System.EventArgs e)
 		{
-			KnowledgeBaseType selectedTopic = this.topicTree.FocusedNode.Tag as KnowledgeBaseType;
+			KnowledgeBaseType selectedTopic = this.topicTree.FocusedNode != null ? this.topicTree.FocusedNode.Tag as KnowledgeBaseType : null;
 
 			// On an invalid choice the dialog stays open and ParentTopic keeps its previous value.
 			if(!this.IsValidParent(this.TheTopic, selectedTopic))
