@@ -177,6 +177,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             bool dirty = IsDirty;
 
             ErrorProvider.Clear();
+            _policyMatchingErrorMessage = null;
             if ( !base.IsFormValid() )
             {
                 return false;
