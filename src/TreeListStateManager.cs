@@ -104,6 +104,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         /// <param name="node">The node.</param>
         public override void Execute(TreeListNode node)
         {
+            if (_foundNode != null)
+            {
+                return;
+            }
             // The tag type and the id type must both match, so a knowledge base type and a
             // solution with the same number are never confused.
             if (node.Tag is KnowledgeBaseType)
@@ -124,8 +128,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             }
             else
             {
-                // Any node whose tag is neither type resets the result, so the search depends on
-                // NeedsVisitChildren having stopped the walk once a node was found.
+                // Any node whose tag is neither type leaves the result empty; once a node is found
+                // later nodes are ignored.
                 _foundNode = null;
             }
         }
@@ -175,9 +179,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 {
                     _expandedNodes.Add((TreeNodeId)new KnowledgeBaseTypeId(((KnowledgeBaseType)node.Tag).Id));
                 }
-                else if (node.Tag is KnowledgeBaseType)
+                else if (node.Tag is SolutionInfo)
                 {
-                    _expandedNodes.Add((TreeNodeId)new SolutionId(((Solution)node.Tag).Id));
+                    _expandedNodes.Add((TreeNodeId)new SolutionId(((SolutionInfo)node.Tag).Id));
                 }
 
                 object obj = node.GetValue(node.TreeList.KeyFieldName);
@@ -431,13 +435,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             Clear();
             _expandedNodes = GetExpandedNodeIds();
             _selectedNodes = GetSelectedNodeIds();
-            // FocusedNode must not be null here; reading the state of a tree with no focused node
-            // throws.
-            if (_treeList.FocusedNode.Tag is KnowledgeBaseType)
+            // With no focused node, the focused id stays null.
+            if (_treeList.FocusedNode != null && _treeList.FocusedNode.Tag is KnowledgeBaseType)
             {
                 _focusedNodeId = new KnowledgeBaseTypeId(((KnowledgeBaseType)_treeList.FocusedNode.Tag).Id);
             }
-            else if (_treeList.FocusedNode.Tag is SolutionInfo)
+            else if (_treeList.FocusedNode != null && _treeList.FocusedNode.Tag is SolutionInfo)
             {
                 _focusedNodeId = new SolutionId(((SolutionInfo)_treeList.FocusedNode.Tag).Id);
             }
