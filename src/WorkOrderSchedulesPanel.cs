@@ -114,9 +114,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 if ( e.Value is DateTime )
                 {
-                    // The start date is shown in UTC, so in a zone ahead of UTC a local midnight
-                    // can show as the previous day.
-                    e.DisplayText = ( (DateTime)e.Value ).ToUniversalTime().ToShortDateString();
+                    // The start date is shown as stored, without conversion, so the calendar day
+                    // does not shift with the local time zone.
+                    e.DisplayText = ( (DateTime)e.Value ).ToShortDateString();
                 }
             }
         }
