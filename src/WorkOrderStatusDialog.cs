@@ -86,9 +86,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         {
             base.BindFormToData();
             workOrderStatusBindingSource.DataSource = _workOrderStatus;
-            // Replaces the administrator-based ReadOnly from the constructor, so a non-system
-            // status is editable even for non-administrators once binding runs.
-            ReadOnly = _workOrderStatus.IsSystemOwned;
+            // Keeps the administrator-based ReadOnly from the constructor and also makes
+            // system-owned statuses read-only.
+            ReadOnly = ReadOnly || _workOrderStatus.IsSystemOwned;
             dialogButtonBar.AcceptButton.Enabled = !ReadOnly;
 
             // The session is closed right after loading the parents; the combo box keeps only the
