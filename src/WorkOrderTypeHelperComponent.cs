@@ -593,14 +593,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     idx = type.Parent.Id;
                 }
 
-                WorkOrderTypeInfo oldInfo = GetInfo(modifiedWorkOrderType);
-
                 WorkOrderTypeInfoCollection collection = GetChildCollection(idx);
+                WorkOrderTypeInfo oldInfo = FindInfoById(collection, modifiedWorkOrderType.Id);
+
                 collection.Remove(oldInfo);
                 _workOrderTypeDic.Remove(modifiedWorkOrderType.Id);
             }
-
-            _workOrderTypeDic[modifiedWorkOrderType.Id] = modifiedWorkOrderType;
 
             int id = TypeCollection;
 
@@ -612,6 +610,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             WorkOrderTypeInfo newInfo = GetInfo(modifiedWorkOrderType);
             if (newInfo != null)
             {
+                _workOrderTypeDic[modifiedWorkOrderType.Id] = modifiedWorkOrderType;
+
                 WorkOrderTypeInfoCollection collection = GetChildCollection(id);
                 collection.Add(newInfo);
 
@@ -629,6 +629,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     combo.SelectedItem = newInfo;
                 }
             }
+        }
+
+        /// <summary>
+        /// Finds the info with the given id in the list, or null when none matches
+        /// </summary>
+        private static WorkOrderTypeInfo FindInfoById(WorkOrderTypeInfoCollection collection, int id)
+        {
+            foreach (WorkOrderTypeInfo info in collection)
+            {
+                if (info != null && info.Id == id)
+                {
+                    return info;
+                }
+            }
+
+            return null;
         }
 
         /// <summary>
