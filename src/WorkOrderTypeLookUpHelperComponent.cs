@@ -81,12 +81,14 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         public WorkOrderTypeLookUpHelperComponent()
         {
             this.InitializeComponent();
+
+            this.Disposed += OnDisposed;
         }
 
         public WorkOrderTypeLookUpHelperComponent(IContainer container)
         {
-            // Only this constructor subscribes to Disposed, so the type-change event is unhooked
-            // on container disposal only for instances made this way.
+            // Both constructors subscribe to Disposed, so the type-change event is unhooked
+            // on disposal for every instance.
             container.Add(this);
 
             this.InitializeComponent();
@@ -348,7 +350,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                 list.Add(infoValue);
 
-                shouldStopSearch = false;
+                shouldStopSearch = true;
             }
             return shouldStopSearch;
         }
