@@ -710,7 +710,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
         private bool CanDropTreeNodeOnTarget(TreeListNode dragNode, TreeListNode targetNode)
         {
             // You cannot drop onto the same parent node the nodes comes from or a node with the same name as the node being dragged
-            if ((dragNode.ParentNode == targetNode) ||
+            if ((targetNode == null) ||
+                (dragNode.ParentNode == targetNode) ||
                 (this.SameNameSiblingExistsOnTarget(dragNode, targetNode)))
             {
                 return false;
