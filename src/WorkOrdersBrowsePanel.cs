@@ -377,8 +377,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             // Determine if there is a parent workorder by checking for assignment.
             if (e.WorkOrder is Assignment)
             {
-                // An assignment change also refreshes or removes its parent incident row. On
-                // delete, both ids are passed to DeleteRows.
+                // An assignment change also refreshes its parent incident row. On delete, only
+                // the assignment row is removed and the parent row is refreshed.
                 workOrderIds = new int[] { e.WorkOrderId, ((Assignment)e.WorkOrder).ParentIncidentId };
             }
             else
@@ -395,8 +395,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             }
             else if (e.EditableObjectChangeType == EditableObjectChangeType.Deleted)
             {
-                workOrderGrid.DeleteRows(workOrderIds);
+                workOrderGrid.DeleteRows(new int[] { e.WorkOrderId });
                 workOrderGrid.ActiveView.ClearSelection();
+                if (workOrderIds.Length > 1)
+                {
+                    workOrderGrid.RefreshData(new int[] { workOrderIds[1] });
+                }
             }
 
             _helpDeskExplorer.ExplorerCommands.ValidateCommandsState();
