@@ -89,6 +89,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                         // Keyed by id, so a duplicate id in EntityIDs makes Add throw.
                         System.Collections.Generic.Dictionary<int, string> deletedIds = new System.Collections.Generic.Dictionary<int, string>(entitiesToDelete.Length);
 
+                        System.Collections.Generic.List<EmailMonitorAddress> deletedEntities = new System.Collections.Generic.List<EmailMonitorAddress>(entitiesToDelete.Length);
+
                         dbSession.BeginTransaction();
                         try
                         {
@@ -99,14 +101,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                                 HelpDeskAddIn.Instance.HelpDeskModule.Service.DeleteEmailMonitorAddress(dbSession, scheduleEntity);
 
-                                // Post change notifications
-                                RaiseBaseDataDeleted(scheduleEntity);
+                                deletedEntities.Add(scheduleEntity);
                             }
 
                             // All deletions are saved and committed together; a provider error
                             // rolls back every one of them.
                             dbSession.SaveChanges();
                             dbSession.CommitTransaction();
+
+                            // Post change notifications once the deletions are committed
+                            foreach (EmailMonitorAddress deletedEntity in deletedEntities)
+                            {
+                                RaiseBaseDataDeleted(deletedEntity);
+                            }
                         }
 
                         catch (ProviderException)

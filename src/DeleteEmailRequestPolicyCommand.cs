@@ -105,6 +105,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                         System.Collections.Generic.Dictionary<int, string> deletedIds = new System.Collections.Generic.Dictionary<int, string>(entitiesToDelete.Length);
 
+                        System.Collections.Generic.List<EmailRequestPolicy> deletedEntities = new System.Collections.Generic.List<EmailRequestPolicy>(entitiesToDelete.Length);
+
                         dbSession.BeginTransaction();
                         try
                         {
@@ -119,12 +121,17 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
                                     HelpDeskAddIn.Instance.HelpDeskModule.Service.DeleteEmailRequestPolicy(dbSession, scheduleEntity);
 
-                                    // Post change notifications
-                                    RaiseBaseDataDeleted(scheduleEntity);
+                                    deletedEntities.Add(scheduleEntity);
                                 }
                             }
                             dbSession.SaveChanges();
                             dbSession.CommitTransaction();
+
+                            // Post change notifications once the deletions are committed
+                            foreach (EmailRequestPolicy deletedEntity in deletedEntities)
+                            {
+                                RaiseBaseDataDeleted(deletedEntity);
+                            }
                         }
 
                         catch (ProviderException)
