@@ -153,11 +153,15 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
     }
     /// <summary>
     /// The split button face and its menu item run the same command, so either click creates a
-    /// request.
+    /// request. When a default item is set, the split button raises that item's Click, which
+    /// already runs the command.
     /// </summary>
     private void newToolStripSplitButton_ButtonClick(object sender, EventArgs e)
     {
-      _changeManagementExplorer.ExplorerCommands["NewRequestForChangeCommand"].Execute(null);
+      if (this.newToolStripSplitButton.DefaultItem == null)
+      {
+        _changeManagementExplorer.ExplorerCommands["NewRequestForChangeCommand"].Execute(null);
+      }
     }
 
     #endregion

@@ -80,10 +80,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             #endregion
 
             #region Assign Event Handlers
-            // The split button's own click and its Save menu item both route to OnSave, so
-            // clicking the button face always saves even though Save and Close sits in the same
-            // drop-down.
-            this.saveToolStripSplitButton.ButtonClick += new EventHandler(this._detailWindow.OnSave);
+            // The split buttons' faces raise their default item's Click, so they need no
+            // ButtonClick handler of their own: the Save face saves, or saves and closes once
+            // Save and Close is the default item.
             this.saveToolStripMenuItem.Click += new EventHandler(this._detailWindow.OnSave);
             this.saveAndCloseToolStripMenuItem.Click += new EventHandler(this._detailWindow.OnSaveAndClose);
             this.printToolStripButton.Click += new EventHandler(this._detailWindow.OnPrint);
@@ -93,7 +92,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             this.addAssignmentToolStripButton.Click +=new EventHandler(this._detailWindow.OnAddAssignment);
             this.addAttachmentToolStripButton.Click += new EventHandler(this._detailWindow.OnAddAttachment);
             this.takeControlToolStripButton.Click +=new EventHandler(this._detailWindow.OnTakeControl);
-            this.templateToolStripSplitButton.ButtonClick += new EventHandler(this._detailWindow.OnSelectTemplate);
             this.closeReopenWorkOrderToolStripItem.Click += new EventHandler(this._detailWindow.OnCloseOrReopen);
             this.helpToolStripButton.Click += new EventHandler(this._detailWindow.OnHelp);
             #endregion
