@@ -96,7 +96,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 Assert.Contains("Telephony", types);
 
                 // Stored as the help desk service stores them: a work order window, once opened, takes over the
-                // explorer's commands and does not close (issue 11).
+                // explorer's commands and does not close.
                 using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
                 {
                     client.AddIn.HelpDeskModule.Service.PersistWorkOrder(session, new Incident { Summary = "Door badge reader dead" });
