@@ -177,14 +177,12 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 if (node.Tag is KnowledgeBaseType)
                 {
-                    _expandedNodes.Add((TreeNodeId)new KnowledgeBaseTypeId(((KnowledgeBaseType)node.Tag).Id));
+                    _expandedNodes.Add(new KnowledgeBaseTypeId(((KnowledgeBaseType)node.Tag).Id));
                 }
                 else if (node.Tag is SolutionInfo)
                 {
-                    _expandedNodes.Add((TreeNodeId)new SolutionId(((SolutionInfo)node.Tag).Id));
+                    _expandedNodes.Add(new SolutionId(((SolutionInfo)node.Tag).Id));
                 }
-
-                object obj = node.GetValue(node.TreeList.KeyFieldName);
             }
         }
 
@@ -568,11 +566,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     {
                         if (expId[0] == KnowledgeBaseTypeId.ClassName)
                         {
-                            _expandedNodes.Add((TreeNodeId)new KnowledgeBaseTypeId(id));
+                            _expandedNodes.Add(new KnowledgeBaseTypeId(id));
                         }
                         else if (expId[0] == SolutionId.ClassName)
                         {
-                            _expandedNodes.Add((TreeNodeId)new SolutionId(id));
+                            _expandedNodes.Add(new SolutionId(id));
                         }
                     }
                 }
@@ -589,11 +587,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     {
                         if (selId[0] == KnowledgeBaseTypeId.ClassName)
                         {
-                            _selectedNodes.Add((TreeNodeId)new KnowledgeBaseTypeId(id));
+                            _selectedNodes.Add(new KnowledgeBaseTypeId(id));
                         }
                         else if (selId[0] == SolutionId.ClassName)
                         {
-                            _selectedNodes.Add((TreeNodeId)new SolutionId(id));
+                            _selectedNodes.Add(new SolutionId(id));
                         }
                     }
                 }
@@ -654,11 +652,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             {
                 if (tln.Tag is KnowledgeBaseType)
                 {
-                    selectedNodeIds.Add((TreeNodeId)new KnowledgeBaseTypeId(((KnowledgeBaseType)tln.Tag).Id));
+                    selectedNodeIds.Add(new KnowledgeBaseTypeId(((KnowledgeBaseType)tln.Tag).Id));
                 }
                 else if (tln.Tag is SolutionInfo)
                 {
-                    selectedNodeIds.Add((TreeNodeId)new SolutionId(((SolutionInfo)tln.Tag).Id));
+                    selectedNodeIds.Add(new SolutionId(((SolutionInfo)tln.Tag).Id));
                 }
             }
             return selectedNodeIds;
