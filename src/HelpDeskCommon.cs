@@ -935,9 +935,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 			}
 			else if ( TDE.ActiveWindow is IEditor )
 			{
-				WorkOrderDetailWindow activeWorkOrderEditor = TDE.ActiveEditor as WorkOrderDetailWindow;
-				WorkOrder wo = activeWorkOrderEditor != null ? activeWorkOrderEditor.WorkOrder : null;
-
 				GetUnauthorizedWorkOrderFromWorkOrderIds( ref unauthorizedWorkOrderIds, selectedWorkOrderIds, checkModifyRights, checkDeleteRights );
 			}
 			NotifyUserOfUnauthorizedWorkOrdersAndRemoveFromSelection( selectedWorkOrderIds, dialogMessageMetaDataId,
