@@ -267,7 +267,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             }
 
             // Enter key for edit
-            if (e.KeyValue == 13)
+            if (e.KeyCode == Keys.Enter)
             {
                 this.Edit(sender);
             }
