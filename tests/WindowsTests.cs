@@ -31,6 +31,49 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
+        /// A lifecycle policy added in a new agreement's dialog and then opened from its row and renamed shows
+        /// the new name in the row, and the agreement is stored with the renamed policy.
+        /// </summary>
+        [Fact]
+        public void PolicyRenamedFromTheAgreementDialogShowsAndStaysRenamed()
+        {
+            using (var client = new ClientSession())
+            {
+                client.AnswerNext<SLADialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "nameTextBox", "Gold");
+                    client.AnswerNext<LifecyclePolicyDetailWindow>(window =>
+                    {
+                        ClientSession.Type(window, "nameTextBox", "Hardware 8h");
+                        ClientSession.Accept(window);
+                    });
+                    Find<Button>(dialog, "addLifeCyclePolicyButton").PerformClick();
+                    var grid = Find<BrariVanGrid>(dialog, "lifecyclePolicyGrid");
+                    client.AnswerNext<LifecyclePolicyDetailWindow>(window =>
+                    {
+                        ClientSession.Type(window, "nameTextBox", "Hardware 4h");
+                        ClientSession.Accept(window);
+                    });
+                    DataGridView rows = ((Control)grid.Grid).Controls.OfType<DataGridView>().Single();
+                    rows.CurrentCell = rows.Rows[0].Cells[0];
+                    // A double click on the chosen row.
+                    typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+                    Assert.Equal("Hardware 4h", ((WorkOrderLifecyclePolicy)grid.SelectedRow).Name);
+                    ClientSession.Accept(dialog);
+                });
+                var command = (CreateEntityCommand)client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewServiceLevelAgreement];
+                command.Execute(this);
+                // The one question asked: whether to save the new agreement before its policy is added.
+                Assert.Equal(new[] { "[Label 4864]" }, client.Dialogs);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    ServiceLevelAgreement stored = client.AddIn.HelpDeskModule.Service.GetServiceLevelAgreement(session, ((ServiceLevelAgreement)command.NewEntity).Id);
+                    Assert.Equal("Hardware 4h", stored.WorkOrderLifecyclePolicies.Single().Name);
+                }
+            }
+        }
+
+        /// <summary>
         /// Configure Escalations: an added escalation shows no technician, even after the one before was
         /// given the second technician of the list; the technicians then chosen are stored with the policy.
         /// </summary>
