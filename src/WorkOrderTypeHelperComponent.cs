@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.WinForms;
 using BrariVan.Core.BOM.HelpDesk;
@@ -594,7 +595,7 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 }
 
                 WorkOrderTypeInfoCollection collection = GetChildCollection(idx);
-                WorkOrderTypeInfo oldInfo = FindInfoById(collection, modifiedWorkOrderType.Id);
+                WorkOrderTypeInfo oldInfo = collection.FirstOrDefault(info => info != null && info.Id == modifiedWorkOrderType.Id);
 
                 collection.Remove(oldInfo);
                 _workOrderTypeDic.Remove(modifiedWorkOrderType.Id);
@@ -629,22 +630,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     combo.SelectedItem = newInfo;
                 }
             }
-        }
-
-        /// <summary>
-        /// Finds the info with the given id in the list, or null when none matches
-        /// </summary>
-        private static WorkOrderTypeInfo FindInfoById(WorkOrderTypeInfoCollection collection, int id)
-        {
-            foreach (WorkOrderTypeInfo info in collection)
-            {
-                if (info != null && info.Id == id)
-                {
-                    return info;
-                }
-            }
-
-            return null;
         }
 
         /// <summary>
