@@ -123,9 +123,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                         ChangeWorkOrderStatusDialog changeWorkOrderStatusDialog = new ChangeWorkOrderStatusDialog(dummyNote, dbSession);
 
                         DialogResult result = changeWorkOrderStatusDialog.ShowDialog();
-                        // The dialog is disposed before its WorkOrderStatus, proxy and
-                        // DateCompleted are read below.
-                        changeWorkOrderStatusDialog.Dispose();
                         try
                         {
                             if (result == DialogResult.OK)
@@ -149,8 +146,10 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                         }
                         finally
                         {
-                            // Runs whether or not the user confirmed, so the session opened above
-                            // is always closed.
+                            // Runs whether or not the user confirmed, so the dialog is disposed only
+                            // after its WorkOrderStatus, proxy and DateCompleted were read, and the
+                            // session opened above is always closed.
+                            changeWorkOrderStatusDialog.Dispose();
                             dbSession.Close();
                         }
                     }   // End if (workOrderEditorsClosed == true)
