@@ -91,9 +91,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
             // the database on every run.
             ChangeManagementPolicy policy = base.RetrieveBOMObject(this.PolicyId);
 
-            // An inactive policy is treated the same as a missing one, so a retired policy cannot
-            // be reopened for editing from a stale reference.
-            if (policy == null || policy.IsActive == false)
+            // Only a missing policy is refused; an inactive one still opens, so that it can be
+            // viewed and changed.
+            if (policy == null)
             {
                 this.DisplayItemNotInLookupTableMessage(this.PolicyId.ToString(), HelpDeskResourceStrings.IdChangeManagementPolicy);
                 return;

@@ -124,8 +124,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// A stored policy whose matching criterion is a requestor opens from the console with its reviewers; with
-        /// one reviewer removed and a new name, OK stores the name, the requestor and the remaining reviewer.
+        /// A stored policy whose matching criterion is a requestor, made inactive on the server, opens from the
+        /// console with its reviewers; with one reviewer removed and a new name, OK stores the name, the requestor
+        /// and the remaining reviewer.
         /// </summary>
         [Fact]
         public void PolicyMatchingARequestorOpensAndStoresItsChanges()
@@ -133,7 +134,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
             using (var client = new ClientSession())
             {
                 User[] users = StoreUsers("Alice Reviewer", "Bob Approver");
-                int id = StorePolicy("Server changes", policy => policy.User = new UserInfo(users[0].FullName) { Id = users[0].Id }, users);
+                int id = StorePolicy("Server changes", policy =>
+                {
+                    policy.User = new UserInfo(users[0].FullName) { Id = users[0].Id };
+                    policy.IsActive = false;
+                }, users);
                 AdministrationConsoleShell console = client.Window.OpenAdministrationConsole();
                 try
                 {
@@ -190,9 +195,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// Stores an enabled policy with its matching criterion and reviewers, as the server holds one made elsewhere
-        /// (the add-in's dialog saves no new policy: its matching criteria need licence items, which the licence
-        /// server refuses): its id.
+        /// Stores a policy, enabled unless the criterion says otherwise, with its matching criterion and reviewers, as
+        /// the server holds one made elsewhere (the add-in's dialog saves no new policy: its matching criteria need
+        /// licence items, which the licence server refuses): its id.
         /// </summary>
         private static int StorePolicy(string name, Action<ChangeManagementPolicy> criterion, params User[] reviewers)
         {
