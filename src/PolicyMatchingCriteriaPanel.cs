@@ -224,20 +224,19 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                 _locationInfos = null;
             }
 
+            // The type, subtype and category lists belong to the shared DataCache, so they are
+            // let go without being cleared.
             if (_typeInfos != null)
             {
-                _typeInfos.Clear();
                 _typeInfos = null;
             }
 
             if (_subTypeInfos != null)
             {
-                _subTypeInfos.Clear();
                 _subTypeInfos = null;
             }
             if (_categoryInfos != null)
             {
-                _categoryInfos.Clear();
                 _categoryInfos = null;
             }
 
@@ -350,8 +349,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
         private void BindTypes()
         {
-            // These lists come from the shared DataCache. OnHandleDestroyed calls Clear on them
-            // through these fields.
+            // These lists come from the shared DataCache. OnHandleDestroyed lets them go without
+            // clearing them.
             _typeInfos = AdministrationAddIn.Instance.DataCache.WorkOrderParentTypeInfos;
             typeComboBox.LookUpEdit.Properties.NullText = NullItemString;
             typeComboBox.DataSource = _typeInfos;
