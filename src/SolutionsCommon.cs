@@ -136,10 +136,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                         if (kB.NestingLevel != targetIndexLevel)
                             continue;
 
-                        // This counts every topic at the target level, including an orphan that
-                        // gets deferred. That keeps the loop going while orphans move down one
-                        // level per pass.
-                        numAdded++;
                         parentNode = rootNode;
                         if (kB.Parent != null)
                         {
@@ -156,6 +152,9 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                                 continue;
                             }
                         }
+                        // Only a topic that is added is counted, so a branch whose parent never
+                        // appears stops the loop instead of moving down one level for ever.
+                        numAdded++;
                         CreateNode(kB, parentNode, tree);
                     }
                     // Move to next level of the tree
