@@ -141,9 +141,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 				_parent = tempTopic;
 				SetParentTopic();
 			}
-
-			// Any name typed before browsing is replaced with the stored name.
-			topicTextBox.Text = _topic.Name;
 		}
 
 		#endregion

@@ -40,8 +40,8 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
         }
 
         /// <summary>
-        /// New Topic with the root chosen as its parent, while a solution is filed under another topic,
-        /// puts the topic under the root of the tree.
+        /// New Topic with the root chosen as its parent after its name was typed, while a solution is filed
+        /// under another topic, puts the topic under the root of the tree with the name typed.
         /// </summary>
         [Fact]
         public void NewTopicUnderTheRootAfterASolutionInAnotherTopic()
@@ -228,12 +228,13 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
 
         /// <summary>
         /// New Topic with the name typed in its dialog; the parent is the topic chosen in the explorer,
-        /// or the root where chooseRoot says so.
+        /// or the root, browsed for after the name was typed, where chooseRoot says so.
         /// </summary>
         private static KnowledgeBaseType NewTopic(ClientSession client, SolutionsExplorer explorer, string name, bool chooseRoot)
         {
             client.AnswerNext<TopicDetailDialog>(dialog =>
             {
+                ClientSession.Type(dialog, "topicTextBox", name);
                 if (chooseRoot)
                 {
                     client.AnswerNext<SelectParentTopicDialog>(parents =>
@@ -244,7 +245,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     });
                     ((Button)dialog.Controls.Find("selectParentButton", true).Single()).PerformClick();
                 }
-                ClientSession.Type(dialog, "topicTextBox", name);
                 ClientSession.Accept(dialog);
             });
             ApplicationCommand newTopic = explorer.ExplorerCommands[SolutionsModuleCommandName.NewTopic];
