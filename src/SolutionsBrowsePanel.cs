@@ -876,10 +876,11 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 					if (parentTopic != null)
 					{
 						// Adding the topic to the target topic's children sets its new parent. A
-						// null target moves it to the root by removing it from its current parent.
+						// null target moves it to the root by removing it from its current parent;
+						// a topic that is already at the root has none.
 						parentTopic.KnowledgeBaseTypes.Add(nodeTopic);
 					}
-					else
+					else if (nodeTopic.Parent != null)
 					{
 						nodeTopic.Parent.KnowledgeBaseTypes.Remove(nodeTopic);
 					}

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BrariVan.Application.Framework.AOM;
 using BrariVan.Application.Framework.WinForms;
@@ -96,6 +98,43 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                     Assert.Null(client.AddIn.HelpDeskModule.Service.GetSolution(session, solution));
                 }
             }
+        }
+
+        /// <summary>
+        /// A subtopic dragged onto the root node moves to the root, in the tree and the store; a topic that is
+        /// already at the root, dragged onto the root node, stays there.
+        /// </summary>
+        [Fact]
+        public void TopicsDraggedOntoTheRootStandAtTheRoot()
+        {
+            using (var client = new ClientSession())
+            {
+                SolutionsExplorer explorer = (SolutionsExplorer)client.Window.ShowModule(client.AddIn.SolutionsModule);
+                TreeList tree = explorer.SolutionsBrowsePanel.SolutionsTree;
+                tree.FocusedNode = tree.Nodes.FirstNode;
+                NewTopic(client, explorer, "Network", false);
+                tree.FocusedNode = NodeNamed(tree, "Network");
+                KnowledgeBaseType wireless = NewTopic(client, explorer, "Wireless", false);
+
+                DropOnTheRoot(tree, "Wireless");
+                DropOnTheRoot(tree, "Network");
+                client.AssertNoDialogs();
+                Assert.Same(tree.Nodes.FirstNode, NodeNamed(tree, "Wireless").ParentNode);
+                Assert.Same(tree.Nodes.FirstNode, NodeNamed(tree, "Network").ParentNode);
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Null(client.AddIn.HelpDeskModule.Service.GetKnowledgeBaseType(session, wireless.Id, false).Parent);
+                }
+            }
+        }
+
+        /// <summary>Drops the node that shows the text on the tree's root node, as a mouse drag does.</summary>
+        private static void DropOnTheRoot(TreeList tree, string text)
+        {
+            TreeView view = tree.Controls.OfType<TreeView>().Single();
+            Point at = view.PointToScreen(new Point(view.Nodes[0].Bounds.Left + 1, view.Nodes[0].Bounds.Top + 1));
+            var drop = new DragEventArgs(new DataObject(NodeNamed(tree, text)), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { drop });
         }
 
         /// <summary>
