@@ -42,6 +42,18 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the editor's value changes.</summary>
         public event EventHandler ValueChanged;
 
+        /// <summary>The control's bindings: those of <see cref="BindingsOwner"/>, whichever type the caller names.</summary>
+        public new ControlBindingsCollection DataBindings
+        {
+            get { return BindingsOwner.DataBindings; }
+        }
+
+        /// <summary>The control that holds this control's bindings: itself, unless an editor says otherwise.</summary>
+        internal virtual Control BindingsOwner
+        {
+            get { return this; }
+        }
+
         /// <summary>Raised when the user double-clicks a hyperlinked value.</summary>
         public event EventHandler HyperLinkDoubleClick;
 

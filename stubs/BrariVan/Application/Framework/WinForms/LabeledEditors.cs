@@ -19,6 +19,9 @@ namespace BrariVan.Application.Framework.WinForms
     {
         public event EventHandler BeforeAddOnTheFly;
 
+        /// <summary>Raised when <see cref="SelectedItem"/> changes (for data binding).</summary>
+        public event EventHandler SelectedItemChanged;
+
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public SecurableOperation AddOnTheFlySecurableOperation { get; set; }
@@ -51,6 +54,16 @@ namespace BrariVan.Application.Framework.WinForms
         public void Clear()
         {
             EditValue = null;
+        }
+
+        protected override void OnEditValueChanged(EventArgs e)
+        {
+            base.OnEditValueChanged(e);
+            EventHandler handler = SelectedItemChanged;
+            if (handler != null)
+            {
+                handler(this, e);
+            }
         }
 
         /// <summary>Runs the create command with the typed text and selects what it created.</summary>
@@ -123,6 +136,15 @@ namespace BrariVan.Application.Framework.WinForms
 
         [Browsable(false)]
         public BrariVanLookUpEdit LookUpEdit
+        {
+            get { return _lookUpEdit; }
+        }
+
+        /// <summary>
+        /// The lookup inside holds this control's bindings: a binding's component is that lookup, whose parent
+        /// is this control, as the add-in's binding handlers expect.
+        /// </summary>
+        internal override Control BindingsOwner
         {
             get { return _lookUpEdit; }
         }
