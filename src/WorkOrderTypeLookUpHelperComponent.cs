@@ -342,11 +342,15 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
                     list = GetChildCollection(typeId);
                 }
 
-                // Marks the value as not found in the cache, with a fixed negative Id for each
-                // level: -100 type, -200 subtype, -300 category. These never clash with the -1 and
-                // 0 sentinels or with real Ids.
-                infoValue.Id = GetArtificialId(lookUpEdit.Parent as
-                                               BrariVanLabeledLookUpEdit);
+                // A value without a real Id is marked as not found in the cache, with a fixed
+                // negative Id for each level: -100 type, -200 subtype, -300 category. These never
+                // clash with the -1 and 0 sentinels or with real Ids. A real Id is kept, as the
+                // value is the bound object's own and is written back with it.
+                if (infoValue.Id <= 0)
+                {
+                    infoValue.Id = GetArtificialId(lookUpEdit.Parent as
+                                                   BrariVanLabeledLookUpEdit);
+                }
 
                 list.Add(infoValue);
 

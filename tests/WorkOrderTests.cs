@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -173,6 +174,49 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk.Tests
                 {
                     WorkOrder stored = client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, ids[1], false);
                     Assert.Equal("Keyboard missing the F keys", stored.Summary);
+                }
+            }
+        }
+
+        /// <summary>
+        /// An incident saved with a work order type that is deleted afterwards opens with that type; its summary
+        /// changed and saved, it is stored with the same type.
+        /// </summary>
+        [Fact]
+        public void IncidentKeepsItsDeletedTypeWhenSavedAgain()
+        {
+            using (var client = new ClientSession())
+            {
+                client.AnswerNext<WorkOrderTypeDialog>(dialog =>
+                {
+                    ClientSession.Type(dialog, "workOrderTypeTextBox", "Hardware");
+                    ClientSession.Accept(dialog);
+                });
+                client.AddIn.HelpDeskModule.Commands["NewWorkOrderType"].Execute(this);
+                HelpDeskExplorer explorer = (HelpDeskExplorer)client.Window.ShowModule(client.AddIn.HelpDeskModule);
+                client.AddIn.HelpDeskModule.Commands[HelpDeskAddInCommandName.NewWorkOrder].Execute(this);
+                WorkOrderDetailWindow window = TDE.Editors.OfType<WorkOrderDetailWindow>().Single();
+                window.WorkOrder.Summary = "Monitor flickers";
+                var type = (BrariVanLabeledLookUpEdit)window.Controls.Find("typeLookUp", true).Single();
+                type.SelectedItem = ((IEnumerable)type.DataSource).Cast<WorkOrderTypeInfo>().Single(t => t.Name == "Hardware");
+                Assert.True(window.Save());
+                int id = window.WorkOrder.Id;
+                window.Close();
+                int typeId;
+                // The type is deleted on the server, as another technician's console does.
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    WorkOrderType hardware = client.AddIn.HelpDeskModule.Service.GetAllTypes(session).Single(t => t.Name == "Hardware");
+                    typeId = hardware.Id;
+                    client.AddIn.HelpDeskModule.Service.DeleteWorkOrderType(session, hardware);
+                }
+
+                Select(explorer, id);
+                explorer.ExplorerCommands["OpenWorkOrder"].Execute(this);
+                EditSaveAndClose(client, id, "Monitor flickers and goes dark");
+                using (DBSession session = DBSession.OpenNew(TDE.Credentials).Connect())
+                {
+                    Assert.Equal(typeId, client.AddIn.HelpDeskModule.Service.GetWorkOrder(session, id, false).Type.Id);
                 }
             }
         }
