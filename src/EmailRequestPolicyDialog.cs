@@ -233,24 +233,22 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
          //through this form, since we are done with the relationship and also because most 
          //of these collections are included with modular instances of Collection 
          //(which have internal event lists) as part of their type and would otherwise never be 
-         //garbage collected because these collections are ALWAYS referenced
+         //garbage collected because these collections are ALWAYS referenced. The lists that
+         //the datacache holds are let go without being cleared, as other screens still show them.
          if (_emailMonitorAddressInfos != null)
          {
-            _emailMonitorAddressInfos.Clear();
-            // Nulling each field makes a repeated call skip the Clear calls.
+            // Nulling each field makes a repeated call skip it.
             _emailMonitorAddressInfos = null;  //so that if we get called again we are still happy
          }
 
          if (_departmentInfos != null)
          {
-            _departmentInfos.Clear();
             _departmentInfos = null;
          }
 
 
          if (_locationInfos != null)
          {
-            _locationInfos.Clear();
             _locationInfos = null;
          }
 
@@ -262,7 +260,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
 
          if (_incidentTemplateInfos != null)
          {
-            _incidentTemplateInfos.Clear();
             _incidentTemplateInfos = null;
          }
 
