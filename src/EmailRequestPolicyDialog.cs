@@ -237,7 +237,6 @@ namespace BrariVan.Application.TechnicianClient.AddIn.HelpDesk
          //the datacache holds are let go without being cleared, as other screens still show them.
          if (_emailMonitorAddressInfos != null)
          {
-            // Nulling each field makes a repeated call skip it.
             _emailMonitorAddressInfos = null;  //so that if we get called again we are still happy
          }
 

@@ -42,16 +42,10 @@ namespace BrariVan.Application.Framework.WinForms
         /// <summary>Raised when the editor's value changes.</summary>
         public event EventHandler ValueChanged;
 
-        /// <summary>The control's bindings: those of <see cref="BindingsOwner"/>, whichever type the caller names.</summary>
-        public new ControlBindingsCollection DataBindings
+        /// <summary>The control's bindings, the same whichever type the caller names: its own, unless an editor says otherwise.</summary>
+        public new virtual ControlBindingsCollection DataBindings
         {
-            get { return BindingsOwner.DataBindings; }
-        }
-
-        /// <summary>The control that holds this control's bindings: itself, unless an editor says otherwise.</summary>
-        internal virtual Control BindingsOwner
-        {
-            get { return this; }
+            get { return base.DataBindings; }
         }
 
         /// <summary>Raised when the user double-clicks a hyperlinked value.</summary>

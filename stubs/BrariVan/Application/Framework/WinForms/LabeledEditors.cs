@@ -122,9 +122,6 @@ namespace BrariVan.Application.Framework.WinForms
 
         public event EventHandler EditValueChanged;
 
-        /// <summary>Raised when <see cref="SelectedItem"/> changes (for data binding).</summary>
-        public event EventHandler SelectedItemChanged;
-
         /// <summary>Raised when the user clicks the image beside the lookup.</summary>
         public event EventHandler ImageClicked;
 
@@ -141,12 +138,12 @@ namespace BrariVan.Application.Framework.WinForms
         }
 
         /// <summary>
-        /// The lookup inside holds this control's bindings: a binding's component is that lookup, whose parent
-        /// is this control, as the add-in's binding handlers expect.
+        /// The bindings of the lookup inside: a binding's component is that lookup, whose parent is this
+        /// control, as the add-in's binding handlers expect.
         /// </summary>
-        internal override Control BindingsOwner
+        public override ControlBindingsCollection DataBindings
         {
-            get { return _lookUpEdit; }
+            get { return _lookUpEdit.DataBindings; }
         }
 
         /// <summary>The image shown beside the lookup (null: none).</summary>
@@ -343,11 +340,6 @@ namespace BrariVan.Application.Framework.WinForms
             if (handler != null)
             {
                 handler(this, e);
-            }
-            EventHandler itemHandler = SelectedItemChanged;
-            if (itemHandler != null)
-            {
-                itemHandler(this, e);
             }
             OnValueChanged(e);
         }
